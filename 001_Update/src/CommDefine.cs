@@ -3,7 +3,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.IO;
 
-namespace Update
+namespace CommFunctions
 {
     /// <summary>
     /// 定义通用公用变量和方法
@@ -205,6 +205,134 @@ namespace Update
             return b;
 
 
+        }
+
+        /// <summary>
+        /// 读取INI中的一个值，文件不存在时返回空
+        /// </summary>
+        private static string GetIniValue(string strKey, string strDefault, string strFile)
+        {
+            StringBuilder sb = new StringBuilder(255);
+            if (File.Exists(strFile) == true)
+            {
+                OperatorIniFile.GetPrivateProfileString(strKey, strKey, strDefault, sb, sb.Capacity, strFile);
+            }
+            return sb.ToString().Trim();
+        }
+
+        /// <summary>
+        /// 是否记录操作日志
+        /// </summary>
+        public static bool GetWriteOptionLog()
+        {
+            return GetIniValue("WriteOptionLog", "false", INIFILEPATH).ToLower() == "true";
+        }
+
+        /// <summary>
+        /// 是否记录字段修改日志
+        /// </summary>
+        public static bool GetUpdateOptionLog()
+        {
+            return GetIniValue("UpdateOptionLog", "false", INIFILEPATH).ToLower() == "true";
+        }
+
+        /// <summary>
+        /// 是否通过FTP上传下载文件
+        /// </summary>
+        public static bool GetFtpWay()
+        {
+            return GetIniValue("FtpWay", "false", INIFILEPATH).ToLower() == "true";
+        }
+
+        /// <summary>
+        /// 上传文件的最大字节数，默认50MB
+        /// </summary>
+        public static int GetMaxFileSize()
+        {
+            return GetIniInt("MaxFileSize", 1024 * 1024 * 50);
+        }
+
+        /// <summary>
+        /// 图片大于此字节数时压缩，默认500000
+        /// </summary>
+        public static int StartImageCompressSize()
+        {
+            return GetIniInt("StartImageCompressSize", 500000);
+        }
+
+        /// <summary>
+        /// 无法压缩的图片不大于此字节数时原样上传，默认1MB
+        /// </summary>
+        public static int ImageErrorCopySize()
+        {
+            return GetIniInt("ImageErrorCopySize", 1024 * 1024);
+        }
+
+        /// <summary>
+        /// 是否压缩图片
+        /// </summary>
+        public static bool ImageCompress()
+        {
+            return GetIniValue("ImageCompress", "true", CANSHUINIFILEPATH).ToLower() == "true";
+        }
+
+        /// <summary>
+        /// 是否是图片文件（按扩展名）
+        /// </summary>
+        public static bool isImageFile(string strFilePath)
+        {
+            string ext = Path.GetExtension(strFilePath).ToLower();
+            return ext == ".jpg" || ext == ".jpeg" || ext == ".bmp" || ext == ".png" || ext == ".gif" || ext == ".tif" || ext == ".tiff";
+        }
+
+        /// <summary>
+        /// 当前登录用户的姓名
+        /// </summary>
+        public static string GetUserXM()
+        {
+            return GetIniValue("UserXM", "", INIFILEPATH);
+        }
+
+        /// <summary>
+        /// 贷款调查的审批步骤名
+        /// </summary>
+        public static string daikuandiaocha
+        {
+            get { return GetIniValue("daikuandiaocha", "贷款调查", CANSHUINIFILEPATH); }
+        }
+
+        /// <summary>
+        /// 贷款服务费的名称
+        /// </summary>
+        public static string Getdkfuwufei()
+        {
+            return GetIniValue("dkfuwufei", "贷款服务费", CANSHUINIFILEPATH);
+        }
+
+        /// <summary>
+        /// 账户管理费的名称
+        /// </summary>
+        public static string Getdkzhanghuguanlif()
+        {
+            return GetIniValue("dkzhanghuguanlif", "账户管理费", CANSHUINIFILEPATH);
+        }
+
+        //Canshu.ini中的正整数，空、0、负数或不是数字时用默认值
+        private static int GetIniInt(string strKey, int intDefault)
+        {
+            int value = intDefault;
+            try
+            {
+                string str = GetIniValue(strKey, intDefault.ToString(), CANSHUINIFILEPATH);
+                if (str != "" && Convert.ToInt32(str) > 0)
+                {
+                    value = Convert.ToInt32(str);
+                }
+            }
+            catch
+            {
+            }
+            return value;
         }
     }
 }

@@ -8,16 +8,6 @@ namespace DataUsing
     public partial class DbManageSql
     {
         /// <summary>
-        /// 转义SQL字符串中的单引号
-        /// </summary>
-        /// <param name="value">原始值</param>
-        /// <returns></returns>
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
-        /// <summary>
         /// 将逗号分隔的编号列表规范为整数列表
         /// </summary>
         /// <param name="ids">编号列表</param>

@@ -604,7 +604,7 @@ namespace DataUsing
             if (phonenum.Trim() != "")
             {
                 result = g1.SendGMS(phonenum, g1.GetUid(), g1.GetPwd(), content);
-                // Only a successful send is written to tb_sendmessage; failed attempts leave no
+                // Only a successful send is written to tb_gmsmessage; failed attempts leave no
                 // log row.
                 if (result)
                 {
@@ -694,37 +694,6 @@ namespace DataUsing
 
         #endregion
 
-        #endregion
-        #region 手机短信
-        /// <summary>
-        /// Every field goes in as quoted text with its quotes doubled, sendtime included.
-        /// </summary>
-        public static int gmsmessage_add(string to_userxm, string from_userxm, string to_userid, string to_phonenum,
-            string content, string sendtime, string realname, string datakey, string tablename, string msgkind,string bumen,string company)
-        {
-            // Any failure, including a null argument throwing on ToString, is swallowed and shows
-            // up only as a return value of 0.
-            try
-            {
-                string[] s_tag = new string[] {"@to_userxm", "@from_userxm", "@to_userid", "@to_phonenum",
-                    "@content", "@sendtime", "@realname","@datakey","@tablename","@msgkind","@bumen","@company"};
-                string[] s_value = new string[] { to_userxm.ToString(), from_userxm.ToString(), to_userid.ToString(), to_phonenum.ToString(),
-                    content.ToString(), sendtime.ToString(), realname.ToString(),datakey.ToString(),tablename.ToString(),msgkind.ToString(),
-                    bumen.ToString(),company.ToString()};
-                string sql = "insert into tb_sendmessage(to_userxm,from_userxm,to_userid,to_phonenum,content,sendtime,realname,datakey,tablename,msgkind,bumen,company) values('@to_userxm','@from_userxm','@to_userid','@to_phonenum','@content','@sendtime','@realname','@datakey','@tablename','@msgkind','@bumen','@company')";
-                for (int i = 0; i < s_value.Length; i++)
-                {
-                    sql = sql.Replace(s_tag[i], s_value[i].Replace("'", "''"));
-                }
-                DbObjectSql dbObject = new DbObjectSql();
-                return dbObject.ExcuteSuccess(sql);
-            }
-            catch
-            {
-
-            }
-            return 0;
-        }
         #endregion
     }
 }

@@ -5,7 +5,7 @@ using System.Data.SqlClient;
 using DataAccess;
 namespace DataUsing
 {
-    public class DbManageSql
+    public partial class DbManageSql
     {
         #region  通过当前历史id 和合同id 删除 tb_shouhuibenxi  表中的 借款付款流水号
         /// <summary>

@@ -5,7 +5,7 @@ using DataAccess;
 
 namespace DataUsing
 {
-    public class DbManageSql
+    public partial class DbManageSql
     {
         #region tb_daikuanzhuichang
 

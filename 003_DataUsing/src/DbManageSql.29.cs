@@ -7,7 +7,7 @@ using CommFunctions;
 using GMS;
 namespace DataUsing
 {
-    public class DbManageSql
+    public partial class DbManageSql
     {
         //========= Start DbManage For TB_ZIXINRESULTLEV1LIST ====================
         /// <summary>

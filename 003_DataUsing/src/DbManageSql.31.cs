@@ -4,7 +4,7 @@ namespace DataUsing
     using System;
     using System.Data.SqlClient;
 
-    public class DbManageSql
+    public partial class DbManageSql
     {
         public static int customer_add(string customerid, string customername, string cardkind, string cardid, string mobytel, string linktel, string protecttype, string sharemen, string xingzhi, string fax, string website, string email, string qq, string msn, string area, string address, string postid, string laiyuan, string zhongyaodu, string xiaoshoufsh, string hangye, string bskind, double needmoney, string description, string remark, string fj, string fjname, string csmanager, string caozuoren, string jbbumen, string jbcom, string writetime, string basicdate, string linkstate, string lastvsdate, string bsprocess)
         {

@@ -3,7 +3,7 @@ using System.Text;
 using System.Net.Mail;
 using System.Runtime.InteropServices;
 
-namespace MessageCtrl
+namespace CommFunctions
 {
     /// <summary>
     /// Wrappers over the kernel32 INI-file functions. A bare file name without a path resolves to
