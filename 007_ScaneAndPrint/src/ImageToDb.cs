@@ -1,9 +1,6 @@
 using System.Windows.Forms;
 using System.Drawing.Imaging;
 using CommFunctions;
-using CommFunctions.TDAL;
-using CommFunctions.DAL;
-using CommFunctions.BLLM_IC;
 using System.Data.Common;
 using System.Data.SqlClient;
 
