@@ -1,3 +1,8 @@
+-- T-SQL DDL of database danbaodata_new71 in its plainest working form: the tables, views and
+-- columns that the code uses. The SQL Server stand-in (stubs/SqlServer) loads it into a new db file.
+-- One statement per line, no semicolons, no GO.
+
+-- == DataAccess (DbObjectSql: operation log, field-change log, data dictionary) ==
 CREATE TABLE tb_loginoprations (id int IDENTITY(1,1) NOT NULL, loginid nvarchar(50) NULL, opratetype nvarchar(50) NULL, optbname nvarchar(100) NULL, oprations nvarchar(max) NULL, opcontent nvarchar(max) NULL, optime datetime NULL DEFAULT (getdate()), oprationtime nvarchar(50) NULL)
 CREATE TABLE tb_dataoptionlog (id int IDENTITY(1,1) NOT NULL, tbname nvarchar(100) NULL, infoid nvarchar(100) NULL, dataziduan nvarchar(100) NULL, dataname nvarchar(100) NULL, datapre nvarchar(max) NULL, datanew nvarchar(max) NULL, updatetime datetime NULL, updatemen nvarchar(50) NULL, optiontype nvarchar(50) NULL, num int NULL)
 CREATE TABLE tb_datadictionary (id int IDENTITY(1,1) NOT NULL, tbname nvarchar(100) NULL, dataziduan nvarchar(100) NULL, dataname nvarchar(100) NULL)
@@ -196,6 +201,8 @@ CREATE TABLE tb_messagejshlist (id int IDENTITY(1,1) NOT NULL, msgid nvarchar(50
 CREATE TABLE tb_appendentlist (id int IDENTITY(1,1) NOT NULL, msgid nvarchar(50) NULL, appendentname nvarchar(200) NULL, appendentpath nvarchar(500) NULL)
 CREATE TABLE tb_warmparaset (csbirthwarm bit NULL, csbirthwarmdays int NULL, baoxianwarm bit NULL, baoxianwarmdays int NULL, huifangwarm bit NULL, huifangwarmdays int NULL, workwarm bit NULL, beiwangwarm bit NULL, jianguanwarm bit NULL, jianguanwarmdays1 int NULL, jianguanwarmdays2 int NULL, zlguidangwarm bit NULL, zlguidangwarmdays1 int NULL, zlguidangwarmdays2 int NULL, bftx bit NULL, shxwarm bit NULL, shxwarmdays int NULL, danbaolssxwarm bit NULL, danbaolssxwarmdays int NULL, dbshoufeiwarm bit NULL, dbshoufeiwarmdays int NULL)
 INSERT INTO tb_warmparaset (csbirthwarm, csbirthwarmdays, baoxianwarm, baoxianwarmdays, huifangwarm, huifangwarmdays, workwarm, beiwangwarm, jianguanwarm, jianguanwarmdays1, jianguanwarmdays2, zlguidangwarm, zlguidangwarmdays1, zlguidangwarmdays2, bftx, shxwarm, shxwarmdays, danbaolssxwarm, danbaolssxwarmdays, dbshoufeiwarm, dbshoufeiwarmdays) VALUES (1, 7, 1, 30, 1, 7, 1, 1, 1, 7, 30, 1, 7, 30, 0, 1, 3, 1, 7, 1, 7)
+
+-- == Attachments (F1-F2) ==
 
 -- == Views ==
 CREATE VIEW view_customer_p AS SELECT customerid AS 客户编号, customername AS 客户名称, sex AS 性别, cardname AS 证件类型, cardid AS 证件号码, birthday AS 出生日期, mobytel AS 手机号码, linktel AS 联系电话, address AS 地址, marrystate AS 婚姻状况, custgrade AS 客户等级, djmoney AS 授信金额, jddate AS 建档日期, caozuoyuan AS 客户经理, jbdepartment AS 经办部门, jbcompany AS 经办公司 FROM tb_customerinfo

@@ -19,12 +19,12 @@ python3 -m pyftpdlib -i 127.0.0.1 -p 2121 -u ftpuser -P ftppwd -d "$run/ftp" -w 
 for i in $(seq 50); do (echo > /dev/tcp/127.0.0.1/14330) 2>/dev/null && break; sleep 0.2; done
 passed=0; failed=0
 for dll in tests/*/bin/Debug/net48/*.Tests.dll; do
-  out=$(cd "$(dirname "$dll")" && mono xunit.console.exe "$(basename "$dll")" -noshadow 2>&1)
+  out=$(cd "$(dirname "$dll")" && timeout 1500 mono xunit.console.exe "$(basename "$dll")" -noshadow 2>&1)
   echo "$out"
-  total=$(echo "$out" | sed -n 's/.*Total: \([0-9]*\), Errors: \([0-9]*\), Failed: \([0-9]*\).*/\1 \2 \3/p')
-  [ -n "$total" ] || total="1 1 0"
+  total=$(echo "$out" | sed -n 's/.*Total: \([0-9]*\), Errors: \([0-9]*\), Failed: \([0-9]*\), Skipped: \([0-9]*\).*/\1 \2 \3 \4/p')
+  [ -n "$total" ] || total="1 1 0 0"
   set -- $total
-  passed=$((passed + $1 - $2 - $3)); failed=$((failed + $2 + $3))
+  passed=$((passed + $1 - $2 - $3 - $4)); failed=$((failed + $2 + $3))
 done
 echo "$passed passed, $failed failed"
 [ "$failed" -eq 0 ]

@@ -617,7 +617,7 @@ namespace DataUsing
                                caozuoren.ToString(),
                                remark.ToString()};
              string strsqlInsert = "insert into tb_tiqianhaikuan(htid,paidway,guihaibenjin,guihailixi,hejibenxi,tqhkdate,caozuoren,remark) values('@htid','@paidway',@guihaibenjin,@guihailixi,@hejibenxi,'@tqhkdate','@caozuoren','@remark')";
-             string strsqlUpdate2 = "update tb_borrowback set isback='是' where htid='@htid'";
+             string strsqlUpdate2 = "update tb_borrowbackplan set isback='是' where htid='@htid'";
              string strsqlUpdate = "";
              if (strtype == "borrow")//放款借款管理
              {

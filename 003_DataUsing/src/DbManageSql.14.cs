@@ -241,7 +241,7 @@ namespace DataUsing
         {
             string[] strFields ={};
             string[] strValues ={};
-            string strSql ="select id as 编号,xmid as 项目ID,workflowname as 审批流程名称, applyerxm as 申请人姓名, applytime as 申请时间,xmstate as 状态,infoid as 项目所关联的信息/表单编号,tablename as 项目所关联的数据库表 from wf_xm order by id desc";
+            string strSql ="select id as 编号,xmid as 项目ID,workflowname as 审批流程名称, applyerxm as 申请人姓名, applytime as 申请时间,xmstate as 状态,infoid as '项目所关联的信息/表单编号',tablename as 项目所关联的数据库表 from wf_xm order by id desc";
             for (int i = 0; i < strValues.Length; i++)
             {
                 strSql = strSql.Replace(strFields[i], strValues[i]);

@@ -122,7 +122,7 @@ namespace DataUsing
         {
             string[] pem_names = { "@modulename" };
             string[] pem_values = { modulename.ToString() };
-            string sql = "select distinct tb_userinfo.* from tb_userinfo,tb_userpowermodule where tb_userinfo.powers=tb_userpowermodule.stepmenid";
+            string sql = "select distinct tb_userinfo.* from tb_userinfo,tb_userpowermodule where tb_userinfo.powers=tb_userpowermodule.stepmenid and modulename='@modulename'";
 
             for (int i = 0; i < pem_values.Length; i++)
             {

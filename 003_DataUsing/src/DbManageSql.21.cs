@@ -16,7 +16,7 @@ namespace DataUsing
         {
             string[] patternList = new string[] { "@mainid", "@htid" };
             string[] replacementList = new string[] { mainid.ToString(), htid.ToString() };
-            string cmdText = "delete from tb_shouhuibenxi where maindid='@mainid' and htid = '@htid'";
+            string cmdText = "delete from tb_shouhuibenxi where mainid='@mainid' and htid = '@htid'";
             for (int i = 0; i < replacementList.Length; i++)
             {
                 cmdText = cmdText.Replace(patternList[i], replacementList[i].Replace("'", "''"));
@@ -110,7 +110,7 @@ namespace DataUsing
         {
             string[] patternList = new string[] { "@mainid", "@htid" };
             string[] replacementList = new string[] { mainid.ToString(), htid.ToString() };
-            string cmdText = "delete from tb_daifangkuanbenxi where maindid='@mainid' and htid = '@htid'";
+            string cmdText = "delete from tb_daifangkuanbenxi where mainid='@mainid' and htid = '@htid'";
             for (int i = 0; i < replacementList.Length; i++)
             {
                 cmdText = cmdText.Replace(patternList[i], replacementList[i].Replace("'", "''"));

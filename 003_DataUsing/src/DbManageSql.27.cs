@@ -293,7 +293,7 @@ namespace DataUsing
                               };
             string[] newValue ={ id.ToString() };
 
-            string format = @"delete from tb_bsjieqing where id='@id'";
+            string format = @"delete from tb_bsstopscane where id='@id'";
             for (int i = 0; i < newValue.Length; i++)
             {
                 format = format.Replace(oldValue[i], newValue[i].Replace("'", "''"));

@@ -35,7 +35,7 @@ namespace DataUsing
            }
 
            DbObjectSql sqlmethod = new DbObjectSql();
-           return sqlmethod.IndertData(psql);
+           return sqlmethod.ExcuteSuccess(psql);
        }
        public static int cashtbmbrowheader_delete(int id)
        {

@@ -1,4 +1,3 @@
-using DBUtility;
 using System.Windows.Forms;
 
 namespace MessageCtrl

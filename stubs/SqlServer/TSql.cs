@@ -30,6 +30,7 @@ static class TSql
         (s, c) => Calls(s, "cast", a => Regex.Replace(a[0], @"^(.*)\s+as\s+([\w\s(),]+)$", "tconvert('$2',$1)", I)),
         (s, c) => Regex.Replace(s, @"\bdatediff\s*\(\s*(\w+)\s*,", "datediff('$1',", I),
         (s, c) => Top(s),
+        (s, c) => NumericPlus(s, c),
         (s, c) => Concat(s),
         (s, c) => CreateTable(s),
         (s, c) => InsertColumns(s, c),
@@ -180,6 +181,26 @@ static class TSql
             s = s[..m.Index] + "select " + m.Groups[1].Value + s[(m.Index + m.Length)..end] + lim + s[end..];
         }
         return s;
+    }
+
+    // col + 'n' or 'n' + col, col a number column of a table the statement names: numbers rank
+    // above strings in T-SQL, so the literal becomes a number and + adds.
+    static string NumericPlus(string s, SqliteConnection c)
+    {
+        if (!s.Contains('+') || !s.Contains('\u0001')) return s;
+        var nums = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+        using (var cmd = c.CreateCommand())
+        {
+            cmd.CommandText = "select m.name, p.name, p.type from sqlite_master m, pragma_table_info(m.name) p where m.type in ('table','view')";
+            using var r = cmd.ExecuteReader();
+            while (r.Read())
+                if (Regex.IsMatch(r.GetString(2), @"^(\w*int|real|float|double|numeric|decimal|money|bit)\b", I) && Regex.IsMatch(s, @"(?<!\w)" + Regex.Escape(r.GetString(0)) + @"(?!\w)", I))
+                    nums.Add(r.GetString(1));
+        }
+        if (nums.Count == 0) return s;
+        bool IsNum(string name) => nums.Contains(name.Split('.')[^1].Trim('"'));
+        s = Regex.Replace(s, @"(?<![\w.""])([\w.""]+)(\s*\+\s*)(\u0001\d+\u0002)", m => IsNum(m.Groups[1].Value) ? m.Groups[1].Value + m.Groups[2].Value + "tconvert('float'," + m.Groups[3].Value + ")" : m.Value, I);
+        return Regex.Replace(s, @"(\u0001\d+\u0002)(\s*\+\s*)([\w.""]+)(?![\w.(""])", m => IsNum(m.Groups[3].Value) ? "tconvert('float'," + m.Groups[1].Value + ")" + m.Groups[2].Value + m.Groups[3].Value : m.Value, I);
     }
 
     // String + beside a string operand -> ||, then along the rest of that + chain.
