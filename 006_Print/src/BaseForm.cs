@@ -207,7 +207,7 @@ namespace Print
                 BinaryFormatter bf = new BinaryFormatter();
                 Save save = (Save)bf.Deserialize(file);
                 file.Close();
-                int weizhi = url.LastIndexOf("\\");
+                int weizhi = url.LastIndexOf(Path.DirectorySeparatorChar);
                 this.Text = url.Substring(weizhi + 1);
                 //设置背景图片
                 setBgImage(save.img);

@@ -19,7 +19,7 @@ namespace Print
     {
         static Dictionary<int, Dictionary<string, string>> datas=null;
         //得到当前应用程序位置
-        static string url = System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName;
+        static string url = Application.ExecutablePath;
         //当前主题名
         public static string URL = "";
 
@@ -32,7 +32,7 @@ namespace Print
         public static void SaveData(Dictionary<string, Control> cons,string title,string money)
         {
             //通过改变位置来实现不同的主题
-            int weizhi = url.LastIndexOf("\\");
+            int weizhi = url.LastIndexOf(Path.DirectorySeparatorChar);
             title = url.Substring(0, weizhi) + "\\Data\\" + title;
             //如果URL与保存的不同则，存入原来的填充新的
             if (DataDispose.URL != title)
@@ -98,7 +98,7 @@ namespace Print
         public static void Exchange(string FileName)
         {
             save();
-            int weizhi = url.LastIndexOf("\\");
+            int weizhi = url.LastIndexOf(Path.DirectorySeparatorChar);
             URL = url.Substring(0, weizhi)+"\\Data\\"+FileName;
             Load(URL);
         }
@@ -109,12 +109,12 @@ namespace Print
         public static string[] getNames()
         {
             save();
-            int weizhi = url.LastIndexOf("\\");
+            int weizhi = url.LastIndexOf(Path.DirectorySeparatorChar);
             string dir = url.Substring(0, weizhi) + "\\Data";
             string[] names = Directory.GetFiles(dir);
             for (int i = 0; i < names.Length;i++ )
             {
-                weizhi = names[i].LastIndexOf("\\");
+                weizhi = names[i].LastIndexOf(Path.DirectorySeparatorChar);
                 names[i] = names[i].Substring(weizhi + 1);
             }
             return names;
