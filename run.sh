@@ -16,7 +16,7 @@ export DISPLAY=:99
 dotnet stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll --port 14330 --db "$run/test.db" \
   --schema database/schema.sql --user sa --password 'Danbao#2026' --errors "$run/sql-errors.txt" >/dev/null & pids+=($!)
 mkdir -p "$run/ftp"
-python3 -m pyftpdlib -i 127.0.0.1 -p 2121 -u ftpuser -P ftppwd -d "$run/ftp" -w >/dev/null 2>&1 & pids+=($!)
+/usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p 2121 -u ftpuser -P ftppwd -d "$run/ftp" -w >/dev/null 2>&1 & pids+=($!)
 cupsd -f >/dev/null 2>&1 & pids+=($!)
 for i in $(seq 50); do lpstat -r 2>/dev/null | grep -q "^scheduler is running" && break; sleep 0.2; done
 lpadmin -p PDF -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd -E 2>/dev/null

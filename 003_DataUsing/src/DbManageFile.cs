@@ -158,7 +158,7 @@ namespace DataUsing
                                     string srcImgfilePath = filepath;
                                     CommFunctions.UpDownloadFile upDwonobj = new CommFunctions.UpDownloadFile();
                                     string fileName = upDwonobj.GetFileName(srcImgfilePath);
-                                    string strImgcompressFileFolder = Application.StartupPath + "\\ImageCompress";
+                                    string strImgcompressFileFolder = Path.Combine(Application.StartupPath, "ImageCompress");
                                     if (!Directory.Exists(strImgcompressFileFolder))
                                     {
                                         Directory.CreateDirectory(strImgcompressFileFolder);
@@ -167,7 +167,7 @@ namespace DataUsing
                                     // The copy goes under the program folder with the same file
                                     // name, so an earlier compressed copy of a same-named file is
                                     // overwritten.
-                                    string destFilepath = strImgcompressFileFolder + "\\" + fileName;
+                                    string destFilepath = Path.Combine(strImgcompressFileFolder, fileName);
 
                                     Bitmap bitImage = null;
                                     Graphics gphImage = null;
@@ -342,13 +342,13 @@ namespace DataUsing
                                 string srcImgfilePath = filepath;
                                 CommFunctions.UpDownloadFile upDwonobj = new CommFunctions.UpDownloadFile();
                                 string fileName = upDwonobj.GetFileName(srcImgfilePath);
-                                string strImgcompressFileFolder = Application.StartupPath + "\\ImageCompress";
+                                string strImgcompressFileFolder = Path.Combine(Application.StartupPath, "ImageCompress");
                                 if (!Directory.Exists(strImgcompressFileFolder))
                                 {
                                     Directory.CreateDirectory(strImgcompressFileFolder);
                                 }
 
-                                string destFilepath = strImgcompressFileFolder + "\\" + fileName;
+                                string destFilepath = Path.Combine(strImgcompressFileFolder, fileName);
 
                                 Bitmap bitImage = null;
                                 Graphics gphImage = null;

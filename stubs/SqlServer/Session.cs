@@ -268,7 +268,7 @@ sealed class Session
             Done(done, 0x11, 0xC1, q.rows.Count);
             return true;
         }
-        if ((m = Regex.Match(t, @"^(updatetext|readtext)\s+([\w""]+)\.([\w""]+)\s+(\S+)\s+(\S+)\s+(\S+)\s*(\S*)", TSql.I)).Success)
+        if ((m = Regex.Match(t, @"^(updatetext|readtext)\s+([\w""]+)\s*\.\s*([\w""]+)\s+(\S+)\s+(\S+)\s+(\S+)\s*(\S*)", TSql.I)).Success)
         {
             // updatetext t.col @ptr offset deletelength data / readtext t.col @ptr offset size: the pointer is a rowid.
             object Eval(string e) => Query("select " + e, lits, vars).rows[0][0];
