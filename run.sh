@@ -28,7 +28,7 @@ if [ "${1:-}" = example ]; then
 fi
 passed=0; failed=0
 for dll in tests/*/bin/Debug/net48/*.Tests.dll; do
-  out=$(cd "$(dirname "$dll")" && timeout 1500 mono xunit.console.exe "$(basename "$dll")" -noshadow 2>&1)
+  out=$(cd "$(dirname "$dll")" && timeout 900 mono xunit.console.exe "$(basename "$dll")" -noshadow -noappdomain 2>&1)
   echo "$out"
   total=$(echo "$out" | sed -n 's/.*Total: \([0-9]*\), Errors: \([0-9]*\), Failed: \([0-9]*\), Skipped: \([0-9]*\).*/\1 \2 \3 \4/p')
   [ -n "$total" ] || total="1 1 0 0"

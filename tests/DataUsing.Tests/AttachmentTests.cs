@@ -67,7 +67,7 @@ public class AttachmentTests
     }
 
     [Fact]
-    public void F1_F2_SmallFileStraight()
+    public void F2_SmallFileSavedAndReadBackStraight()
     {
         byte[] bytes = Bytes(3000);
         int id = NewRow(".txt", bytes, out string path);
