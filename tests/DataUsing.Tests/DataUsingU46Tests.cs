@@ -7,6 +7,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DataAccess;
 using Xunit;
+using static DbRows;
 using static DataUsing.DbManageSql;
 
 public class DataUsingU46Tests
@@ -15,27 +16,9 @@ public class DataUsingU46Tests
     private readonly int n = new Random().Next(100000, 999999);
     private static readonly string today = DateTime.Today.ToString("yyyy-MM-dd");
 
-    private static int Exec(string sql) => new DbObjectSql().ExcuteSuccess(sql);
-
-    private static DataTable Tab(SqlDataReader r) { var d = new DataTable(); using (r) d.Load(r); return d; }
-
-    private static string Str(object v) => v is decimal || v is double ? Convert.ToDouble(v).ToString(CultureInfo.InvariantCulture) : v.ToString();
-
-    // Rows that match the filter, in the order the query gave them (Mono's Select reorders).
-    private static string[] Col(DataTable d, string col, string filter = "") => d.Select(filter).OrderBy(x => d.Rows.IndexOf(x)).Select(x => Str(x[col])).ToArray();
-
-    private static string[] Col(SqlDataReader r, string col, string filter = "") => Col(Tab(r), col, filter);
-
-    private static string[] Col(DataSet ds, string col, string filter = "") => Col(ds.Tables[0], col, filter);
-
-    private static string One(SqlDataReader r, string col) => Col(r, col).Single();
-
     private static SqlDataReader Sql(string sql) => new DbObjectSql().ExcuteReader(sql);
 
     private static string Val(string sql) => One(Sql(sql), "v");
-
-    // Values of the given columns, "|" between columns and ";" between rows.
-    private static string Vals(SqlDataReader r, string cols) => string.Join(";", Tab(r).Rows.Cast<DataRow>().Select(x => string.Join("|", cols.Split(',').Select(c => Str(x[c])))));
 
     private static int Id(string table, string where) => int.Parse(Val("select max(id) as v from " + table + " where " + where));
 
