@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Net;
-using System.Text;
 
 namespace CommFunctions
 {
@@ -16,19 +15,9 @@ namespace CommFunctions
 
         public FTPClient()
         {
-            ftpServer = GetConfig("FtpServer", "127.0.0.1");
-            ftpUser = GetConfig("FtpUser", "anonymous");
-            ftpPwd = GetConfig("FtpPwd", "");
-        }
-
-        private static string GetConfig(string strKey, string strDefault)
-        {
-            StringBuilder sb = new StringBuilder(255);
-            if (File.Exists(CommDefine.INIFILEPATH))
-            {
-                OperatorIniFile.GetPrivateProfileString(strKey, strKey, strDefault, sb, sb.Capacity, CommDefine.INIFILEPATH);
-            }
-            return sb.ToString().Trim();
+            ftpServer = CommDefine.GetIniValue("FtpServer", "127.0.0.1", CommDefine.INIFILEPATH);
+            ftpUser = CommDefine.GetIniValue("FtpUser", "anonymous", CommDefine.INIFILEPATH);
+            ftpPwd = CommDefine.GetIniValue("FtpPwd", "", CommDefine.INIFILEPATH);
         }
 
         private FtpWebRequest CreateRequest(string strPath, string strMethod)

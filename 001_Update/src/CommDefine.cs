@@ -210,7 +210,7 @@ namespace CommFunctions
         /// <summary>
         /// 读取INI中的一个值，文件不存在时返回空
         /// </summary>
-        private static string GetIniValue(string strKey, string strDefault, string strFile)
+        internal static string GetIniValue(string strKey, string strDefault, string strFile)
         {
             StringBuilder sb = new StringBuilder(255);
             if (File.Exists(strFile) == true)
