@@ -29,6 +29,7 @@ static class TSql
         (s, c) => Calls(s, "convert", a => $"tconvert('{a[0].Trim()}',{a[1]}{(a.Count > 2 ? "," + a[2] : "")})"),
         (s, c) => Calls(s, "cast", a => Regex.Replace(a[0], @"^(.*)\s+as\s+([\w\s(),]+)$", "tconvert('$2',$1)", I)),
         (s, c) => Regex.Replace(s, @"\bdatediff\s*\(\s*(\w+)\s*,", "datediff('$1',", I),
+        (s, c) => ScalarSet(s),
         (s, c) => Top(s),
         (s, c) => NumericPlus(s, c),
         (s, c) => Concat(s),
@@ -183,6 +184,12 @@ static class TSql
         return s;
     }
 
+    // update .. set c=(select col from ..): SQL Server refuses a subquery that gives more than one
+    // row (error 512), SQLite takes the first; tone(count(*), col) refuses it too.
+    static string ScalarSet(string s) => !Regex.IsMatch(s, @"^\s*update\b", I) ? s :
+        Regex.Replace(s, @"=\s*\(\s*select\s+(?!top\b|distinct\b)([\w.""]+)\s+(from\b(?>[^()]+|\((?<d>)|\)(?<-d>))*(?(d)(?!)))\)",
+            m => Regex.IsMatch(m.Groups[2].Value, @"\bgroup\s+by\b", I) ? m.Value : "=(select tone(count(*)," + m.Groups[1].Value + ") " + m.Groups[2].Value + ")", I);
+
     // col + 'n' or 'n' + col, col a number column of a table the statement names: numbers rank
     // above strings in T-SQL, so the literal becomes a number and + adds.
     static string NumericPlus(string s, SqliteConnection c)
@@ -330,6 +337,7 @@ static class TSql
         c.CreateCollation("SQLSERVER", (a, b) => string.Compare(a.TrimEnd(' '), b.TrimEnd(' '), StringComparison.OrdinalIgnoreCase));
         c.CreateFunction("tconvert", (string t, object x) => Convert(t, x, null));
         c.CreateFunction("tconvert", (string t, object x, object st) => Convert(t, x, st));
+        c.CreateFunction("tone", (long n, object x) => n > 1 ? throw new InvalidOperationException("Subquery returned more than 1 value.") : x);
         c.CreateFunction("datediff", (string u, object a, object b) => DateDiff(u, a, b));
     }
 }
