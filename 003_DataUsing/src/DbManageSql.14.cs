@@ -319,7 +319,7 @@ namespace DataUsing
         {
             string[] strFields = { "@stepmenid"};
             string[] strValues = { stepmenid.ToString() };
-            string strSql = "select id as 编号,taskid as 任务ID,xmid as 项目ID, stepxh as 当前处理的审批顺序, stepmenid as 当前处理的系统角色名称,taskstate as 状态 from wf_task where taskstate='待检出' order by id desc";
+            string strSql = "select id as 编号,taskid as 任务ID,xmid as 项目ID, stepxh as 当前处理的审批顺序, stepmenid as 当前处理的系统角色名称,taskstate as 状态 from wf_task where taskstate='待检出' and stepmenid='@stepmenid' order by id desc";
             for (int i = 0; i < strValues.Length; i++)
             {
                 strSql = strSql.Replace(strFields[i], strValues[i]);
@@ -466,7 +466,7 @@ namespace DataUsing
             string strSql = "select infoid as 业务流水号,domenxm as 处理人,dotime as 处理时间,result as 处理结果,remark as 处理意见,workflowname as 处理流程,stepaction as 处理活动,stepxh as 处理顺序,stepmenid as 处理环节,comname as 审批人公司,steparea as 申请人公司"
                             + "  from (select wf_taskhistory.id as id,wf_taskhistory.taskid as taskid,wf_xm.xmid as xmid,wf_xm.infoid as infoid,workflowname,stepaction,stepxh,stepmenid,domenxm,dotime,result,remark,wf_taskhistory.comname,wf_xm.comname as steparea "
                             + "from wf_taskhistory,wf_xm "
-                            +"where wf_taskhistory.xmid=wf_xm.xmid) as tempx where tempx.infoid like '%@htid%' order by dotime";
+                            +"where wf_taskhistory.xmid=wf_xm.xmid) as tempx where tempx.infoid like '%@htid%' and workflowname='@workflowname' order by dotime";
             for (int i = 0; i < strValues.Length; i++)
             {
                 strSql = strSql.Replace(strFields[i], strValues[i].Replace("'", "''"));

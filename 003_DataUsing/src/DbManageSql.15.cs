@@ -10,7 +10,7 @@ namespace DataUsing
         #region 清除涉及单项业务的所有数据
         public static int clear_lenddengji()
         {
-            string sql1 = "delete from tb_lenddengji,tb_bsstop,tb_bsjianguan where tb_lenddengji.lendhtid=tb_bsstop.djid and tb_lenddengji.lendhtid=tb_bsjianguan.djid";
+            string sql1 = "delete from tb_bsstop where djid in (select lendhtid from tb_lenddengji) delete from tb_bsjianguan where djid in (select lendhtid from tb_lenddengji)";
             string sql2 = "delete from tb_lenddengji";
      
             DbObjectSql dbsql = new DbObjectSql();
@@ -24,7 +24,7 @@ namespace DataUsing
         }
         public static int clear_borrowkaihu()
         {
-            string sql1 = "delete from tb_borrowkaihu,tb_bsstop,tb_bsjianguan where tb_borrowkaihu.borrowhtid=tb_bsstop.djid and tb_borrowkaihu.borrowhtid=tb_bsjianguan.djid";
+            string sql1 = "delete from tb_bsstop where djid in (select borrowhtid from tb_borrowkaihu) delete from tb_bsjianguan where djid in (select borrowhtid from tb_borrowkaihu)";
             string sql2 = "delete from tb_borrowkaihu";
 
             DbObjectSql dbsql = new DbObjectSql();
@@ -61,7 +61,7 @@ namespace DataUsing
 
         public static int clear_htlist()
         {
-            string sql1 = "delete from tb_htjjscanelist,tb_htlist where tb_htjjscanelist.htjjid=tb_htlist.htid";//先删除从表数据
+            string sql1 = "delete from tb_htjjscanelist where htjjid in (select htid from tb_htlist)";//先删除从表数据
             string sql2 = "delete from tb_htlist";
 
             DbObjectSql dbsql = new DbObjectSql();
@@ -136,7 +136,7 @@ namespace DataUsing
         //审批信息《
         public static int clear_jiejulist()
         {
-            string sql1 = "delete from tb_htjjscanelist,tb_jiejulist where tb_htjjscanelist.htjjid=tb_jiejulist.jiejueid";//先删除从表数据
+            string sql1 = "delete from tb_htjjscanelist where htjjid in (select jiejueid from tb_jiejulist)";//先删除从表数据
             string sql2 = "delete from tb_jiejulist";
 
             DbObjectSql dbsql = new DbObjectSql();
@@ -845,7 +845,7 @@ select wf_task.id as id,wf_task.taskid as taskid,wf_task.xmid as xmid,wf_xm.info
 
             string[] values = new string[] { };
 
-            string sql = "select * from tb_htmobanmark where tb <> 'tb_customerinfocom_danbao' and tb <> 'tb_customerinfo_danbao' and tb <> 'zhiyawuinfo' and tb <> 'tb_diyawuinfo'";
+            string sql = "select * from tb_htmobanmark where tb <> 'tb_customerinfocom_danbao' and tb <> 'tb_customerinfo_danbao' and tb <> 'tb_zhiyawuinfo' and tb <> 'tb_diyawuinfo'";
 
             for (int i = 0; i < values.Length; i++)
             {

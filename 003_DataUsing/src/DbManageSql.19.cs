@@ -229,9 +229,7 @@ namespace DataUsing
             string[] s_tag = new string[] { "@htid","@qihao","@yanqidate","@yqbacklixi","@yqbackbenjin","@yqhejibenxi","@remark"};
             string[] s_value = new string[] {htid.ToString(),qihao.ToString(),yanqidate.ToString(),
             yqbacklixi.ToString(),yqbackbenjin.ToString(),yqhejibenxi.ToString(),remark.ToString()};
-            // remark is in the value list, but the statement contains no @remark, so this update
-            // never changes the remark column.
-            string sql = "update tb_borrowbackyanqi set yanqidate='@yanqidate',yqbacklixi=@yqbacklixi,yqbackbenjin=@yqbackbenjin,yqhejibenxi=@yqhejibenxi where htid='@htid' and qihao=@qihao";
+            string sql = "update tb_borrowbackyanqi set yanqidate='@yanqidate',yqbacklixi=@yqbacklixi,yqbackbenjin=@yqbackbenjin,yqhejibenxi=@yqhejibenxi,remark='@remark' where htid='@htid' and qihao=@qihao";
             for (int i = 0; i < s_value.Length; i++)
             {
                 sql = sql.Replace(s_tag[i], s_value[i].Replace("'", "''"));
@@ -278,10 +276,9 @@ namespace DataUsing
         {
             string[] s_tag = new string[] { "@userid" };
             string[] s_value = new string[] { userid.ToString() };
-            // Counts every session that started today and is still marked '在线', across all users.
-            // Style 23 turns both sides into yyyy-mm-dd, so the time of day is ignored. The query
-            // has no @userid, so the loop leaves it unchanged.
-            string sql = "select count(id) as onlinecount from tb_logininfo where convert(varchar(100),logintime,23) = convert(varchar(100),getdate(),23) and state = '在线'";
+            // Counts this user's sessions that started today and are still marked '在线'.
+            // Style 23 turns both sides into yyyy-mm-dd, so the time of day is ignored.
+            string sql = "select count(id) as onlinecount from tb_logininfo where convert(varchar(100),logintime,23) = convert(varchar(100),getdate(),23) and state = '在线' and userid = '@userid'";
             for (int i = 0; i < s_value.Length; i++)
             {
                 sql = sql.Replace(s_tag[i], s_value[i].Replace("'", "''"));
@@ -541,9 +538,9 @@ namespace DataUsing
             if (!(jieshouren.Trim() == "" || jieshouren.Trim() == ";"))
             {
                 //插入任务记录表
-                string[] s_tag = new string[] { "@msgid", "@jieshouren", "@readflag", "@title" };
-                string[] s_value = new string[] { msgid.ToString(), jieshouren.ToString(), readflag.ToString(), title.ToString() };
-                string sql = "insert into tb_messagejshlist(msgid,jieshouren,readflag,title) values('@msgid','@jieshouren','@readflag','@title')";
+                string[] s_tag = new string[] { "@msgid", "@jieshouren", "@compayname", "@readflag", "@title" };
+                string[] s_value = new string[] { msgid.ToString(), jieshouren.ToString(), compayname.ToString(), readflag.ToString(), title.ToString() };
+                string sql = "insert into tb_messagejshlist(msgid,jieshouren,comname,readflag,title) values('@msgid','@jieshouren','@compayname','@readflag','@title')";
                 for (int i = 0; i < s_value.Length; i++)
                 {
                     sql = sql.Replace(s_tag[i], s_value[i].Replace("'", "''"));

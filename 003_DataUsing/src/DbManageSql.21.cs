@@ -373,7 +373,7 @@ namespace DataUsing
         {
             string[] patternList = new string[] { "@gzid", "@djid", "@customername", "@customerphone", "@gzmudi", "@gzcontent", "@gzren", "@gztime" };
             string[] replacementList = new string[] { gzid.ToString(), djid.ToString(), customername.ToString(), customerphone.ToString(), gzmudi.ToString(), gzcontent.ToString(), gzren.ToString(), gztime.ToString() };
-            string cmdText = "update tb_yewugenzong set customerphone='@customerphone',genzongmudi='@gzmudi',gzcontent='@gzcontent' where gzid='@gzid'";
+            string cmdText = "update tb_yewugenzong set djid='@djid',customername='@customername',gzren='@gzren',gztime='@gztime',customerphone='@customerphone',genzongmudi='@gzmudi',gzcontent='@gzcontent' where gzid='@gzid'";
             for (int i = 0; i < replacementList.Length; i++)
             {
                 cmdText = cmdText.Replace(patternList[i], replacementList[i].Replace("'", "''"));

@@ -925,9 +925,7 @@ workflowname = '@workflowname',stepaction = '@stepaction',ischeck = @ischeck, wo
                                  ,zhchpapername.ToString()
                                   ,ts.ToString()
 			};
-            // caozuoren, zhchjbbumen, zhchjbcom and ts are substituted into the string but do not
-            // appear in this UPDATE, so they are not changed.
-            string strSql = "update tb_daikuanzhuichang set backdchlixi = @backdchlixi,backdchbenjin = @backdchbenjin,backdchheji = @backdchheji,shjbackdate = '@shjbackdate',remark = '@remark',zhchpapername = '@zhchpapername' where dcid = '@dcid'";
+            string strSql = "update tb_daikuanzhuichang set backdchlixi = @backdchlixi,backdchbenjin = @backdchbenjin,backdchheji = @backdchheji,shjbackdate = '@shjbackdate',caozuoren = '@caozuoren',remark = '@remark',zhchjbbumen = '@zhchjbbumen',zhchjbcom = '@zhchjbcom',zhchpapername = '@zhchpapername',ts = '@ts' where dcid = '@dcid'";
 
             for (int i = 0; i < values.Length; i++)
             {

@@ -747,7 +747,7 @@ namespace DataUsing
             String[] replacement = { mytbmbid.ToString() };
             // Only columns that have a header row for this template appear, since the join
             // requires a match in all three tables. A template with no headers returns no rows.
-            String query = "select tb_cashtbmbcolheader.id as id,tb_cashtbmb.cashtbkind as cashtbkind,tb_cashtbmb.tbmbname as tbmbname,tb_cashtbmb.tbname as tbname,tb_cashtbcol.* from tb_cashtbmb,tb_cashtbmbcolheader,tb_cashtbcol where tb_cashtbmb.mytbmbid=tb_cashtbmbcolheader.mytbmbid and tb_cashtbmbcolheader.itemid=tb_cashtbcol.itemid and tb_cashtbmbcolheader.mytbmbid=@mytbmbid";
+            String query = "select tb_cashtbmbcolheader.id as id,tb_cashtbmb.cashtbkind as cashtbkind,tb_cashtbmb.tbmbname as tbmbname,tb_cashtbmb.tbname as tbname,tb_cashtbcol.* from tb_cashtbmb,tb_cashtbmbcolheader,tb_cashtbcol where tb_cashtbmb.mytbmbid=tb_cashtbmbcolheader.mytbmbid and tb_cashtbmbcolheader.itemname=tb_cashtbcol.itemname and tb_cashtbmbcolheader.mytbmbid=@mytbmbid";
 
             for (int i = 0; i < replacement.Length; i++)
             {

@@ -293,7 +293,7 @@ namespace DataUsing
         }
 
         /// <summary>
-        /// Filters by borrowmainid and orders by id, so rows come back in insertion order. The
+        /// Filters by borrowmainhtid and orders by id, so rows come back in insertion order. The
         /// caller owns the returned reader and must close it.
         /// </summary>
         public static SqlDataReader borrowkaihu_select_bymainid(string borrowmainid)
@@ -303,7 +303,7 @@ namespace DataUsing
             string[] sArrObject = new string[]{borrowmainid.ToString()
 };
             string strSql = "";
-            strSql = "select borrowmainsum from tb_borrowkaihu where borrowmainid='@borrowmainid' order by id";
+            strSql = "select borrowmainsum from tb_borrowkaihu where borrowmainhtid='@borrowmainid' order by id";
             for (int i = 0; i < sArrObject.Length; i++)
             {
                 strSql = strSql.Replace(sArrParameter[i], sArrObject[i].Replace("'", "''"));
@@ -313,7 +313,7 @@ namespace DataUsing
         }
 
         /// <summary>
-        /// Despite the name, this filters on borrowmainid, not on a customer column.
+        /// Despite the name, this filters on borrowmainhtid, not on a customer column.
         /// </summary>
         public static SqlDataReader borrowkaihu_select_bycustomerid(string mainid)
         {
@@ -322,7 +322,7 @@ namespace DataUsing
             string[] sArrObject = new string[]{mainid.ToString()
 };
             string strSql = "";
-            strSql = "select csjieruid from tb_borrowkaihu where borrowmainid='@mainid' order by id ";
+            strSql = "select csjieruid from tb_borrowkaihu where borrowmainhtid='@mainid' order by id ";
             for (int i = 0; i < sArrObject.Length; i++)
             {
                 strSql = strSql.Replace(sArrParameter[i], sArrObject[i].Replace("'", "''"));
@@ -396,7 +396,7 @@ namespace DataUsing
             string strSql = "";
             // Includes a row if it is either approved or settled, so a settled loan with any
             // approval state is also returned.
-            strSql = @"select borrowmainid,borrowsum,borrowmainsum,state,borrowstate from tb_borrowkaihu where borrowmainid = '@borrowmainid' and (state = '审核通过' or borrowstate = '已结')";
+            strSql = @"select borrowmainhtid as borrowmainid,borrowsum,borrowmainsum,state,borrowstate from tb_borrowkaihu where borrowmainhtid = '@borrowmainid' and (state = '审核通过' or borrowstate = '已结')";
             for (int i = 0; i < sArrObject.Length; i++)
             {
                 strSql = strSql.Replace(sArrParameter[i], sArrObject[i].Replace("'", "''"));

@@ -385,11 +385,11 @@ namespace DataUsing
            {
                // The end date is taken from the extension whose enddate equals the contract's
                // current end date and whose id matches.
-               updatestrSql = "update tb_borrowkaihu set borrowstate='登记',enddate=(select borrowenddate from tb_borrowkaihu,tb_borrowyanqi where tb_borrowkaihu.enddate=tb_borrowyanqi.enddate and tb_borrowyanqi.id=@id) where borrowhtid='@htid'";
+               updatestrSql = "update tb_borrowkaihu set borrowstate='登记',enddate=(select borrowenddate from tb_borrowkaihu,tb_borrowyanqi where tb_borrowkaihu.enddate=tb_borrowyanqi.enddate and tb_borrowyanqi.id=@id and borrowhtid='@htid') where borrowhtid='@htid'";
            }
            else if (strtype == "lend")
            {
-               updatestrSql = "update tb_lenddengji set lendstate='登记',enddate=(select borrowenddate from tb_lenddengji,tb_borrowyanqi where tb_lenddengji.enddate=tb_borrowyanqi.enddate and tb_borrowyanqi.id=@id) where lendhtid='@htid'";
+               updatestrSql = "update tb_lenddengji set lendstate='登记',enddate=(select borrowenddate from tb_lenddengji,tb_borrowyanqi where tb_lenddengji.enddate=tb_borrowyanqi.enddate and tb_borrowyanqi.id=@id and lendhtid='@htid') where lendhtid='@htid'";
            }
            for (int i = 0; i < arlData.Length; i++)
            {

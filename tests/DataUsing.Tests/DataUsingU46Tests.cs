@@ -154,8 +154,8 @@ public class DataUsingU46Tests
         Assert.Equal(1, xm_update(id, t, "流程", "张三", today, "通过", "DJ" + t, "tb_borrowkaihu"));
         Assert.Equal("通过", Col(xm_select_dr(), "xmstate", "xmid='" + t + "'").Single());
         task_add("T" + t, t, 1, "经理", "待检出");
-        task_add("U" + t, t, 2, "总经理", "未开始");
-        Assert.Equal(new[] { "T" + t }, Col(task_select_bystate(""), "任务ID", "项目ID='" + t + "'"));
+        task_add("U" + t, t, 2, "总经理", "待检出");
+        Assert.Equal(new[] { "T" + t }, Col(task_select_bystate("经理"), "任务ID", "项目ID='" + t + "'"));
         int tid = int.Parse(Col(task_select(), "编号", "任务ID='U" + t + "'").Single());
         Assert.Equal(1, task_update(tid, "U" + t, t, 2, "董事长", "待检出"));
         Assert.Equal(1, wf_task_updatejianguanren("T" + t, t, "监管员"));
@@ -178,17 +178,18 @@ public class DataUsingU46Tests
     public void U55_ApprovalHistoryOfABusiness()
     {
         string i = "DJ" + t;
-        xm_add(t, "流程" + t, "张三", today, "审批中", i, "tb_borrowkaihu");
-        xm_add(t + "b", "流程" + t, "张三", today, "审批中", i + "b", "tb_borrowkaihu");
+        xm_add(t, "借款审批" + t, "张三", today, "审批中", i, "tb_borrowkaihu");
+        xm_add(t + "b", "放款审批" + t, "张三", today, "审批中", i + "b", "tb_borrowkaihu");
         Exec("update wf_xm set comname='分公司',jkcsname='借" + t + "',dkcsname='贷" + t + "' where xmid like '" + t + "%'");
         taskhistory_add("T" + t, t, 1, "经理", "已处理");
         taskhistory_add("U" + t, t, 2, "总经理", "已处理");
+        taskhistory_add("W" + t, t + "b", 1, "出纳", "已处理");
         Exec("update wf_taskhistory set stepaction='审批',stepmenid=powers,domenxm='王五',dotime='2024-01-01',result='通过',remark='同意',comname='总公司' where xmid='" + t + "'");
         Exec("update wf_taskhistory set dotime='2024-01-02' where stepxh=2 and xmid='" + t + "'");
         Exec("insert into tb_userinfo(userid,xm,powers,combyuser) values('" + t + "','赵六" + t + "','董事" + t + "','总公司" + t + "')");
         task_add("V" + t, t, 3, "董事" + t, "待检出");
         Exec("update wf_task set stepaction='终审',comname='总公司" + t + "' where xmid='" + t + "'");
-        Assert.Equal(new[] { "经理", "总经理" }, Col(shhlist_select_byhtid_WF(i, ""), "处理环节", "业务流水号='" + i + "'"));
+        Assert.Equal(new[] { "经理", "总经理" }, Col(shhlist_select_byhtid_WF(i, "借款审批" + t), "处理环节"));
         DataSet all = shhlist_select_byhtid(i);
         Assert.Equal(new[] { "赵六" + t, "王五", "王五" }, Col(all, "处理人"));
         Assert.Equal(new[] { "待处理", "通过", "通过" }, Col(all, "处理结果"));
@@ -228,14 +229,25 @@ public class DataUsingU46Tests
         Exec("insert into tb_recordpay(paynumber,zhrOrzhchkind) values('" + t + "','b" + t + "')");
         xm_add(t, "", "", "", "", "", "");
         message_add(t, "", "", "", "", "", "", "", "", "", "", "", "", 0, 0);
+        Exec("insert into tb_lenddengji(lendhtid) values('L" + t + "') insert into tb_borrowkaihu(borrowhtid) values('B" + t + "')");
+        htlist_add("", "H" + t, "", "", "", "", "", "", "", "", "", "");
+        jiejulist_add("", "J" + t, "", "", "", "", "");
+        foreach (string d in new[] { "L", "B", "X" })
+        {
+            bsstop_add(d + t, "", "", "", "", "", "");
+            Exec("insert into tb_bsjianguan(djid) values('" + d + t + "')");
+        }
+        foreach (string d in new[] { "H", "J", "X" }) htjjscane_add(d + t, "", "", "");
         int sum = clear_lenddengji() + clear_borrowkaihu() + clear_zhiyawuinfo() + clear_diyawuinfo() + clear_htlist() + clear_ziliaoset()
             + clear_xinybzh() + clear_xinymoban() + clear_xinyjieguo() + clear_danbaoinfo() + clear_jiejulist() + clear_borrowbackyanqi()
             + clear_borrowbackplan() + clear_borrowhuishou() + clear_borrowyanqi() + clear_fuhe() + clear_jiaofei() + clear_fangkuanlist()
             + clear_task() + clear_message() + clear_customerdch() + clear_bumenduty() + clear_jfdjsz() + clear_lpgl() + clear_lpdjsz()
             + clear_lplqjl() + comzhtao_delete_all() + deleteAccount_number_all() + del_expend_all("a" + t) + customer_delete_all()
-            + xudai_delete_byid_all() + tb_daikuandaichang_delete_all() + tb_daikuanzhuichang_delete_all() + tb_bsjianguancsh_delete_all()
-            + bsjianguan_delete_all();
+            + xudai_delete_byid_all() + tb_daikuandaichang_delete_all() + tb_daikuanzhuichang_delete_all() + tb_bsjianguancsh_delete_all();
         Assert.True(sum >= 5);
+        string f = " like '%" + t + "'";
+        Assert.Equal(new[] { "X" + t, "X" + t, "X" + t }, Col(Sql("select djid as v from tb_bsstop where djid" + f + " union all select djid from tb_bsjianguan where djid" + f + " union all select htjjid from tb_htjjscanelist where htjjid" + f), "v"));
+        Assert.True(bsjianguan_delete_all() >= 1);
         Assert.Equal("0", Val("select (select count(*) from tb_jiaofei)+(select count(*) from wf_xm)+(select count(*) from tb_message) as v"));
         Assert.Equal(new[] { "总" + t }, Col(comzhtao_select(), "公司名称", "公司名称 like '%" + t + "'"));
         Assert.Equal("b" + t, Val("select zhrOrzhchkind as v from tb_recordpay where paynumber='" + t + "'"));
@@ -289,6 +301,7 @@ public class DataUsingU46Tests
     public void U60_PrintMarkList()
     {
         Exec("insert into tb_htmobanmark(tb,htmark) values('tb_customerinfo_danbao','" + t + "a')");
+        Exec("insert into tb_htmobanmark(tb,htmark) values('tb_zhiyawuinfo','" + t + "c')");
         Exec("insert into tb_htmobanmark(tb,htmark) values('tb_" + t + "','" + t + "b')");
         Assert.Equal(new[] { t + "b" }, Col(htmobanmark_select_dr2(), "htmark", "htmark like '" + t + "%'"));
     }
@@ -512,7 +525,7 @@ public class DataUsingU46Tests
         Assert.Equal(3, borrowbackyanqi_add(h, 1, "2024-01-01", "2024-02-10", 10, 100, 110, 4, 5, 9, "经办", "", today));
         Assert.Equal("2024-02-01", Val("select yanqidate as v from tb_borrowbackyanqilist where htid='" + h + "'"));
         Assert.Equal(1, borrowbackyanqi_update(h, 1, "2024-02-20", 6, 7, 13, "改"));
-        Assert.Equal("2024-02-20|13", Vals(borrowbackyanqi_select_byid(h, 1), "yanqidate,yqhejibenxi"));
+        Assert.Equal("2024-02-20|13|改", Vals(borrowbackyanqi_select_byid(h, 1), "yanqidate,yqhejibenxi,remark"));
         Assert.Equal(1, borrowbackyanqi_delete(h, 1));
         Assert.Single(Col(borrowbackyanqi_select_byid(h, 2), "id"));
     }
@@ -525,8 +538,8 @@ public class DataUsingU46Tests
         Exec("insert into tb_userinfo(userid,xm) values('B" + t + "','乙" + t + "')");
         Assert.Equal(1, logininfo_add("A" + t, now, "1.1.1.1", "mac", "在线", c));
         logininfo_add("B" + t, now, "1.1.1.2", "mac", "在线", c);
+        Assert.Equal("1", One(logininfo_select_byuserid("B" + t), "onlinecount"));
         Assert.Equal(1, logininfo_update("A" + t, now, now, "离线"));
-        Assert.True(int.Parse(One(logininfo_select_byuserid("B" + t), "onlinecount")) >= 1);
         Assert.Equal(new[] { "离线", "在线" }, Col(logininfo_select(c), "状态").Reverse());
         Assert.Equal(2, Col(logininfo_select(), "编号", "用户名 like '%" + t + "'").Length);
         Assert.Equal(new[] { "乙" + t }, Col(operatoronline_select_bystate("在线"), "姓名", "姓名 like '%" + t + "'"));
@@ -546,13 +559,13 @@ public class DataUsingU46Tests
     {
         Assert.Equal(1, message_add(t, "标题" + t, "提醒", "内容" + t, "发送人", today, "是", "否", "", "DJ", "tb_borrowkaihu", "HT", today, 10, 100));
         message_add(t + "b", "标题b" + t, "提醒", "内容", "发送人", today, "否", "否", "", "DJ", "", "", today, 0, 0);
-        Assert.Equal(1, messagejshlist_add(t, "张三", "公司", "未读", "标题" + t, false, "", ""));
-        messagejshlist_add(t, "李四", "公司", "未读", "标题" + t, false, "", "");
+        Assert.Equal(1, messagejshlist_add(t, "张三", "总公司", "未读", "标题" + t, false, "", ""));
+        messagejshlist_add(t, "李四", "分公司", "未读", "标题" + t, false, "", "");
         Assert.Equal(0, messagejshlist_add(t, ";", "公司", "未读", "标题" + t, false, "", ""));
         Assert.Equal("张三;李四;|100", Vals(message_select_bymsgid(t), "jshrenlist,backbenjin"));
         Assert.Equal("内容" + t, GetMessageContentById(t));
-        Assert.Equal(1, message_read(t, "张三", "公司", "已读"));
-        Assert.Equal(new[] { "已读", "未读" }, Col(messagejshlist_select_bymsgid(t), "readflag"));
+        Assert.Equal(1, message_read(t, "张三", "总公司", "已读"));
+        Assert.Equal("总公司|已读;分公司|未读", Vals(messagejshlist_select_bymsgid(t), "comname,readflag"));
         Assert.Equal(1, appendentlist_add(t, "a.doc", "p1"));
         appendentlist_add(t, "b.doc", "p2");
         Assert.Equal(new[] { "a.doc", "b.doc" }, Col(appendentlist_select_bymsgid(t), "appendentname"));
@@ -676,8 +689,8 @@ public class DataUsingU46Tests
     {
         Assert.Equal(1, yewugenzong_add("A" + t, "DJ", "客户", "139", today, "内容", "跟踪人", today, 1));
         yewugenzong_add("B" + t, "DJ", "客户", "139", today, "内容", "跟踪人", today, 2);
-        Assert.Equal(1, yewugenzong_update("A" + t, "DJ", "客户", "138", "催收", "新内容", "跟踪人", today));
-        Assert.Equal("138|催收", Vals(yewgenzong_select_byid("A" + t), "customerphone,genzongmudi"));
+        Assert.Equal(1, yewugenzong_update("A" + t, "DJ2", "客户2", "138", "催收", "新内容", "跟踪人2", "2024-01-02"));
+        Assert.Equal("DJ2|客户2|138|催收|跟踪人2|2024-01-02", Vals(yewgenzong_select_byid("A" + t), "djid,customername,customerphone,genzongmudi,gzren,gztime"));
         Assert.Equal("2", One(yewugenzong_select_byid("B" + t), "gztype"));
         Assert.Equal(1, yewugenzong_delete("A" + t));
     }
@@ -834,7 +847,8 @@ public class DataUsingU46Tests
         Assert.Equal("220|55|部分", Vals(tb_daikuandaichang_id("A" + t), "dchheji,backdchheji,isback"));
         Assert.Equal(1, tb_danbaobszhchlist_add("A" + t, 5, 50, 55, today, "追偿人", "", "部门", "公司", "通知单", today));
         tb_danbaobszhchlist_add("A" + t, 1, 10, 11, today, "追偿人", "", "部门", "公司", "通知单", today);
-        Assert.Equal(2, tb_danbaobszhchlist_update("A" + t, 2, 20, 22, today, "追偿人", "改", "部门", "公司", "通知单2", today));
+        Assert.Equal(2, tb_danbaobszhchlist_update("A" + t, 2, 20, 22, today, "追偿人2", "改", "部门2", "公司2", "通知单2", "2024-01-02"));
+        Assert.Equal("追偿人2|部门2|公司2|2024-01-02;追偿人2|部门2|公司2|2024-01-02", Vals(Sql("select * from tb_daikuanzhuichang where dcid='A" + t + "'"), "caozuoren,zhchjbbumen,zhchjbcom,ts"));
         DataSet list = tb_daikuanzhuichang_list("A" + t);
         Assert.Equal(new[] { "22", "22" }, Col(list, "归还代偿合计"));
         Assert.Equal(1, tb_daikuanzhuichang_delete(Col(list, "id")[0]));

@@ -66,7 +66,8 @@ public class DataUsingU94Tests
         Assert.Equal(new[] { "解除" }, Col(S.bsjieqing_select_bybsid("s" + t + "a"), "state"));
         Assert.Equal(1, S.bsstopscane_update("p" + t + "a", t + "a", 2, "", "备注"));
         Assert.Equal(new[] { "2" }, Col(S.bsstopscane_select_bydjid(t + "a"), "stopfilename"));
-        Assert.Empty(Col(S.select_byviewbsid(t + "a"), "借款客户编号"));
+        db.ExcuteSuccess("insert into tb_borrowkaihu(borrowhtid,csjieruid) values('" + t + "a','j" + t + "')");
+        Assert.Equal(new[] { "j" + t }, Col(S.select_byviewbsid(t + "a"), "借款客户编号"));
         Assert.Equal(1, S.bsstopscane_delete_bydjid(t + "a"));
         Assert.Equal(1, S.bsstopscane_delete(int.Parse(Col(S.bsstopscane_select_bydjid(t + "b"), "id")[0])));
         Assert.Empty(Col(S.bsstopscane_select_bydjid(t + "b"), "id"));
@@ -320,7 +321,8 @@ public class DataUsingU94Tests
         Assert.Equal(2, Col(S.customer_select_bymobytel("m" + t), "customerid").Count);
         Assert.Equal(new[] { "c" + t }, Col(S.customer_select_bymobytelandnumber("card" + t), "customerid"));
         Assert.Equal(new[] { "2026-02-01" }, Col(S.customer_select_bycustomerid("c" + t), "basicdate"));
-        Assert.Empty(Col(S.customerxingzhi_select_view_customer("c" + t), "客户编号"));
+        db.ExcuteSuccess("insert into tb_customerinfo(customerid,xingzhi) values('c" + t + "','自然人')");
+        Assert.Equal(new[] { "自然人" }, Col(S.customerxingzhi_select_view_customer("c" + t), "客户性质"));
         Assert.Equal(1, S.customer_delete("c" + t));
         Assert.Empty(Col(S.customer_select_bycustomerid("c" + t), "customerid"));
     }
@@ -528,14 +530,13 @@ public class DataUsingU94Tests
         Assert.Equal(new[] { mb.ToString() }, Col(S.cashtbmb_select_bycashtbkind_tbmbname(k, "模板"), "mytbmbid"));
         Assert.Equal(2, Col(S.cashtbmb_select_bycashtbkind_dr(k), "tbmbname").Count);
         Assert.Contains(tb, Col(S.cashtbmb_select_name(), "tbname"));
-        int h = S.cashtbmbcolheader_add(mb, "收入", "数值", "0");
-        S.cashtbmbcolheader_add(mb, "成本", "数值", "0");
-        db.ExcuteSuccess("update tb_cashtbmbcolheader set itemid=" + c1 + " where id=" + h);
-        Assert.Equal(new[] { "收入" + t }, Col(S.cashtbmbinfo_select_bytbmbid(mb), "itemname"));
-        Assert.Equal(new[] { "收入" }, Col(S.cashtbmbcolheader_select_byid(h), "itemname"));
+        int h = S.cashtbmbcolheader_add(mb, "收入" + t, "数值", "0");
+        S.cashtbmbcolheader_add(mb, "费用", "数值", "0");
+        Assert.Equal(new[] { c1.ToString() }, Col(S.cashtbmbinfo_select_bytbmbid(mb), "itemid"));
+        Assert.Equal(new[] { "收入" + t }, Col(S.cashtbmbcolheader_select_byid(h), "itemname"));
         Assert.Equal(2, Col(S.cashtbmbcolheader_select_by_mytbmbid(mb), "id").Count);
-        Assert.Single(Col(S.cashtbmbcolheader_select_by_mytbmbid_itemname(mb, "成本"), "id"));
-        Assert.Equal(1, S.cashtbmbcolheader_delete(mb, "成本"));
+        Assert.Single(Col(S.cashtbmbcolheader_select_by_mytbmbid_itemname(mb, "费用"), "id"));
+        Assert.Equal(1, S.cashtbmbcolheader_delete(mb, "费用"));
         int rh = S.cashtbmbrowheader_add(mb, c1, c2, 1.5);
         Assert.Equal(1, S.cashtbmbrowheader_update(rh, c2, c1, 2.5));
         Assert.Equal(new[] { "2.5" }, Col(S.cashtbmbrowheader_select_byid(rh), "otheritemdeftvalue"));
