@@ -63,7 +63,6 @@ static class Program
         using (Graphics g = Graphics.FromImage(scan)) g.Clear(Color.White);
         design.panBottom.BackgroundImage = scan;
         design.Model.Controls.Add(new TextBox { Name = "收款人", Location = new Point(100, 50), Tag = 1 });
-        Directory.CreateDirectory(Path.Combine(Application.StartupPath, "printData"));
         string template = Path.Combine(Application.StartupPath, "printData", "example票据");
         new Save().SaveCf(design, template, 20, 10, 1);
         ModelForm bill = new ModelForm();

@@ -110,17 +110,13 @@ namespace Print
                 }
                 if ( cons[k].GetType().Name == "DateTimePicker" )
                 {
-
+                    ( (DateTimePicker)cons[k] ).ValueChanged += new EventHandler( dtp_ValueChanged );
                 }
             }
            
         }
 
 
-        /// <summary>
-        /// Nothing in this class attaches this handler, so date parts only follow the picker where
-        /// it is wired elsewhere.
-        /// </summary>
         void dtp_ValueChanged(object sender, EventArgs e)
         {
             DateTimePicker dtp = (DateTimePicker)sender;
@@ -359,6 +355,7 @@ namespace Print
             // btnSave
             // 
             this.btnSave.Location = new System.Drawing.Point( 6, 15 );
+            this.btnSave.Click += new System.EventHandler( this.btnSave_Click );
             // 
             // printView
             // 

@@ -230,14 +230,16 @@ namespace Print
                     if (htvalue.ContainsKey(save.clName[i]))
                     {
                         //如果是定义为时间格式
-                        if (save.clName[i].Contains("日期"))
+                        if (temp is DateTimePicker)
+                            ((DateTimePicker)temp).Value = Convert.ToDateTime(htvalue[save.clName[i]].ToString());
+                        else if (save.clName[i].Contains("日期"))
                         {
                             temp.Text = Convert.ToDateTime(htvalue[save.clName[i]].ToString()).ToString("yyyy-MM-dd");
                         }
                         else
                             temp.Text = htvalue[save.clName[i]].ToString();
                     }
-                    else
+                    else if (!(temp is DateTimePicker))
                         temp.Text = save.clName[i];
                     Model.Controls.Add(temp);
                 }

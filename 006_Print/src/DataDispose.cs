@@ -294,7 +294,7 @@ namespace Print
         {
             try
             {
-                if (URL != "" && datas.Count > 0)
+                if (URL != "" && (datas.Count > 0 || File.Exists(URL)))
                 {
                     Save.save(datas, URL);
                 }

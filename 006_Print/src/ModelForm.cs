@@ -16,7 +16,7 @@ namespace Print
         private Dictionary<string, Control> cons = new Dictionary<string, Control>();
         /// <summary>人民币大写数字</summary>
         string[] moneys = new string[] { "分", "角", "元", "十", "百", "千", "万", "十万", "百万", "千万", "亿" };
-        string[] signs = new string[] { "￥", "USD", "JPY", "BPG", "HKD" };
+        string[] signs = new string[] { "￥", "USD", "JPY", "GBP", "HKD" };
         string money;
         string sign = "￥";
         string je = "";
@@ -265,7 +265,8 @@ namespace Print
                 }
                 // The digit cells are redrawn with the new sign from the last amount left via
                 // Money_Leave.
-                Search(money);
+                if (money != null)
+                    Search(money);
                 foreach (string k in cons.Keys)
                 {
                     if (k.Substring(0, 1) == "$")

@@ -7,7 +7,7 @@ namespace Print
 {
     /// <summary>
     /// 打印、打印预览：把模板上各组件的内容按票据实际尺寸(厘米)打在票据上。
-    /// 置Visible为true时执行，完成后隐藏，下次点击再用。
+    /// 置Visible为true时执行；窗体本身从不显示，所以每次点击都执行。
     /// </summary>
     public class PrintForm : Form
     {
@@ -20,14 +20,12 @@ namespace Print
         public PrintForm()
         {
             ShowInTaskbar = false;
-            VisibleChanged += new EventHandler(PrintForm_VisibleChanged);
         }
 
-        private void PrintForm_VisibleChanged(object sender, EventArgs e)
+        protected override void SetVisibleCore(bool value)
         {
-            if (!Visible)
+            if (!value)
                 return;
-            Visible = false;
             PrintDocument pd = new PrintDocument();
             pd.DocumentName = bf.Text;
             pd.PrintPage += new PrintPageEventHandler(pd_PrintPage);
@@ -42,7 +40,7 @@ namespace Print
 
         /// <summary>
         /// 背景图片的宽、高对应票据实际宽、高(厘米)，左偏移BillP(厘米)；没有尺寸时按屏幕大小。
-        /// 以磅(1/72英寸)为单位绘制，字体大小也是磅。
+        /// 以磅(1/72英寸)为单位绘制，字体大小也是磅。银行记录表单填了总行数、当前行数时下移到该行。
         /// </summary>
         private void pd_PrintPage(object sender, PrintPageEventArgs e)
         {
@@ -54,6 +52,8 @@ namespace Print
                 sy = (float)(bf.BillH * cm / img.Height);
             }
             e.Graphics.PageUnit = GraphicsUnit.Point;
+            BankRecordForm br = bf as BankRecordForm;
+            float down = br != null && int.TryParse(br.textBox1.Text, out int all) && int.TryParse(br.textBox2.Text, out int row) && row >= 1 && row <= all ? (float)((row - 1) * bf.BillH / all * cm) : 0;
             foreach (Control c in bf.Model.Controls)
             {
                 if (c is DateTimePicker)
@@ -62,7 +62,7 @@ namespace Print
                 if (c is CheckBox)
                     text = ((CheckBox)c).Checked ? "√" : "";
                 float x = (float)(bf.BillP * cm) + (bf.Model.Left + c.Left) * sx;
-                float y = (bf.Model.Top + c.Top) * sy;
+                float y = (bf.Model.Top + c.Top) * sy + down;
                 using (Brush b = new SolidBrush(c.ForeColor))
                     e.Graphics.DrawString(text, c.Font, b, x, y);
             }

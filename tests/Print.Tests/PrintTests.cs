@@ -17,16 +17,11 @@ using Xunit;
 public class PrintTests
 {
     static readonly string Dir = Application.StartupPath;
+    static readonly CultureInfo Own = CultureInfo.CurrentCulture;
     static string template;
 
-    /// <summary>Chinese regional settings with the "-" short date that DataDispose.SearchDate splits
-    /// on; Mono's DateTimePicker.Text parses only the short date pattern.</summary>
-    public PrintTests()
-    {
-        CultureInfo zh = (CultureInfo)CultureInfo.GetCultureInfo("zh-CN").Clone();
-        zh.DateTimeFormat.ShortDatePattern = "yyyy-MM-dd";
-        Thread.CurrentThread.CurrentCulture = zh;
-    }
+    /// <summary>The machine's own regional settings; PrintTestsZhCN runs every test again under zh-CN.</summary>
+    public PrintTests() => Thread.CurrentThread.CurrentCulture = Own;
 
     static T Find<T>(Control root, string name) where T : Control => (T)root.Controls.Find(name, true)[0];
 
@@ -105,7 +100,6 @@ public class PrintTests
     {
         string bg = Path.Combine(Dir, "p1bg.bmp");
         Background(600, 300).Save(bg, ImageFormat.Bmp);
-        Directory.CreateDirectory(Path.Combine(Dir, "printData"));
         ContriveForm cf = new ContriveForm { ObjfrmName = name };
         cf.Show();
         Assert.Empty(Answer(() => Click(cf, "btnSetBg"), bg));
@@ -190,7 +184,6 @@ public class PrintTests
     {
         T f = new T();
         f.htvalue["出票日期"] = "2024-03-08";
-        f.htvalue["到期日期"] = "2024-04-08";
         for (int i = 0; i < values.Length; i += 2)
             f.htvalue[values[i]] = values[i + 1];
         string path = Template();
@@ -211,15 +204,19 @@ public class PrintTests
 
     static string Cells(BaseForm f) => string.Concat(new[] { "万", "千", "百", "十", "元", "角", "分" }.Select(n => f.Model.Controls[n].Text));
 
+    static string Parts(BaseForm f, string date) => string.Join(" ", new[] { "年", "月", "日" }.Select(p => f.Model.Controls[date + p].Text));
+
     [Fact]
     public void P2_OpenTemplateFilledWithHostValues()
     {
-        ModelForm m = Open<ModelForm>("收款人", "张三", "开票日期", "2024/1/15 10:30:00");
+        ModelForm m = Open<ModelForm>("收款人", "张三", "开票日期", "2024/1/15 10:30:00", "元", "8", "角", "5");
         Assert.Equal(Path.GetFileName(Template()), m.Text);
         Assert.Equal("张三", m.Model.Controls["收款人"].Text);
         Assert.Equal("2024-01-15", m.Model.Controls["开票日期"].Text);
         Assert.Equal(new DateTime(2024, 3, 8), ((DateTimePicker)m.Model.Controls["出票日期"]).Value.Date);
+        Assert.Equal(DateTime.Today, ((DateTimePicker)m.Model.Controls["到期日期"]).Value.Date);
         Assert.Equal("到期日期年月日", m.Model.Controls["到期日期年月日"].Text);
+        Assert.Equal("85", m.Model.Controls["元"].Text + m.Model.Controls["角"].Text);
         Assert.Equal(new Point(100, 50), m.Model.Controls["收款人"].Location);
         Assert.Equal(new[] { 20.0, 10.0, 1.0 }, new[] { m.BillW, m.BillH, m.BillP });
         Assert.Equal(new Size(600, 300), m.panBottom.BackgroundImage.Size);
@@ -229,6 +226,9 @@ public class PrintTests
         BankRecordForm b = Open<BankRecordForm>("收款人", "李四");
         Assert.Equal("李四", b.Model.Controls["收款人"].Text);
         Assert.Equal(18, b.Model.Controls.Count);
+        b.url = Path.Combine(Dir, "printData", "P2银行记录");
+        Assert.Equal(new[] { "保存成功！" }, Answer(() => Click(b, "btnSave")));
+        Assert.True(File.Exists(b.url));
         List<string> said = Answer(() => b.Import(Path.Combine(Dir, "printData", "没有这个模板")));
         Assert.StartsWith("打开文件失败,原因:", said.Single());
         Assert.Equal(0, b.Model.Controls.Count);
@@ -243,20 +243,20 @@ public class PrintTests
         Assert.Equal("壹仟贰佰叁拾肆元伍角陆分", m.Model.Controls["$金额"].Text);
         Assert.Equal("￥1234.56", m.Model.Controls["S$金额"].Text);
         Assert.Equal("￥123456", Cells(m));
-        Find<ComboBox>(m, "cboType").SelectedIndex = 1;
-        Assert.Equal("美元壹仟贰佰叁拾肆元伍角陆分", m.Model.Controls["$金额"].Text);
-        Assert.Equal("USD123456", Cells(m));
+        Find<ComboBox>(m, "cboType").SelectedIndex = 3;
+        Assert.Equal("英镑壹仟贰佰叁拾肆元伍角陆分", m.Model.Controls["$金额"].Text);
+        Assert.Equal("GBP123456", Cells(m));
         Type(m, "$金额", "10.05");
-        Assert.Equal("美元壹拾元零伍分", m.Model.Controls["$金额"].Text);
-        Assert.Equal("USD1005", Cells(m));
+        Assert.Equal("英镑壹拾元零伍分", m.Model.Controls["$金额"].Text);
+        Assert.Equal("GBP1005", Cells(m));
         Assert.Equal(new[] { "金额过大" }, Answer(() => Type(m, "$金额", "1234567890.12")));
         Assert.Equal("1234567890.12", m.Model.Controls["$金额"].Text);
 
         ((DateTimePicker)m.Model.Controls["出票日期"]).Value = new DateTime(2024, 1, 15);
-        Assert.Equal("2024 1 15", string.Join(" ", new[] { "年", "月", "日" }.Select(p => m.Model.Controls["出票日期" + p].Text)));
+        Assert.Equal("2024 1 15", Parts(m, "出票日期"));
         Find<ComboBox>(m, "cbDate").SelectedItem = "出票日期";
         Click(m, "btnOK");
-        Assert.Equal("贰零贰肆 零壹 壹拾伍", string.Join(" ", new[] { "年", "月", "日" }.Select(p => m.Model.Controls["出票日期" + p].Text)));
+        Assert.Equal("贰零贰肆 零壹 壹拾伍", Parts(m, "出票日期"));
         ((DateTimePicker)m.Model.Controls["到期日期"]).Value = new DateTime(2024, 10, 20);
         Find<ComboBox>(m, "cbDate").SelectedItem = "到期日期";
         Click(m, "btnOK");
@@ -267,6 +267,8 @@ public class PrintTests
         Type(b, "$金额", "1234.56");
         Assert.Equal("壹仟贰佰叁拾肆元伍角陆分", b.Model.Controls["$金额"].Text);
         Assert.Equal("￥123456", Cells(b));
+        ((DateTimePicker)b.Model.Controls["出票日期"]).Value = new DateTime(2024, 1, 15);
+        Assert.Equal("2024 1 15", Parts(b, "出票日期"));
         b.Close();
     }
 
@@ -276,29 +278,51 @@ public class PrintTests
         ModelForm m = Open<ModelForm>("收款人", "张三");
         Type(m, "$金额", "1234.56");
         ((CheckBox)m.Model.Controls["同意"]).Checked = true;
-        string doc = null;
+        List<string> docs = new List<string>();
         int dark = 0;
-        Answer(() => Click(m, "printView"), look: f =>
-        {
-            PrintDocument d = ((PrintPreviewDialog)f).Document;
-            doc = d.DocumentName;
-            PreviewPrintController pc = new PreviewPrintController();
-            d.PrintController = pc;
-            d.Print();
-            Bitmap page = (Bitmap)pc.GetPreviewPageInfo().Single().Image;
-            for (int y = 0; y < page.Height; y += 2)
-                for (int x = 0; x < page.Width; x += 2)
-                    dark += page.GetPixel(x, y).GetBrightness() < 0.5 ? 1 : 0;
-        });
-        Assert.Equal(m.Text, doc);
+        for (int i = 0; i < 3; i++)
+            Answer(() => Click(m, "printView"), look: f =>
+            {
+                PrintDocument d = ((PrintPreviewDialog)f).Document;
+                docs.Add(d.DocumentName);
+                PreviewPrintController pc = new PreviewPrintController();
+                d.PrintController = pc;
+                d.Print();
+                Bitmap page = (Bitmap)pc.GetPreviewPageInfo().Single().Image;
+                for (int y = 0; y < page.Height; y += 2)
+                    for (int x = 0; x < page.Width; x += 2)
+                        dark += page.GetPixel(x, y).GetBrightness() < 0.5 ? 1 : 0;
+            });
+        Assert.Equal(new[] { m.Text, m.Text, m.Text }, docs);
+        Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is PrintForm);
         Assert.True(dark > 100);
 
         // Printed on CUPS' PDF printer: 收款人 at (100, 50) on Model (10, 10) of a 600 px wide scan
         // of a 20 x 10 cm bill, 1 cm offset: x = (1 + 110 * 20 / 600) cm, y = 60 * 10 / 300 cm.
+        string text = Printed(m);
+        Assert.InRange(At(text, "张三")[0], 4.667 * 72 / 2.54, 4.667 * 72 / 2.54 + 2);
+        Assert.InRange(At(text, "张三")[1], 2 * 72 / 2.54, 2 * 72 / 2.54 + 4);
+        Assert.Contains("壹仟贰佰叁拾肆元伍角陆分", text);
+        Assert.Contains(">√<", text);
+        m.Close();
+
+        // Row 3 of a bank record page of 4 rows: (3 - 1) * 10 / 4 cm lower.
+        BankRecordForm b = Open<BankRecordForm>("收款人", "李四");
+        b.textBox1.Text = "4";
+        b.textBox2.Text = "3";
+        text = Printed(b);
+        Assert.InRange(At(text, "李四")[0], 4.667 * 72 / 2.54, 4.667 * 72 / 2.54 + 2);
+        Assert.InRange(At(text, "李四")[1], 7 * 72 / 2.54, 7 * 72 / 2.54 + 4);
+        b.Close();
+    }
+
+    /// <summary>打印 on CUPS' PDF printer: the printed words with their boxes in points (pdftotext -bbox).</summary>
+    static string Printed(BaseForm f)
+    {
         string pdfs = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
         Directory.CreateDirectory(pdfs);
         string[] before = Directory.GetFiles(pdfs);
-        Click(m, "btnPrint");
+        Click(f, "btnPrint");
         string text = "";
         for (int i = 0; i < 100 && !text.Contains("</page>"); i++)
         {
@@ -307,18 +331,18 @@ public class PrintTests
             if (pdf != null)
                 text = Run("pdftotext", "-bbox \"" + pdf + "\" -");
         }
-        Match payee = Regex.Match(text, "xMin=\"([0-9.]+)\" yMin=\"([0-9.]+)\"[^>]*>张三<");
-        Assert.InRange(double.Parse(payee.Groups[1].Value, CultureInfo.InvariantCulture), 4.667 * 72 / 2.54, 4.667 * 72 / 2.54 + 2);
-        Assert.InRange(double.Parse(payee.Groups[2].Value, CultureInfo.InvariantCulture), 2 * 72 / 2.54, 2 * 72 / 2.54 + 4);
-        Assert.Contains("壹仟贰佰叁拾肆元伍角陆分", text);
-        Assert.Contains(">√<", text);
-        m.Close();
+        return text;
+    }
+
+    static double[] At(string text, string word)
+    {
+        Match m = Regex.Match(text, "xMin=\"([0-9.]+)\" yMin=\"([0-9.]+)\"[^>]*>" + word + "<");
+        return new[] { 1, 2 }.Select(g => double.Parse(m.Groups[g].Value, CultureInfo.InvariantCulture)).ToArray();
     }
 
     [Fact]
     public void P5_KeepFilledInRecords()
     {
-        Directory.CreateDirectory(Path.Combine(Dir, "Data"));
         foreach (string[] r in new[] { new[] { "张三", "2024-01-15", "100" }, new[] { "李四", "2024-02-20", "200.5" } })
         {
             ModelForm m = Open<ModelForm>("收款人", r[0], "开票日期", r[1]);
@@ -331,8 +355,9 @@ public class PrintTests
         DataDispose.Exchange(theme);
         Assert.Equal(new[] { "收款人", "开票日期", "金额", "出票日期" }, DataDispose.getTitle());
         Dictionary<int, Dictionary<string, string>> all = DataDispose.getContent();
-        Assert.Equal("张三 2024-01-15 ￥100 2024-03-08", string.Join(" ", all[1].Values));
-        Assert.Equal("李四 2024-02-20 ￥200.5 2024-03-08", string.Join(" ", all[2].Values));
+        string issued = new DateTime(2024, 3, 8).ToShortDateString();
+        Assert.Equal("张三 2024-01-15 ￥100 " + issued, string.Join(" ", all[1].Values));
+        Assert.Equal("李四 2024-02-20 ￥200.5 " + issued, string.Join(" ", all[2].Values));
 
         Dictionary<int, Dictionary<string, string>> jan = DataDispose.SearchDate("2024-01-01", "2024-01-31", "开票日期");
         Assert.Equal(new[] { 1 }, jan.Keys);
@@ -348,6 +373,11 @@ public class PrintTests
         Assert.True(ex.Visible);
         Assert.Equal(new object[] { "流水号", "收款人", "金额", 1, "张三", "￥100" },
             new object[] { ex.Cells[1, 1], ex.Cells[1, 2], ex.Cells[1, 4], ex.Cells[2, 1], ex.Cells[2, 2], ex.Cells[2, 4] });
+        Assert.Equal(new[] { "删除成功" }, Answer(() => DataDispose.Del(1)));
+        DataDispose.Exchange(theme);
+        Assert.Empty(DataDispose.getContent());
+        Answer(() => DataDispose.Del(0));
+        Assert.DoesNotContain(theme, DataDispose.getNames());
     }
 
     static string Run(string exe, string args)
@@ -357,4 +387,10 @@ public class PrintTests
         p.WaitForExit();
         return o;
     }
+}
+
+/// <summary>The Print tests again under stock Chinese regional settings (short date yyyy/M/d).</summary>
+public class PrintTestsZhCN : PrintTests
+{
+    public PrintTestsZhCN() => Thread.CurrentThread.CurrentCulture = CultureInfo.GetCultureInfo("zh-CN");
 }
