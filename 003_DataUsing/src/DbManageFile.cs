@@ -669,6 +669,11 @@ namespace DataUsing
                         // returned either way.
                         bool isUpload = ftpobj.Upload(strtempfile, tablename_by_line.Trim() + "/", table_id);
                     }
+                    else
+                    {
+                        DBConnOnline.Close();
+                        DBConnOnline.Dispose();
+                    }
 
 
                 }
