@@ -674,7 +674,7 @@ namespace DataUsing
         public static SqlDataReader htmoban_select_dr(string id)
         {
             string[] parname = { "@id" };
-            string[] parvalue = { id.ToString() };
+            string[] parvalue = { int.Parse(id.Trim()).ToString() };
             string sqlstr = "select * from tb_htmoban where id=@id";
             for (int i = 0; i < parvalue.Length; i++)
             {
