@@ -185,12 +185,10 @@ namespace DataUsing
             // The result is the sum of all three row counts. For a first entry it is 0+0+1=1; when
             // replacing an existing row it is 1+1+1=3.
             int result = 0;
-            // The three statements run one after another with no enclosing transaction here. If a
-            // later one fails, the earlier ones stay applied.
+            // The three statements run as one batch inside a single transaction. If a later one
+            // fails, the earlier ones are rolled back.
             DbObjectSql dbObject = new DbObjectSql();
-            result += dbObject.ExcuteSuccess(sql);
-            result += dbObject.ExcuteSuccess(sql2);
-            result += dbObject.ExcuteSuccess(sql3);
+            result += dbObject.ExcuteSuccess("set xact_abort on; begin tran; " + sql + "; " + sql2 + "; " + sql3 + "; commit tran;");
             return result;
         }
         //删除逾期租金信息

@@ -16,6 +16,7 @@ sealed class Session
     readonly BinaryWriter w;
     int packetSize = 4096, lastDone = -1;
     volatile bool cancel;
+    bool xactAbort;
     byte packetId;
 
     public Session(Stream net, Dictionary<string, string> opt)
@@ -241,6 +242,8 @@ sealed class Session
                 if (net == null) Console.Error.WriteLine("schema: " + msg + "\n  " + TSql.Unmask(st, lits));
                 if (opt.TryGetValue("errors", out var file))
                     lock (LogLock) File.AppendAllText(file, TSql.Unmask(st, lits) + "\n-> " + TSql.Unmask(t, lits) + "\n!! " + msg + "\n\n");
+                // set xact_abort on: an error inside a transaction rolls it back and ends the batch.
+                if (xactAbort && SQLitePCL.raw.sqlite3_get_autocommit(db.Handle) == 0) { Query("rollback", lits, vars); break; }
             }
         }
         if (done == 0xFD && lastDone < 0) Done(0xFD, 0, 0, 0);
@@ -289,6 +292,13 @@ sealed class Session
             Done(done, 1, 0xC5, 0);
             return true;
         }
+        if ((m = Regex.Match(t, @"^set\s+xact_abort\s+(on|off)$", TSql.I)).Success)
+        {
+            xactAbort = m.Groups[1].Value.Equals("on", StringComparison.OrdinalIgnoreCase);
+            Done(done, 0, 0, 0);
+            return true;
+        }
+        if (Regex.IsMatch(t, @"^(begin\s+tran(saction)?|(commit|rollback)(\s+tran(saction)?)?)$", TSql.I)) t = kw;
         var res = Query(t, lits, vars);
         if (res.names != null) Result(res.names, res.types, res.rows, done);
         else if (kw is "insert" or "update" or "delete") Done(done, 0x11, (ushort)(kw == "insert" ? 0xC3 : kw == "delete" ? 0xC4 : 0xC5), res.changes);

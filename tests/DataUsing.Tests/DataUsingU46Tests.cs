@@ -524,6 +524,8 @@ public class DataUsingU46Tests
         borrowbackyanqi_add(h, 2, "2024-02-01", "2024-03-01", 10, 100, 110, 1, 2, 3, "经办", "", today);
         Assert.Equal(3, borrowbackyanqi_add(h, 1, "2024-01-01", "2024-02-10", 10, 100, 110, 4, 5, 9, "经办", "", today));
         Assert.Equal("2024-02-01", Val("select yanqidate as v from tb_borrowbackyanqilist where htid='" + h + "'"));
+        Assert.Equal(0, borrowbackyanqi_add(h, 1, "2024-01-01", "2024-03-01", double.NaN, 100, 110, 4, 5, 9, "经办", "", today));
+        Assert.Equal("2024-02-10", Val("select yanqidate as v from tb_borrowbackyanqi where htid='" + h + "' and qihao=1"));
         Assert.Equal(1, borrowbackyanqi_update(h, 1, "2024-02-20", 6, 7, 13, "改"));
         Assert.Equal("2024-02-20|13|改", Vals(borrowbackyanqi_select_byid(h, 1), "yanqidate,yqhejibenxi,remark"));
         Assert.Equal(1, borrowbackyanqi_delete(h, 1));
