@@ -306,7 +306,6 @@ namespace DataUsing
             System.Data.SqlClient.SqlDataReader dr2 = null;
             DbObjectSql dbs = new DbObjectSql();
             dr = dbs.ExcuteReader(sql);
-            dr2 = dbs.ExcuteReader(sql);
             bool b = false;
             while (dr.Read())
             {
@@ -320,6 +319,10 @@ namespace DataUsing
                 sql = "select * from tb_idruleset where kind='" + kind.Replace("'", "''") + "' and usekind='" + (allvalue ?? "").Replace("'", "''") + "'";
                 dr2 = dbs.ExcuteReader(sql);
 
+            }
+            else
+            {
+                dr2 = dbs.ExcuteReader(sql);
             }
 
             return dr2;
