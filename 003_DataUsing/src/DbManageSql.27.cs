@@ -168,7 +168,7 @@ namespace DataUsing
             string[] oldValue ={ "@bsid" };
             string[] newValue ={ bsid.ToString() };
 
-            string format = @"select id,bsid,bsstopid,kehuid,kehuname,xmzongjie,stopfilename,remark,stoptime,stopman,jbbumen,jbcom,bstable,isgetscan,isjy,isgh,isjxdk,state,ywpinzhong,cjren from tb_bsjieqing where bsstopid='@bsid'";
+            string format = @"select id,bsid,bsstopid,kehuid,kehuname,xmzongjie,stopfilename,remark,stoptime,stopman,jbbumen,jbcom,bstable,isgetscan,isjy,isgh,isjxdk,state,ywpinzhong,cjren from tb_bsjieqing where bsid='@bsid'";
             for (int i = 0; i < newValue.Length; i++)
             {
                 format = format.Replace(oldValue[i], newValue[i].Replace("'", "''"));
