@@ -1,5 +1,6 @@
 using System;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using DataAccess;
@@ -21,7 +22,7 @@ namespace DataUsing
             String[] holder = { "@zixinid", "@lev1id", "@fzh1" };
             // Calling ToString on a null string argument throws a NullReferenceException before
             // any query is built. This applies to every string parameter in this class.
-            String[] replacement = { zixinid.ToString(), lev1id.ToString(), fzh1.ToString() };
+            String[] replacement = { zixinid.ToString(), lev1id.ToString(), fzh1.ToString(CultureInfo.InvariantCulture) };
             // zixinid is quoted because the column is VARCHAR. lev1id and fzh1 are written as bare
             // numbers.
             String query = "insert into tb_zixinresultlev1list(zixinid,lev1id,fzh1) values('@zixinid',@lev1id,@fzh1)";
@@ -122,7 +123,7 @@ namespace DataUsing
         public static int zixinresultlev2list_add(string zixinid,int lev2id,int levitemid,double fzh2,double dlcacresult)
         {
             String[] holder = { "@zixinid", "@lev2id", "@levitemid", "@fzh2", "@dlcacresult" };
-            String[] replacement = { zixinid.ToString(), lev2id.ToString(), levitemid.ToString(), fzh2.ToString(), dlcacresult.ToString() };
+            String[] replacement = { zixinid.ToString(), lev2id.ToString(), levitemid.ToString(), fzh2.ToString(CultureInfo.InvariantCulture), dlcacresult.ToString(CultureInfo.InvariantCulture) };
             String query = "insert into tb_zixinresultlev2list(zixinid,lev2id,levitemid,fzh2,dlcacresult) values('@zixinid',@lev2id,@levitemid,@fzh2,@dlcacresult)";
 
             for (int i = 0; i < replacement.Length; i++)
