@@ -124,7 +124,7 @@ namespace DataUsing
         {
             string[] promaster = { "@htid", "@qihao","@lixi","@date" };
             string[] procontent = { htid.ToString(), qihao.ToString(),lixi.ToString(),date.ToString() };
-            string cmdstr = "update tb_borrowbackplan set backlixi=@lixi,backdate = '@date' where htid='@htid' and qihao = @qihao";
+            string cmdstr = "update tb_borrowbackplan set backlixi='@lixi',backdate = '@date' where htid='@htid' and qihao = @qihao";
           
             for (int i = 0; i < procontent.Length; i++)
             {
