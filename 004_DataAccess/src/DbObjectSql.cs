@@ -803,7 +803,10 @@ namespace DataAccess
                 reader = cmd.ExecuteReader();
                 while (reader.Read())
                 {
-                    num = Convert.ToInt32(reader["num"]);
+                    if (reader["num"] != DBNull.Value)
+                    {
+                        num = Convert.ToInt32(reader["num"]);
+                    }
                 }
                 reader.Close();
                 reader.Dispose();
