@@ -237,7 +237,7 @@ namespace MessageCtrl
                 {
                     // Runs only when tb_sysManage is not found, and the batch also drops and
                     // recreates tb_sysManagejshlist.
-                    strSql = @"drop table tb_sysManage
+                    strSql = @"if object_id('tb_sysManage') is not null drop table tb_sysManage
                             CREATE TABLE [dbo].[tb_sysManage](
                         	[id] [int] IDENTITY(1,1) NOT NULL,
                         	[ManId] [varchar](50) NULL,
@@ -249,7 +249,7 @@ namespace MessageCtrl
                         	[level] [varchar](10) NULL,   
                         	[Remark] [varchar](50) NULL
                             ) ON [PRIMARY]
-                                drop table tb_sysManagejshlist
+                                if object_id('tb_sysManagejshlist') is not null drop table tb_sysManagejshlist
                              CREATE TABLE [dbo].[tb_sysManagejshlist](
                             	[id] [int] IDENTITY(1,1) NOT NULL,
                             	[ManId] [varchar](50) NULL,

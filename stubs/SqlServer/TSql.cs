@@ -24,6 +24,7 @@ static class TSql
         (s, c) => Regex.Replace(s, @"@@identity\b|\bscope_identity\s*\(\s*\)", "last_insert_rowid()", I),
         (s, c) => Regex.Replace(s, @"\bgetdate\s*\(\s*\)", "datetime('now','localtime')", I),
         (s, c) => Regex.Replace(s, @"\bisnull\s*\(", "ifnull(", I),
+        (s, c) => Regex.Replace(s, @"\bobject_id\s*\(\s*(\u0001\d+\u0002)\s*\)", "(select id from sysobjects where name=$1)", I),
         (s, c) => Regex.Replace(s, @"\bdatalength\s*\(", "length(", I),
         (s, c) => Regex.Replace(s, @"\b0x([0-9a-f]*)\b", m => "X'" + (m.Groups[1].Length % 2 == 1 ? "0" : "") + m.Groups[1].Value + "'", I),
         (s, c) => Calls(s, "convert", a => $"tconvert('{a[0].Trim()}',{a[1]}{(a.Count > 2 ? "," + a[2] : "")})"),
