@@ -185,11 +185,11 @@ namespace MessageCtrl
                                     {
                                         if (dsv.Columns[COLUMNS].HeaderText.ToString().Contains("证件") || dsv.Columns[COLUMNS].HeaderText.ToString().Contains("身份证") || dsv.Columns[COLUMNS].HeaderText.ToString().Contains("税号") || dsv.Columns[COLUMNS].HeaderText.ToString().Contains("代码"))
                                         {
-                                            excel.Cells[ROWS, i] = "'" + dsv.Rows[ROWS - 2].Cells[COLUMNS].Value.ToString();
+                                            excel.Cells[ROWS, i] = "'" + Convert.ToString(dsv.Rows[ROWS - 2].Cells[COLUMNS].Value);
                                         }
                                         else
                                         {
-                                            excel.Cells[ROWS, i] = dsv.Rows[ROWS - 2].Cells[COLUMNS].Value.ToString();
+                                            excel.Cells[ROWS, i] = Convert.ToString(dsv.Rows[ROWS - 2].Cells[COLUMNS].Value);
                                         }
                                         i += 1;
                                     }

@@ -110,8 +110,9 @@ public class MessageCtrlTests
         grid.Columns["id"].Visible = false;
         grid.Rows.Add("张三", "1", "0110101", true);
         grid.Rows.Add("李四", "2", "0220202", false);
+        grid.Rows.Add(null, "3", null, false);
         excel.WriteExcelNormal(path, "客户", false, grid);
-        Assert.Equal(new[] { "姓名\t证件号码\t已审", "张三\t'0110101\t√", "李四\t'0220202\t" }, File.ReadAllLines(path));
+        Assert.Equal(new[] { "姓名\t证件号码\t已审", "张三\t'0110101\t√", "李四\t'0220202\t", "\t'\t" }, File.ReadAllLines(path));
         File.Delete(path);
 
         Directory.CreateDirectory("c:");
