@@ -205,6 +205,7 @@ namespace Print
                 this.Model.Controls.Clear();
                 FileStream file = new FileStream(url, FileMode.Open);
                 BinaryFormatter bf = new BinaryFormatter();
+                bf.Binder = new TemplateBinder();
                 Save save = (Save)bf.Deserialize(file);
                 file.Close();
                 int weizhi = url.LastIndexOf(Path.DirectorySeparatorChar);
@@ -256,6 +257,27 @@ namespace Print
         /// </summary>
         protected virtual void LoadOver()
         {
+        }
+        /// <summary>
+        /// 限制模板文件中可读取的类型
+        /// </summary>
+        private sealed class TemplateBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type t = Type.GetType(typeName + ", " + assemblyName);
+                if (t == null || !Allowed(t))
+                    throw new System.Runtime.Serialization.SerializationException("不支持的类型: " + typeName);
+                return t;
+            }
+            private static bool Allowed(Type t)
+            {
+                if (t.IsArray) return Allowed(t.GetElementType());
+                if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(System.Collections.Generic.List<>))
+                    return t.GetGenericArguments().All(Allowed);
+                if (t.Assembly == typeof(Save).Assembly || t.Assembly == typeof(Image).Assembly) return true;
+                return t.IsPrimitive || t.IsEnum || t == typeof(string) || t == typeof(decimal) || t == typeof(DateTime);
+            }
         }
         /// <summary>
         /// 设置背景图片
