@@ -407,6 +407,7 @@ namespace Print
         private void btnUpdate_Click(object sender, EventArgs e)
         {
             if (txtName.Text == "") { MessageBox.Show("名称不能为空", "提示"); return; }
+            if (cl == null) { MessageBox.Show("请先选中要修改的组件", "提示"); return; }
             // Model is the root panel, so renaming it or changing its Tag is blocked.
             if (cl == Model) { MessageBox.Show("主模板不允许修改", "提示"); return; }
             cl.Name = txtName.Text;
@@ -459,8 +460,9 @@ namespace Print
         }
 
         private void btnFont_Click(object sender, EventArgs e) {
+            if (cl == null) { MessageBox.Show("请先选中要修改的组件", "提示"); return; }
             fd.ShowColor = true;
-            fd.ShowDialog();
+            if (fd.ShowDialog() != DialogResult.OK) return;
             cl.Font = fd.Font;
             cl.ForeColor = fd.Color;
         }

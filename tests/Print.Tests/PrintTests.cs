@@ -152,6 +152,8 @@ public class PrintTests
         Assert.IsType<CheckBox>(cf.Model.Controls["同意"]);
         Assert.IsType<DateTimePicker>(cf.Model.Controls["出票日期"]);
 
+        Find<TextBox>(cf, "txtName").Text = "付款人";
+        Assert.Equal(new[] { "请先选中要修改的组件" }, Answer(() => Click(cf, "btnUpdate")));
         Control payee = cf.Model.Controls["收款人"];
         payee.Focus();
         Application.DoEvents();
