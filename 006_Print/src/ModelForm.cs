@@ -20,6 +20,7 @@ namespace Print
         string money;
         string sign = "￥";
         string je = "";
+        private Dictionary<string, string> amounts = new Dictionary<string, string>();
         /// <summary>
         /// 文件存放路径
         /// </summary>
@@ -191,6 +192,7 @@ namespace Print
                     je = GreatChar.getMoney(txt);
                     if (je != "")
                     {
+                        amounts[con.Name] = txt;
                         // Any currency other than 人民币 puts its name before the uppercase text.
                         if (cboType.Text != "人民币")
                             con.Text = cboType.Text + je;
@@ -271,20 +273,20 @@ namespace Print
                 {
                     if (k.Substring(0, 1) == "$")
                     {
-                        // Only money fields that are not empty get the new currency prefix; every
-                        // one of them gets the same je from the last conversion.
-                        if (cons[k].Text != "")
+                        // Only money fields that are not empty get the new currency prefix; each
+                        // one gets the uppercase text of its own last converted amount.
+                        if (cons[k].Text != "" && amounts.ContainsKey(k))
                         {
-                            // Overwritten just after this; money is null before any amount has
-                            // been entered, and that throw ends the loop with nothing changed.
+                            string fje = GreatChar.getMoney(amounts[k]);
+                            // Overwritten just after this.
                             cons[k].Text = money.ToString();
                             if (c.Text != "人民币")
                             {
-                                cons[k].Text = c.Text + je;
+                                cons[k].Text = c.Text + fje;
                             }
                             else
                             {
-                                cons[k].Text = je;
+                                cons[k].Text = fje;
                             }
                         }
                     }
@@ -320,9 +322,9 @@ namespace Print
             }
             if ( cons.ContainsKey( name + "年月日" ) )
             {
-                // Unlike the parts above, this converts the field's current text rather than the
-                // picker value, so it depends on what is already shown.
-                cons[name + "年月日"].Text = GreatChar.getDateEnd(cons[name+"年月日"].Text);
+                // Like the parts above, this converts from the picker rather than the field's
+                // current text.
+                cons[name + "年月日"].Text = GreatChar.getDateEnd(dtp.Text);
             }
         }
 
@@ -335,8 +337,9 @@ namespace Print
         //手动修改表单字体
         private void btnFont_Click(object sender, EventArgs e)
         {
+            if (cl == null) { MessageBox.Show("请先选中要修改的组件", "提示"); return; }
             fd.ShowColor = true;
-            fd.ShowDialog();
+            if (fd.ShowDialog() != DialogResult.OK) return;
             cl.Font = fd.Font;
             cl.ForeColor = fd.Color;
 

@@ -259,10 +259,27 @@ public class PrintTests
         Find<ComboBox>(m, "cbDate").SelectedItem = "出票日期";
         Click(m, "btnOK");
         Assert.Equal("贰零贰肆 零壹 壹拾伍", Parts(m, "出票日期"));
-        ((DateTimePicker)m.Model.Controls["到期日期"]).Value = new DateTime(2024, 10, 20);
         Find<ComboBox>(m, "cbDate").SelectedItem = "到期日期";
         Click(m, "btnOK");
+        Assert.Equal(GreatChar.getDateEnd(DateTime.Today.ToString()), m.Model.Controls["到期日期年月日"].Text);
+        ((DateTimePicker)m.Model.Controls["到期日期"]).Value = new DateTime(2024, 10, 20);
+        Click(m, "btnOK");
         Assert.Equal("贰零贰肆年零壹拾月零贰拾日", m.Model.Controls["到期日期年月日"].Text);
+        m.Close();
+
+        string name = "P3票据" + DateTime.Now.Ticks;
+        ContriveForm cf = Design(name);
+        Add(cf, "费用", "btnJE", save: true);
+        Assert.Equal("保存成功！", Answer(() => Click(cf, "btnSave")).Last());
+        cf.Close();
+        m = new ModelForm();
+        Assert.Empty(Answer(() => m.Import(Path.Combine(Dir, "printData", name))));
+        m.Show();
+        Type(m, "$金额", "12");
+        Type(m, "$费用", "3");
+        Find<ComboBox>(m, "cboType").SelectedIndex = 3;
+        Assert.Equal("英镑" + GreatChar.getMoney("12"), m.Model.Controls["$金额"].Text);
+        Assert.Equal("英镑" + GreatChar.getMoney("3"), m.Model.Controls["$费用"].Text);
         m.Close();
 
         BankRecordForm b = Open<BankRecordForm>();
