@@ -174,7 +174,7 @@ namespace DataUsing
         public static SqlDataReader userpowermodule_select_bypowerlist(string powerlist)
         {
             string[] strFields = { "@powerlist" };
-            string[] strValues = { powerlist.ToString() };
+            string[] strValues = { InList(powerlist) };
             string strSql = "select distinct modulename from tb_userpowermodule where stepmenid in @powerlist ";
             for (int i = 0; i < strValues.Length; i++)
             {
