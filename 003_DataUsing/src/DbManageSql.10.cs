@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Data.OleDb;
+using System.Globalization;
 namespace DataUsing
 {
     public partial class DbManageSql
@@ -29,12 +30,12 @@ namespace DataUsing
             string[] variables={"@htid","@paidway","@guihaibenjin","@guihailixi","@hejibenxi","@borrowlixi","@yuqilixi","@fulilixi","@guihaidate","@caozuoren","@remark"};
             string[] values = {htid.ToString(),
                                paidway.ToString(),
-                               guihaibenjin.ToString(),
-                               guihailixi.ToString(),
-                               hejibenxi.ToString(),
-                               borrowlixi.ToString(),
-                               yuqilixi.ToString(),
-                               fulilixi.ToString(),
+                               guihaibenjin.ToString(CultureInfo.InvariantCulture),
+                               guihailixi.ToString(CultureInfo.InvariantCulture),
+                               hejibenxi.ToString(CultureInfo.InvariantCulture),
+                               borrowlixi.ToString(CultureInfo.InvariantCulture),
+                               yuqilixi.ToString(CultureInfo.InvariantCulture),
+                               fulilixi.ToString(CultureInfo.InvariantCulture),
                                guihaidate.ToString(),
                                caozuoren.ToString(),
                                remark.ToString()};
@@ -610,9 +611,9 @@ namespace DataUsing
              string[] variables = { "@htid", "@paidway", "@guihaibenjin", "@guihailixi", "@hejibenxi", "@tqhkdate", "@caozuoren", "@remark" };
              string[] values = { htid.ToString(),
                                paidway.ToString(),
-                               guihaibenjin.ToString(),
-                               guihailixi.ToString(),
-                               hejibenxi.ToString(),
+                               guihaibenjin.ToString(CultureInfo.InvariantCulture),
+                               guihailixi.ToString(CultureInfo.InvariantCulture),
+                               hejibenxi.ToString(CultureInfo.InvariantCulture),
                                tqhkdate.ToString(),
                                caozuoren.ToString(),
                                remark.ToString()};

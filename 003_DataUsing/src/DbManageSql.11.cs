@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using DataAccess;
 using System.Data.SqlClient;
+using System.Globalization;
 
 
 namespace DataUsing
@@ -48,15 +49,15 @@ namespace DataUsing
             "@rzcommenoy", "@rzcomstart", "@rzcomend"};
             string[] f2 = new string[61] {
             lendhtid.ToString() , rateid.ToString() , 
-            csjiechuid.ToString() , csjieruid.ToString() , lenddate.ToString() , enddate.ToString() , lendsum.ToString() , totalmonths.ToString() , totaldays.ToString() , 
+            csjiechuid.ToString() , csjieruid.ToString() , lenddate.ToString() , enddate.ToString() , lendsum.ToString(CultureInfo.InvariantCulture) , totalmonths.ToString() , totaldays.ToString() , 
             yongtu.ToString() , paidway.ToString() , 
             bankzhhjk.ToString() , bankzhhchj.ToString() , banknamechj.ToString() , bankaccountnamechj.ToString() ,
             backway.ToString() , jixistartedate.ToString() , jixienddate.ToString() , danbao.ToString() ,
             lendstate.ToString() , dengjidate.ToString() , remark.ToString() , caozuoren.ToString() , state.ToString() , csjiechulfdjid.ToString() , csjierulfdjid.ToString() , fuxiday.ToString() ,
             remark1.ToString() , remark2.ToString() , bstype.ToString() , jbren.ToString() , jbbumen.ToString() , jbcom.ToString() , sourcecompany.ToString() , sourceperson.ToString() , 
             bankcitychj.ToString(),bankzhihangchj.ToString(),licaicode.ToString(), banknamejk.ToString(), bankaccountnamejk.ToString(), licaitype.ToString(),
-            paidway2.ToString(),paidway3.ToString(),paidway4.ToString(), dymoney.ToString(),dymoney2.ToString(),dymoney3.ToString(),dymoney4.ToString(),paidway5.ToString(),
-            paidway6.ToString(),dymoney5.ToString(),dymoney6.ToString(),moneyremark.ToString(),bankremark.ToString(),fukuandate.ToString(),
+            paidway2.ToString(),paidway3.ToString(),paidway4.ToString(), dymoney.ToString(CultureInfo.InvariantCulture),dymoney2.ToString(CultureInfo.InvariantCulture),dymoney3.ToString(CultureInfo.InvariantCulture),dymoney4.ToString(CultureInfo.InvariantCulture),paidway5.ToString(),
+            paidway6.ToString(),dymoney5.ToString(CultureInfo.InvariantCulture),dymoney6.ToString(CultureInfo.InvariantCulture),moneyremark.ToString(),bankremark.ToString(),fukuandate.ToString(),
             rzcomname.ToString(),rzcomlaw.ToString(),rzcomaddress.ToString(),rzcommenoy.ToString(),rzcomstart.ToString(),rzcomend.ToString()};
             string sql = "insert into tb_lenddengji(lendhtid,rateid,csjiechuid,csjieruid,lenddate,enddate,lendsum,lendhavesum,totalmonths,totaldays,yongtu,paidway,"
             + "bankzhhjk,bankzhhchj,banknamechj,bankaccountnamechj,backway,jixistartedate,jixienddate,danbao,lendstate,dengjidate,remark,caozuoren,state,csjiechulfdjid,csjierulfdjid,fuxiday,remark1,remark2,bstype,jbren,jbdepartment,jbcompany,sourcecompany,sourceperson,bankcitychj,bankzhihangchj,licaicode,banknamejk,bankaccountnamejk,licaitype,paidway2,paidway3,paidway4,dymoney,dymoney2,dymoney3,dymoney4,paidway5,paidway6,dymoney5,dymoney6,moneyremark,bankremark,fukuandate,rzcomname,rzcomlaw,rzcomaddress,rzcommenoy,rzcomstart,rzcomend) "
@@ -94,13 +95,13 @@ namespace DataUsing
             "@2paidway","@3paidway","@4paidway","@dymoney","@2dymoney","@3dymoney","@4dymoney","@5paidway","@6paidway",
             "@5dymoney","@6dymoney","@moneyremark","@bankremark","@fukuandate",
             "@rzcomname","@rzcomlaw","@rzcomaddress","@rzcommenoy","@rzcomstart","@rzcomend"};
-            string[] f2 = new string[61] { lendhtid.ToString(), rateid.ToString(), csjiechuid.ToString(), csjieruid.ToString(), lenddate.ToString(), enddate.ToString(), lendsum.ToString(), addsum.ToString(), totalmonths.ToString(), totaldays.ToString(), yongtu.ToString(), paidway.ToString(), bankzhhjk.ToString(), 
+            string[] f2 = new string[61] { lendhtid.ToString(), rateid.ToString(), csjiechuid.ToString(), csjieruid.ToString(), lenddate.ToString(), enddate.ToString(), lendsum.ToString(CultureInfo.InvariantCulture), addsum.ToString(CultureInfo.InvariantCulture), totalmonths.ToString(), totaldays.ToString(), yongtu.ToString(), paidway.ToString(), bankzhhjk.ToString(), 
             bankzhhchj.ToString(), banknamechj.ToString(), bankaccountnamechj.ToString(), backway.ToString(), 
             jixistartedate.ToString(), jixienddate.ToString(), danbao.ToString(), lendstate.ToString(), remark.ToString(),
             caozuoren.ToString(), state.ToString(), csjiechulfdjid.ToString(), csjierulfdjid.ToString(), fuxiday.ToString(), 
             remark1.ToString(), remark2.ToString(), bstype.ToString(), jbren.ToString(), jbbumen.ToString(), jbcom.ToString() , sourcecompany.ToString() , sourceperson.ToString(),
             bankcitychj.ToString(),bankzhihangchj.ToString(),licaicode.ToString(), banknamejk.ToString(), bankaccountnamejk.ToString(), licaitype.ToString(),
-            paidway2.ToString(),paidway3.ToString(),paidway4.ToString(), dymoney.ToString(),dymoney2.ToString(),dymoney3.ToString(),dymoney4.ToString(),paidway5.ToString(),paidway6.ToString(),dymoney5.ToString(),dymoney6.ToString(),moneyremark.ToString(),bankremark.ToString(),fukuandate.ToString() ,
+            paidway2.ToString(),paidway3.ToString(),paidway4.ToString(), dymoney.ToString(CultureInfo.InvariantCulture),dymoney2.ToString(CultureInfo.InvariantCulture),dymoney3.ToString(CultureInfo.InvariantCulture),dymoney4.ToString(CultureInfo.InvariantCulture),paidway5.ToString(),paidway6.ToString(),dymoney5.ToString(CultureInfo.InvariantCulture),dymoney6.ToString(CultureInfo.InvariantCulture),moneyremark.ToString(),bankremark.ToString(),fukuandate.ToString() ,
         rzcomname.ToString(),rzcomlaw.ToString(),rzcomaddress.ToString(),rzcommenoy.ToString(),rzcomstart.ToString(),rzcomend.ToString()};
 
 
@@ -124,7 +125,7 @@ namespace DataUsing
         public static int lenddengji_updateleijisum(string lendid, double price)
         {
             string[] f1 = new string[2] { "@lendid", "@price" };
-            string[] f2 = new string[2] { lendid.ToString(), price.ToString() };
+            string[] f2 = new string[2] { lendid.ToString(), price.ToString(CultureInfo.InvariantCulture) };
 
 
             string sql = "update tb_lenddengji set leijisum=leijisum - @price where lendhtid='@lendid'";
@@ -286,7 +287,7 @@ namespace DataUsing
         public static int lenddengji_updatehavesum(string lendid, double endsum)
         {
             string[] f1 = new string[2] { "@lendid", "@endsum" };
-            string[] f2 = new string[2] { lendid.ToString(), endsum.ToString() };
+            string[] f2 = new string[2] { lendid.ToString(), endsum.ToString(CultureInfo.InvariantCulture) };
 
 
             string sql = "update tb_lenddengji set lendhavesum= @endsum where lendhtid='@lendid'";
@@ -302,7 +303,7 @@ namespace DataUsing
         public static int tb_borrowkaihu_update_upjieyu(string htid, double menoy)
         {
             string[] f1 = new string[2] { "@htid", "@menoy" };
-            string[] f2 = new string[2] { htid.ToString(), menoy.ToString() };
+            string[] f2 = new string[2] { htid.ToString(), menoy.ToString(CultureInfo.InvariantCulture) };
 
 
             string sql = "update tb_borrowkaihu set upjieyu= @menoy where borrowhtid='@htid'";
@@ -318,7 +319,7 @@ namespace DataUsing
         public static int lenddengji_updatehavesumAdd(string lendid, double endsum)
         {
             string[] f1 = new string[2] { "@lendid", "@endsum" };
-            string[] f2 = new string[2] { lendid.ToString(), endsum.ToString() };
+            string[] f2 = new string[2] { lendid.ToString(), endsum.ToString(CultureInfo.InvariantCulture) };
 
 
             string sql = "update tb_lenddengji set lendhavesum= lendhavesum + @endsum where lendhtid='@lendid'";

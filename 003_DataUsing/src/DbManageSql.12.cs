@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using DataAccess;
 
 namespace DataUsing
@@ -32,7 +33,7 @@ namespace DataUsing
         public static int businessset_update(int jijdaoqiborrow, int jijdaoqilend, string userdanwei, string danweijianch, int jgtixingborrow, int jgtixinglend, int lfuhejixi, int bfuhejixi, int ljgtixing, int bjgtixing, int llixistsw, int blixistsw, int bzxfyzh, int bshhfyzh, int bautocspipei, int lautocspipei, int btqratejsh, int ltqratejsh, int rongzhikhxx, int daikuankhxx, int byqratejs, int ratetype, string oaurl, string companyurl, int baozjsq, int showbzj, int checkshouxin, int checkziliao, string showdingjin, int isshowdingjin, string showshouxin, int isshowshouxin, string showpipei, int isshowpipei, int bbjtqtx, int mobilephone, int telephone, int lfmobilephone, int yearday, int bfuxiri, int bsd, int lfuxiri, int lsd, int xiaoshuWeishu, int ratebyday, double chushizijin, string brrowchjId, int bwd, string LendjkId, int ljd, int bftx, int birthdaytx, int birthdaytxday, int duijiezijin, int chjrenmanger, int shouxinprice, int huifangwarm, int huifangwarmdays, int lcziliaocheck, int customerinfozdy, int dandianlogin, int lcjspwd, int showrzinfo, string emailurl, string bbsurl, string onlineurl)
         {
             string[] paramt ={ "@jijdaoqiborrow", "@jijdaoqilend", "@userdanwei", "@danweijianch", "@jgtixingborrow", "@jgtixinglend", "@lfuhejixi", "@bfuhejixi", "@ljgtixing", "@bjgtixing", "@llixistsw", "@blixistsw", "@bzxfyzh", "@bshhfyzh", "@bautocspipei", "@lautocspipei", "@btqratejsh", "@ltqratejsh", "@rongzhikhxx", "@daikuankhxx", "@byqratejs", "@ratetype", "@oaurl", "@companyurl", "@baozjsq", "@showbzj", "@checkshouxin", "@checkziliao", "@showdingjin", "@isshowdingjin", "@showshouxin", "@isshowshouxin", "@showpipei", "@isshowpipei", "@bbjtqtx", "@mobilephone", "@telephone", "@lfmobilephone", "@yearday", "@bfuxiri", "@bsd", "@lfuxiri", "@lsd", "@xiaoshuWeishu", "@ratebyday", "@chushizijin", "@brrowchjId", "@bwd", "@LendjkId", "@ljd", "@bftx", "@birthdaytx", "@Obirthdaytxday", "@duijiezijin", "@chjrenmanger", "@shouxinprice","@ahuifangwarm","@huifangwarmdays","@lcziliaocheck","@customerinfozdy","@dandianlogin","@lcjspwd","@showrzinfo","@emailurl","@bbsurl","@onlineurl"};
-            string[] paramvalue ={ jijdaoqiborrow.ToString(), jijdaoqilend.ToString(), userdanwei.ToString().Replace("'", "''"), danweijianch.ToString().Replace("'", "''"), jgtixingborrow.ToString(), jgtixinglend.ToString(), lfuhejixi.ToString(), bfuhejixi.ToString(), ljgtixing.ToString(), bjgtixing.ToString(), llixistsw.ToString(), blixistsw.ToString(), bzxfyzh.ToString(), bshhfyzh.ToString(),bautocspipei.ToString(), lautocspipei.ToString(), btqratejsh.ToString(), ltqratejsh.ToString(), rongzhikhxx.ToString(), daikuankhxx.ToString(), byqratejs.ToString(),ratetype.ToString(),oaurl.ToString().Replace("'", "''"),companyurl.ToString().Replace("'", "''"),baozjsq.ToString(),showbzj.ToString(),checkshouxin.ToString(),checkziliao.ToString(),showdingjin.ToString().Replace("'", "''"), isshowdingjin.ToString(),showshouxin.ToString().Replace("'", "''"),isshowshouxin.ToString(), showpipei.ToString().Replace("'", "''"), isshowpipei.ToString(), bbjtqtx.ToString(), mobilephone.ToString(), telephone.ToString(), lfmobilephone.ToString(),yearday.ToString(),bfuxiri.ToString(),bsd.ToString(),lfuxiri.ToString(),lsd.ToString(),xiaoshuWeishu.ToString(),ratebyday.ToString(),chushizijin.ToString(), brrowchjId.ToString().Replace("'", "''"), bwd.ToString(), LendjkId.ToString().Replace("'", "''"), ljd.ToString(), bftx.ToString(), birthdaytx.ToString(), birthdaytxday.ToString(), duijiezijin.ToString(), chjrenmanger.ToString(), shouxinprice.ToString(), huifangwarm.ToString(), huifangwarmdays.ToString(), lcziliaocheck.ToString(), customerinfozdy.ToString(), dandianlogin.ToString(), lcjspwd.ToString(), showrzinfo.ToString(),emailurl.ToString().Replace("'", "''"),bbsurl.ToString().Replace("'", "''"), onlineurl.ToString().Replace("'", "''") };
+            string[] paramvalue ={ jijdaoqiborrow.ToString(), jijdaoqilend.ToString(), userdanwei.ToString().Replace("'", "''"), danweijianch.ToString().Replace("'", "''"), jgtixingborrow.ToString(), jgtixinglend.ToString(), lfuhejixi.ToString(), bfuhejixi.ToString(), ljgtixing.ToString(), bjgtixing.ToString(), llixistsw.ToString(), blixistsw.ToString(), bzxfyzh.ToString(), bshhfyzh.ToString(),bautocspipei.ToString(), lautocspipei.ToString(), btqratejsh.ToString(), ltqratejsh.ToString(), rongzhikhxx.ToString(), daikuankhxx.ToString(), byqratejs.ToString(),ratetype.ToString(),oaurl.ToString().Replace("'", "''"),companyurl.ToString().Replace("'", "''"),baozjsq.ToString(),showbzj.ToString(),checkshouxin.ToString(),checkziliao.ToString(),showdingjin.ToString().Replace("'", "''"), isshowdingjin.ToString(),showshouxin.ToString().Replace("'", "''"),isshowshouxin.ToString(), showpipei.ToString().Replace("'", "''"), isshowpipei.ToString(), bbjtqtx.ToString(), mobilephone.ToString(), telephone.ToString(), lfmobilephone.ToString(),yearday.ToString(),bfuxiri.ToString(),bsd.ToString(),lfuxiri.ToString(),lsd.ToString(),xiaoshuWeishu.ToString(),ratebyday.ToString(),chushizijin.ToString(CultureInfo.InvariantCulture), brrowchjId.ToString().Replace("'", "''"), bwd.ToString(), LendjkId.ToString().Replace("'", "''"), ljd.ToString(), bftx.ToString(), birthdaytx.ToString(), birthdaytxday.ToString(), duijiezijin.ToString(), chjrenmanger.ToString(), shouxinprice.ToString(), huifangwarm.ToString(), huifangwarmdays.ToString(), lcziliaocheck.ToString(), customerinfozdy.ToString(), dandianlogin.ToString(), lcjspwd.ToString(), showrzinfo.ToString(),emailurl.ToString().Replace("'", "''"),bbsurl.ToString().Replace("'", "''"), onlineurl.ToString().Replace("'", "''") };
 
             string sql = "update tb_warmingset set jijdaoqiborrow=@jijdaoqiborrow,jijdaoqilend=@jijdaoqilend,userdanwei='@userdanwei',danweijianch='@danweijianch',jgtixingborrow=@jgtixingborrow,jgtixinglend=@jgtixinglend,lfuhejixi=@lfuhejixi,bfuhejixi=@bfuhejixi,ljgtixing=@ljgtixing,bjgtixing=@bjgtixing,llixistsw=@llixistsw,blixistsw=@blixistsw,bzxfyzh=@bzxfyzh,bshhfyzh=@bshhfyzh,bautocspipei=@bautocspipei,lautocspipei=@lautocspipei,btqratejsh=@btqratejsh,ltqratejsh=@ltqratejsh,rongzixs = @rongzhikhxx,daikuanxs = @daikuankhxx,byuqiyewujs = @byqratejs,ratetype = @ratetype,oaurl = '@oaurl',companyurl = '@companyurl',baozjsq= @baozjsq,showbzj = @showbzj,shouxincheck = @checkshouxin,ziliaocheck = @checkziliao,showdingjin = '@showdingjin',isshowdingjin = @isshowdingjin,showshouxin = '@showshouxin',isshowshouxin = @isshowshouxin,showpipei = '@showpipei',isshowpipei = '@isshowpipei',bbjtqtx = '@bbjtqtx',mobilephone = @mobilephone,telephone = @telephone,lfmobilephone = @lfmobilephone,yearday = @yearday,bfuxiri = @bfuxiri,bsd = @bsd,lfuxiri = @lfuxiri,lsd = @lsd,xiaoshuWeishu=@xiaoshuWeishu,ratebyday = @ratebyday,chushizijin = @chushizijin,brrowchjId='@brrowchjId',bwd=@bwd,LendjkId='@LendjkId',ljd=@ljd,bftx = @bftx,birthdaytx='@birthdaytx',birthdaytxday='@Obirthdaytxday',duijiezijin = @duijiezijin,chjrenmanger = @chjrenmanger,shouxinprice = @shouxinprice,huifangwarm = @ahuifangwarm,huifangwarmdays = @huifangwarmdays,lcziliaocheck = @lcziliaocheck,customerinfozdy = @customerinfozdy,dandianlogin=@dandianlogin,lcjspwd = @lcjspwd,showrzinfo=@showrzinfo,emailurl='@emailurl',bbsurl='@bbsurl',onlineurl='@onlineurl' ";
 
@@ -85,7 +86,7 @@ namespace DataUsing
         public static int suodeshui_update(double suodeshui)
         {
             string[] paramt ={ "@suodeshui" };
-            string[] paramvalue ={ suodeshui.ToString() };
+            string[] paramvalue ={ suodeshui.ToString(CultureInfo.InvariantCulture) };
             string sql = "update tb_suodeshui set suodeshui=@suodeshui";
 
             for (int i = 0; i < paramvalue.Length; i++)
@@ -120,7 +121,7 @@ namespace DataUsing
         public static int byuqiweiyue_update(double five, double ten, double fifty, double twenty, double twentfive, double thirty, double thirtymore, double dayrate)
         {
             string[] paramt = { "@five", "@ten", "@fifty", "@twenty", "@twentfive", "@thirty", "@2thirtymore", "@dayrate" };
-            string[] paramvalue = { five.ToString(), ten.ToString(), fifty.ToString(), twenty.ToString(), twentfive.ToString(), thirty.ToString(), thirtymore.ToString(), dayrate.ToString() };
+            string[] paramvalue = { five.ToString(CultureInfo.InvariantCulture), ten.ToString(CultureInfo.InvariantCulture), fifty.ToString(CultureInfo.InvariantCulture), twenty.ToString(CultureInfo.InvariantCulture), twentfive.ToString(CultureInfo.InvariantCulture), thirty.ToString(CultureInfo.InvariantCulture), thirtymore.ToString(CultureInfo.InvariantCulture), dayrate.ToString(CultureInfo.InvariantCulture) };
             string sql = "update tb_byuqiweiyue set five=@five,ten=@ten,fifty=@fifty,twenty=@twenty,twentfive=@twentfive,thirty=@thirty,thirtymore=@2thirtymore,otherrate=@dayrate";
 
             for (int i = 0; i < paramvalue.Length; i++)
@@ -155,7 +156,7 @@ namespace DataUsing
         public static int lyuqiweiyue_update(double five, double ten, double fifty, double twenty, double twentfive, double thirty, double thirtymore)
         {
             string[] paramt = { "@five", "@ten", "@fifty", "@twenty", "@twentfive", "@thirty", "@2thirtymore" };
-            string[] paramvalue = { five.ToString(), ten.ToString(), fifty.ToString(), twenty.ToString(), twentfive.ToString(), thirty.ToString(), thirtymore.ToString() };
+            string[] paramvalue = { five.ToString(CultureInfo.InvariantCulture), ten.ToString(CultureInfo.InvariantCulture), fifty.ToString(CultureInfo.InvariantCulture), twenty.ToString(CultureInfo.InvariantCulture), twentfive.ToString(CultureInfo.InvariantCulture), thirty.ToString(CultureInfo.InvariantCulture), thirtymore.ToString(CultureInfo.InvariantCulture) };
             string sql = "update tb_lyuqiweiyue set five=@five,ten=@ten,fifty=@fifty,twenty=@twenty,twentfive=@twentfive,thirty=@thirty,thirtymore=@2thirtymore";
 
             for (int i = 0; i < paramvalue.Length; i++)
@@ -189,7 +190,7 @@ namespace DataUsing
         public static int btiqianweiyue_update(double five, double ten, double twenty, double fifyty, double hun, double fivehun, double tenhun, double twentyhun, double morettyhun)
         {
             string[] paramt = { "@five", "@ten", "@twenty", "@fifyty", "@hun", "@2fivehun", "@2tenhun", "@2twentyhun", "@morettyhun" };
-            string[] paramvalue = { five.ToString(), ten.ToString(), twenty.ToString(), fifyty.ToString(), hun.ToString(), fivehun.ToString(), tenhun.ToString(), twentyhun.ToString(), morettyhun.ToString() };
+            string[] paramvalue = { five.ToString(CultureInfo.InvariantCulture), ten.ToString(CultureInfo.InvariantCulture), twenty.ToString(CultureInfo.InvariantCulture), fifyty.ToString(CultureInfo.InvariantCulture), hun.ToString(CultureInfo.InvariantCulture), fivehun.ToString(CultureInfo.InvariantCulture), tenhun.ToString(CultureInfo.InvariantCulture), twentyhun.ToString(CultureInfo.InvariantCulture), morettyhun.ToString(CultureInfo.InvariantCulture) };
             string sql = "update tb_btiqianweiyue set five=@five,ten=@ten,twenty=@twenty,fifyty=@fifyty,hun=@hun,fivehun=@2fivehun,tenhun=@2tenhun,twentyhun=@2twentyhun,morettyhun=@morettyhun";
 
             for (int i = 0; i < paramvalue.Length; i++)
@@ -223,7 +224,7 @@ namespace DataUsing
         public static int ltiqianweiyue_update(double five, double ten, double twenty, double fifyty, double hun, double fivehun, double tenhun, double twentyhun, double morettyhun)
         {
             string[] paramt = { "@five", "@ten", "@twenty", "@fifyty", "@hun", "@2fivehun", "@2tenhun", "@2twentyhun", "@morettyhun" };
-            string[] paramvalue = { five.ToString(), ten.ToString(), twenty.ToString(), fifyty.ToString(), hun.ToString(), fivehun.ToString(), tenhun.ToString(), twentyhun.ToString(), morettyhun.ToString() };
+            string[] paramvalue = { five.ToString(CultureInfo.InvariantCulture), ten.ToString(CultureInfo.InvariantCulture), twenty.ToString(CultureInfo.InvariantCulture), fifyty.ToString(CultureInfo.InvariantCulture), hun.ToString(CultureInfo.InvariantCulture), fivehun.ToString(CultureInfo.InvariantCulture), tenhun.ToString(CultureInfo.InvariantCulture), twentyhun.ToString(CultureInfo.InvariantCulture), morettyhun.ToString(CultureInfo.InvariantCulture) };
             string sql = "update tb_ltiqianweiyue set five=@five,ten=@ten,twenty=@twenty,fifyty=@fifyty,hun=@hun,fivehun=@2fivehun,tenhun=@2tenhun,twentyhun=@2twentyhun,morettyhun=@morettyhun";
 
             for (int i = 0; i < paramvalue.Length; i++)
@@ -257,7 +258,7 @@ namespace DataUsing
         public static int jiaofeiset_update(string xmname, double jfpercent)
         {
             string[] paramt ={ "@xmname", "@jfpercent" };
-            string[] paramvalue ={ xmname.ToString().Replace("'", "''"), jfpercent.ToString() };
+            string[] paramvalue ={ xmname.ToString().Replace("'", "''"), jfpercent.ToString(CultureInfo.InvariantCulture) };
             string sql = "update tb_jiaofeiset set jfpercent=@jfpercent where xmname='@xmname'";
 
             for (int i = 0; i < paramvalue.Length; i++)

@@ -1,4 +1,5 @@
 using System.Data.SqlClient;
+using System.Globalization;
 using DataAccess;
 
 
@@ -240,7 +241,7 @@ namespace DataUsing
         public static int jiaofei_add(string kind, string danjuid, string cashid, string djid, string customerid, string customername, double rjmoney, string daoqits, string jbprintts, string jbren, string jbrenbumen, string jbrenreamrk, double shfmoney, string shkprintts, string shoukren, string shoukrenbumen, string fpcode, string fpid, string shoukremark,int qihao,int hejinum)
         {
             string[] param = { "@kind", "@danjuid", "@cashid", "@djid", "@customerid", "@customername", "@rjmoney", "@daoqits", "@jbprintts", "@jbren", "@2jbrenbumen", "@2jbrenreamrk", "@shfmoney", "@shkprintts", "@shoukren", "@2shoukrenbumen", "@fpcode", "@fpid", "@2shoukremark", "@qihao", "@hejinum" };
-            string[] value = { kind.ToString(), danjuid.ToString(), cashid.ToString(), djid.ToString(), customerid.ToString(), customername.ToString(), rjmoney.ToString(), daoqits.ToString(), jbprintts.ToString(), jbren.ToString(), jbrenbumen.ToString(), jbrenreamrk.ToString(), shfmoney.ToString(), shkprintts.ToString(), shoukren.ToString(), shoukrenbumen.ToString(), fpcode.ToString(), fpid.ToString(), shoukremark.ToString(), qihao.ToString(), hejinum.ToString() };
+            string[] value = { kind.ToString(), danjuid.ToString(), cashid.ToString(), djid.ToString(), customerid.ToString(), customername.ToString(), rjmoney.ToString(CultureInfo.InvariantCulture), daoqits.ToString(), jbprintts.ToString(), jbren.ToString(), jbrenbumen.ToString(), jbrenreamrk.ToString(), shfmoney.ToString(CultureInfo.InvariantCulture), shkprintts.ToString(), shoukren.ToString(), shoukrenbumen.ToString(), fpcode.ToString(), fpid.ToString(), shoukremark.ToString(), qihao.ToString(), hejinum.ToString() };
             string sqlStr = "insert into tb_jiaofei(kind,danjuid,cashid,djid,customerid,customername,rjmoney,daoqits,jbprintts,jbren,jbrenbumen,jbrenreamrk,shfmoney,shkprintts,shoukren,shoukrenbumen,fpcode,fpid,shoukremark,qihao,hejinum) values('@kind','@danjuid','@cashid','@djid','@customerid','@customername',@rjmoney,'@daoqits','@jbprintts','@jbren','@2jbrenbumen','@2jbrenreamrk',@shfmoney,'@shkprintts','@shoukren','@2shoukrenbumen','@fpcode','@fpid','@2shoukremark',@qihao,@hejinum)";
             for (int i = 0; i < value.Length; i++)
             {
@@ -253,7 +254,7 @@ namespace DataUsing
         public static int jiaofei_update(string kind, string danjuid, string cashid, string djid, string customerid, string customername, double rjmoney, string jbprintts, string jbren, string jbrenbumen, string jbrenreamrk, double shfmoney, string shkprintts, string shoukren, string shoukrenbumen, string fpcode, string fpid, string shoukremark)
         {
             string[] param = { "@kind", "@danjuid", "@cashid", "@djid", "@customerid", "@customername", "@rjmoney", "@jbprintts", "@jbren", "@2jbrenbumen", "@2jbrenreamrk", "@shfmoney", "@shkprintts", "@shoukren", "@2shoukrenbumen", "@fpcode", "@fpid", "@2shoukremark" };
-            string[] value = { kind.ToString(), danjuid.ToString(), cashid.ToString(), djid.ToString(), customerid.ToString(), customername.ToString(), rjmoney.ToString(), jbprintts.ToString(), jbren.ToString(), jbrenbumen.ToString(), jbrenreamrk.ToString(), shfmoney.ToString(), shkprintts.ToString(), shoukren.ToString(), shoukrenbumen.ToString(), fpcode.ToString(), fpid.ToString(), shoukremark.ToString() };
+            string[] value = { kind.ToString(), danjuid.ToString(), cashid.ToString(), djid.ToString(), customerid.ToString(), customername.ToString(), rjmoney.ToString(CultureInfo.InvariantCulture), jbprintts.ToString(), jbren.ToString(), jbrenbumen.ToString(), jbrenreamrk.ToString(), shfmoney.ToString(CultureInfo.InvariantCulture), shkprintts.ToString(), shoukren.ToString(), shoukrenbumen.ToString(), fpcode.ToString(), fpid.ToString(), shoukremark.ToString() };
             string sqlStr = "update tb_jiaofei set cashid='@cashid',djid='@djid',customerid='@customerid',customername='@customername',rjmoney=@rjmoney,jbprintts='@jbprintts',jbren='@jbren',jbrenbumen='@2jbrenbumen',jbrenreamrk='@2jbrenreamrk',shfmoney=@shfmoney,shkprintts='@shkprintts',shoukren='@shoukren',shoukrenbumen='@2shoukrenbumen',fpcode='@fpcode',fpid='@fpid',shoukremark='@2shoukremark' where danjuid='@danjuid'";
             for (int i = 0; i < value.Length; i++)
             {

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 
 using System.Data.SqlClient;
+using System.Globalization;
 using DataAccess;
 
 namespace DataUsing
@@ -54,7 +55,7 @@ namespace DataUsing
         public static int xinybzh_add(string kind, string zhbname, string bzhname, double fzh)
         {
             string[] paraname = new string[] { "@kind", "@zhbname", "@bzhname", "@fzh" };
-            string[] fieldsvalues = new string[] { kind.ToString(), zhbname.ToString(), bzhname.ToString(), fzh.ToString() };
+            string[] fieldsvalues = new string[] { kind.ToString(), zhbname.ToString(), bzhname.ToString(), fzh.ToString(CultureInfo.InvariantCulture) };
             string sql = "insert into tb_xinybzh(kind,zhbname, bzhname,fzh) values('@kind','@zhbname', '@bzhname',@fzh)";
             for (int i = 0; i < fieldsvalues.Length; i++)
             {
@@ -78,7 +79,7 @@ namespace DataUsing
         public static int xinybzh_update(int id, string kind, string zhbname, string bzhname, double fzh)
         {
             string[] paraname = new string[] { "@id", "@kind", "@zhbname", "@bzhname", "@fzh" };
-            string[] fieldsvalues = new string[] { id.ToString(), kind.ToString(), zhbname.ToString(), bzhname.ToString(), fzh.ToString() };
+            string[] fieldsvalues = new string[] { id.ToString(), kind.ToString(), zhbname.ToString(), bzhname.ToString(), fzh.ToString(CultureInfo.InvariantCulture) };
             string sql = "update tb_xinybzh set kind='@kind', zhbname='@zhbname', bzhname='@bzhname',fzh=@fzh where id=@id";
             for (int i = 0; i < fieldsvalues.Length; i++)
             {
@@ -140,7 +141,7 @@ namespace DataUsing
         public static int xinymoban_add(string kind, string xinymbid, string xinymbname, double lavelA, double lavelAA, double lavelAAA, double lavelAAAA, double lavelAAAAA, string remark)
         {
             string[] paraname = new string[] { "@kind", "@xinymbid", "@xinymbname", "@1lavel_A", "@2lavel_AA", "@3lavel_AAA", "@4lavel_AAAA", "@5lavel_AAAAA", "@remark" };
-            string[] fieldsvalues = new string[] { kind.ToString(), xinymbid.ToString(), xinymbname.ToString(), lavelA.ToString(), lavelAA.ToString(), lavelAAA.ToString(), lavelAAAA.ToString(), lavelAAAAA.ToString(), remark.ToString() };
+            string[] fieldsvalues = new string[] { kind.ToString(), xinymbid.ToString(), xinymbname.ToString(), lavelA.ToString(CultureInfo.InvariantCulture), lavelAA.ToString(CultureInfo.InvariantCulture), lavelAAA.ToString(CultureInfo.InvariantCulture), lavelAAAA.ToString(CultureInfo.InvariantCulture), lavelAAAAA.ToString(CultureInfo.InvariantCulture), remark.ToString() };
             string sql = "insert into tb_xinymoban(kind,xinymbid, xinymbname,lavel_A,lavel_AA,lavel_AAA,lavel_AAAA,lavel_AAAAA,remark) values('@kind','@xinymbid','@xinymbname',@1lavel_A,@2lavel_AA,@3lavel_AAA,@4lavel_AAAA,@5lavel_AAAAA,'@remark')";
             for (int i = 0; i < fieldsvalues.Length; i++)
             {
@@ -152,7 +153,7 @@ namespace DataUsing
         public static int xinymoban_update(string kind, string xinymbid, string xinymbname, double lavelA, double lavelAA, double lavelAAA, double lavelAAAA, double lavelAAAAA, string remark)
         {
             string[] paraname = new string[] { "@kind", "@xinymbid", "@xinymbname", "@1lavel_A", "@2lavel_AA", "@3lavel_AAA", "@4lavel_AAAA", "@5lavel_AAAAA", "@remark" };
-            string[] fieldsvalues = new string[] { kind.ToString(), xinymbid.ToString(), xinymbname.ToString(), lavelA.ToString(), lavelAA.ToString(), lavelAAA.ToString(), lavelAAAA.ToString(), lavelAAAAA.ToString(), remark.ToString() };
+            string[] fieldsvalues = new string[] { kind.ToString(), xinymbid.ToString(), xinymbname.ToString(), lavelA.ToString(CultureInfo.InvariantCulture), lavelAA.ToString(CultureInfo.InvariantCulture), lavelAAA.ToString(CultureInfo.InvariantCulture), lavelAAAA.ToString(CultureInfo.InvariantCulture), lavelAAAAA.ToString(CultureInfo.InvariantCulture), remark.ToString() };
             string sql = "update tb_xinymoban set kind='@kind',xinymbname='@xinymbname', lavel_A=@1lavel_A,lavel_AA=@2lavel_AA,lavel_AAA=@3lavel_AAA,lavel_AAAA=@4lavel_AAAA,lavel_AAAAA=@5lavel_AAAAA,remark='@remark' where xinymbid='@xinymbid'";
             for (int i = 0; i < fieldsvalues.Length; i++)
             {
@@ -226,7 +227,7 @@ namespace DataUsing
         public static int dengji_add(string mobanid, string name, double point, string remark)
         {
             string[] paraname = new string[] { "@mobanid", "@name", "@point", "@remark" };
-            string[] fieldsvalues = new string[] { mobanid.ToString(), name.ToString(), point.ToString(), remark.ToString() };
+            string[] fieldsvalues = new string[] { mobanid.ToString(), name.ToString(), point.ToString(CultureInfo.InvariantCulture), remark.ToString() };
             string sql = "insert into tb_dengji values ('@mobanid','@name',@point,'@remark')";
             for (int i = 0; i < fieldsvalues.Length; i++)
             {
@@ -253,7 +254,7 @@ namespace DataUsing
         public static int xinymobaninfo_add(string xinymbid, string zhbname, string bzhname, double fzh)
         {
             string[] paraname = new string[] { "@xinymbid", "@zhbname", "@bzhname", "@fzh" };
-            string[] fieldsvalues = new string[] { xinymbid.ToString(), zhbname.ToString(), bzhname.ToString(), fzh.ToString() };
+            string[] fieldsvalues = new string[] { xinymbid.ToString(), zhbname.ToString(), bzhname.ToString(), fzh.ToString(CultureInfo.InvariantCulture) };
             string sql = "insert into tb_xinymobaninfo(xinymbid,zhbname, bzhname,fzh) values('@xinymbid','@zhbname', '@bzhname',@fzh)";
             for (int i = 0; i < fieldsvalues.Length; i++)
             {
@@ -290,7 +291,7 @@ namespace DataUsing
         public static int xinymobaninfo_update(int id, string xinymbid, string zhbname, string bzhname, double fzh)
         {
             string[] paraname = new string[] { "@id", "@xinymbid", "@zhbname", "@bzhname", "@fzh" };
-            string[] fieldsvalues = new string[] { id.ToString(), xinymbid.ToString(), zhbname.ToString(), bzhname.ToString(), fzh.ToString() };
+            string[] fieldsvalues = new string[] { id.ToString(), xinymbid.ToString(), zhbname.ToString(), bzhname.ToString(), fzh.ToString(CultureInfo.InvariantCulture) };
             string sql = "update tb_xinymobaninfo set xinymbid='@xinymbid', zhbname='@zhbname', bzhname='@bzhname',fzh=@fzh where id=@id";
             for (int i = 0; i < fieldsvalues.Length; i++)
             {
@@ -329,7 +330,7 @@ namespace DataUsing
         public static int xinyjieguo_add(string kind, string xinymbid, string xinyongid, string djid, string customerid, double ftotal, string dengji, string pdren, string pdtime, string remark, string jbbumen, string jbcom)
         {
             string[] paraname = new string[] { "@kind", "@xinymbid", "@xinyongid", "@djid", "@customerid", "@ftotal", "@dengji", "@pdren", "@pdtime", "@remark", "@jbbumen", "@jbcom" };
-            string[] fieldsvalues = new string[] { kind.ToString(), xinymbid.ToString(), xinyongid.ToString(), djid.ToString(), customerid.ToString(), ftotal.ToString(), dengji.ToString(), pdren.ToString(), pdtime.ToString(), remark.ToString(), jbbumen.ToString(), jbcom.ToString() };
+            string[] fieldsvalues = new string[] { kind.ToString(), xinymbid.ToString(), xinyongid.ToString(), djid.ToString(), customerid.ToString(), ftotal.ToString(CultureInfo.InvariantCulture), dengji.ToString(), pdren.ToString(), pdtime.ToString(), remark.ToString(), jbbumen.ToString(), jbcom.ToString() };
             string sql = "insert into tb_xinyjieguo(kind,xinymbid, xinyongid,djid,customerid,ftotal,dengji,pdren,pdtime,remark,jbbumen,jbcom) values('@kind','@xinymbid', '@xinyongid','@djid','@customerid',@ftotal,'@dengji','@pdren','@pdtime','@remark','@jbbumen','@jbcom')";
             for (int i = 0; i < fieldsvalues.Length; i++)
             {
@@ -341,7 +342,7 @@ namespace DataUsing
         public static int xinyjieguo_update(string kind, string xinymbid, string xinyongid, string djid, string customerid, double ftotal, string dengji, string pdren, string pdtime, string remark, string jbbumen, string jbcom)
         {
             string[] paraname = new string[] { "@kind", "@xinymbid", "@xinyongid", "@djid", "@customerid", "@ftotal", "@dengji", "@pdren", "@pdtime", "@remark", "@jbbumen", "@jbcom" };
-            string[] fieldsvalues = new string[] { kind.ToString(), xinymbid.ToString(), xinyongid.ToString(), djid.ToString(), customerid.ToString(), ftotal.ToString(), dengji.ToString(), pdren.ToString(), pdtime.ToString(), remark.ToString(), jbbumen.ToString(), jbcom.ToString() };
+            string[] fieldsvalues = new string[] { kind.ToString(), xinymbid.ToString(), xinyongid.ToString(), djid.ToString(), customerid.ToString(), ftotal.ToString(CultureInfo.InvariantCulture), dengji.ToString(), pdren.ToString(), pdtime.ToString(), remark.ToString(), jbbumen.ToString(), jbcom.ToString() };
             string sql = "update tb_xinyjieguo set kind='@kind', xinymbid='@xinymbid',djid='@djid',customerid='@customerid',ftotal=@ftotal,dengji='@dengji',pdren='@pdren',pdtime='@pdtime',remark='@remark',jbbumen = '@jbbumen',jbcom = '@jbcom' where xinyongid='@xinyongid'";
             for (int i = 0; i < fieldsvalues.Length; i++)
             {
@@ -443,7 +444,7 @@ namespace DataUsing
         //专项信用评定集团计分标准
         public static int jkxinyset_add(double lavel_A, double lavel_B, double lavel_C, double lavel_D)
         {
-            string sql = "insert into tb_jkxinyset(lavel_A,lavel_AA, lavel_AAA,lavel_FX) values(" + lavel_A + ", " + lavel_B + "," + lavel_C + "," + lavel_D + ")";
+            string sql = "insert into tb_jkxinyset(lavel_A,lavel_AA, lavel_AAA,lavel_FX) values(" + lavel_A.ToString(CultureInfo.InvariantCulture) + ", " + lavel_B.ToString(CultureInfo.InvariantCulture) + "," + lavel_C.ToString(CultureInfo.InvariantCulture) + "," + lavel_D.ToString(CultureInfo.InvariantCulture) + ")";
             DbObjectSql doj = new DbObjectSql();
             return doj.ExcuteSuccess(sql);
         }
@@ -461,7 +462,7 @@ namespace DataUsing
         }
         public static int jkxinyset_update(int id, double lavel_A, double lavel_B, double lavel_C, double lavel_D)
         {
-            string sql = "update tb_jkxinyset set lavel_A=" + lavel_A + ", lavel_AA=" + lavel_B + ", lavel_AAA=" + lavel_C + ",lavel_FX=" + lavel_D + " where id=" + id;
+            string sql = "update tb_jkxinyset set lavel_A=" + lavel_A.ToString(CultureInfo.InvariantCulture) + ", lavel_AA=" + lavel_B.ToString(CultureInfo.InvariantCulture) + ", lavel_AAA=" + lavel_C.ToString(CultureInfo.InvariantCulture) + ",lavel_FX=" + lavel_D.ToString(CultureInfo.InvariantCulture) + " where id=" + id;
             DbObjectSql doj = new DbObjectSql();
             return doj.ExcuteSuccess(sql);
         }

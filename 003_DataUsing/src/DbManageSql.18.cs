@@ -3,6 +3,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using System.Data.OleDb;
+using System.Globalization;
 using DataAccess;
 using Microsoft.Win32;
 using CommFunctions;
@@ -55,7 +56,7 @@ namespace DataUsing
                           "@jbcompany","@remark","@bkind","@state","@djgrade","@bstype","@customerguilei","@shouliren"};
             string[] val ={lfdjid.ToString(),xm.ToString(),sex.ToString(),cardname.ToString(),cardid.ToString(),zhiye.ToString(),yuanyin.ToString(),tujing.ToString(),
 
-                         djmoney.ToString(),customername.ToString(),customerkind.ToString(), xingzhi.ToString(), lfdate.ToString(), lastlfdate.ToString(), workplace.ToString(),
+                         djmoney.ToString(CultureInfo.InvariantCulture),customername.ToString(),customerkind.ToString(), xingzhi.ToString(), lfdate.ToString(), lastlfdate.ToString(), workplace.ToString(),
                           address.ToString(), linktel.ToString(), email.ToString(),cusmanager.ToString(), jbren.ToString(),jbdepartment.ToString(),jbcompany.ToString(),
                           remark.ToString(),bkind.ToString(),state.ToString(),djgrade.ToString() ,bstype.ToString() ,customerguilei.ToString() ,shouliren.ToString()};
 
@@ -109,7 +110,7 @@ namespace DataUsing
                           "@customerkind","@xingzhi","@lfdate","@lastlfdate","@workplace","@address","@linktel","@email","@cusmanager","@jbren",
                           "@remark","@bkind","@state","@djgrade","@bstype","@customerguilei","@shouliren"};
             string[] val ={lfdjid.ToString(),xm.ToString(),sex.ToString(),cardname.ToString(),cardid.ToString(),zhiye.ToString(),yuanyin.ToString(),tujing.ToString(),
-                           djmoney.ToString(),customername.ToString(),customerkind.ToString(), xingzhi.ToString(), lfdate.ToString(), lastlfdate.ToString(), workplace.ToString(),
+                           djmoney.ToString(CultureInfo.InvariantCulture),customername.ToString(),customerkind.ToString(), xingzhi.ToString(), lfdate.ToString(), lastlfdate.ToString(), workplace.ToString(),
                            address.ToString(), linktel.ToString(), email.ToString(),cusmanager.ToString(),jbren.ToString(),remark.ToString(),bkind.ToString(),state.ToString(),
                            djgrade.ToString(),bstype.ToString(),customerguilei.ToString(),shouliren.ToString()};
 
@@ -465,7 +466,7 @@ namespace DataUsing
             string[] id ={"@htid","@lshid","@kind","@bankname","@zhhname","@zhhid","@happendate","@moneytype","@moneysum","@rate","@scanefilepath","@remark","@domen","@dotime"};
             string[] val ={htid.ToString(),lshid.ToString(),kind.ToString(),bankname.ToString(),zhhname.ToString(),zhhid.ToString(),happendate.ToString(),moneytype.ToString(),
 
-                         moneysum.ToString(),rate.ToString(),scanefilepath.ToString(),remark.ToString(),domen.ToString(),dotime.ToString() };
+                         moneysum.ToString(CultureInfo.InvariantCulture),rate.ToString(CultureInfo.InvariantCulture),scanefilepath.ToString(),remark.ToString(),domen.ToString(),dotime.ToString() };
 
             string query = "insert into tb_borrowhshbank(htid,lshid,kind,bankname,zhhname,zhhid,happendate,moneytype,moneysum,rate,scanefilepath,remark,domen,dotime) "+
                            "values('@htid','@lshid','@kind','@bankname','@zhhname','@zhhid','@happendate','@moneytype',@moneysum,@rate,'@scanefilepath','@remark','@domen','@dotime')";
@@ -522,7 +523,7 @@ namespace DataUsing
         public static int borrowhshbanknet_add(string htid, string lshid, string banknetid, string fkzhhid, double fkmoney, string moneytype, string shkzhhid, string shkzhhname, string fkytu, string happendate, string scanefilepath, string remark, string domen, string dotime)
         {
             string[] id ={ "@htid", "@lshid", "@banknetid", "@fkzhhid", "@fkmoney", "@moneytype", "@shkzhhid", "@shkzhhname", "@fkytu", "@happendate", "@scanefilepath", "@remark", "@domen", "@dotime" };
-            string[] val ={ htid.ToString() ,lshid,banknetid.ToString(),fkzhhid.ToString(),fkmoney.ToString(),moneytype.ToString(),shkzhhid.ToString(),shkzhhname.ToString(),
+            string[] val ={ htid.ToString() ,lshid,banknetid.ToString(),fkzhhid.ToString(),fkmoney.ToString(CultureInfo.InvariantCulture),moneytype.ToString(),shkzhhid.ToString(),shkzhhname.ToString(),
 
                          fkytu.ToString(),happendate.ToString(),scanefilepath.ToString(),remark.ToString(),domen.ToString(),dotime.ToString() };
 
@@ -577,7 +578,7 @@ namespace DataUsing
         public static int borrowhshcash_add(string htid, string lshid, double money, string moneytype, string fkrenname, string shkrenname, string happendate, string scanefilepath, string remark, string domen, string dotime)
         {
             string[] id ={ "@htid", "@lshid", "@money", "@2moneytype", "@fkrenname", "@shkrenname", "@happendate", "@scanefilepath", "@remark", "@domen", "@dotime" };
-            string[] val ={ htid.ToString(), lshid.ToString(), money.ToString(), moneytype.ToString() ,fkrenname.ToString(),
+            string[] val ={ htid.ToString(), lshid.ToString(), money.ToString(CultureInfo.InvariantCulture), moneytype.ToString() ,fkrenname.ToString(),
                           shkrenname.ToString(),happendate.ToString(),scanefilepath.ToString(),remark.ToString(),domen.ToString(),dotime.ToString() };
                         
             string query = "insert into tb_borrowhshcash(htid,lshid,money,moneytype,fkrenname,shkrenname,happendate,scanefilepath,remark,domen,dotime) "+

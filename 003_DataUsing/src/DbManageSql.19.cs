@@ -3,6 +3,7 @@ using System;
 using System.Linq;
 using System.Data.SqlClient;
 using System.Data;
+using System.Globalization;
 
 namespace DataUsing
 {
@@ -163,8 +164,8 @@ namespace DataUsing
             string[] s_tag = new string[] { "@htid","@qihao","@backdate","@yanqidate","@backlixi","@backbenjin",
                 "@hejibenxi","@yqbacklixi","@yqbackbenjin","@yqhejibenxi","@jbren","@remark","@jbtime"};
             string[] s_value = new string[] {htid.ToString(),qihao.ToString(),backdate.ToString(),yanqidate.ToString(),
-            backlixi.ToString(),backbenjin.ToString(),hejibenxi.ToString(),yqbacklixi.ToString(),yqbackbenjin.ToString(),
-            yqhejibenxi.ToString(),jbren.ToString(),remark.ToString(),jbtime.ToString()};
+            backlixi.ToString(CultureInfo.InvariantCulture),backbenjin.ToString(CultureInfo.InvariantCulture),hejibenxi.ToString(CultureInfo.InvariantCulture),yqbacklixi.ToString(CultureInfo.InvariantCulture),yqbackbenjin.ToString(CultureInfo.InvariantCulture),
+            yqhejibenxi.ToString(CultureInfo.InvariantCulture),jbren.ToString(),remark.ToString(),jbtime.ToString()};
             // Step 1 copies the current overdue row for this contract and period into the history
             // list. It must run before the delete in step 2, or the old row is lost without a
             // copy. The select list has to match the column order of tb_borrowbackyanqilist,
@@ -226,7 +227,7 @@ namespace DataUsing
         {
             string[] s_tag = new string[] { "@htid","@qihao","@yanqidate","@yqbacklixi","@yqbackbenjin","@yqhejibenxi","@remark"};
             string[] s_value = new string[] {htid.ToString(),qihao.ToString(),yanqidate.ToString(),
-            yqbacklixi.ToString(),yqbackbenjin.ToString(),yqhejibenxi.ToString(),remark.ToString()};
+            yqbacklixi.ToString(CultureInfo.InvariantCulture),yqbackbenjin.ToString(CultureInfo.InvariantCulture),yqhejibenxi.ToString(CultureInfo.InvariantCulture),remark.ToString()};
             string sql = "update tb_borrowbackyanqi set yanqidate='@yanqidate',yqbacklixi=@yqbacklixi,yqbackbenjin=@yqbackbenjin,yqhejibenxi=@yqhejibenxi,remark='@remark' where htid='@htid' and qihao=@qihao";
             for (int i = 0; i < s_value.Length; i++)
             {
@@ -459,7 +460,7 @@ namespace DataUsing
             string[] s_tag = new string[] { "@msgid", "@title", "@msgkind", "@content", "@fasongren", "@fasongtime",
                 "@isappendent", "@isfxsend", "@mobyephone", "@infoid", "@tablename","@hetongid","@lixi","@benjin","@backdate" };
             string[] s_value = new string[] { msgid.ToString(), title.ToString(), msgkind.ToString(), content.ToString(), fasongren.ToString(), fasongtime.ToString(),
-                isappendent.ToString(), isfxsend.ToString(), mobyephone.ToString(), infoid.ToString(), tablename.ToString(),hetongid.ToString(),lixi.ToString(),benjin.ToString(),backdate.ToString() };
+                isappendent.ToString(), isfxsend.ToString(), mobyephone.ToString(), infoid.ToString(), tablename.ToString(),hetongid.ToString(),lixi.ToString(CultureInfo.InvariantCulture),benjin.ToString(CultureInfo.InvariantCulture),backdate.ToString() };
             string sql = "insert into tb_message(msgid,title,msgkind,content,fasongren,fasongtime,isappendent,isfxsend,mobyephone,infoid,tablename,hetongid,backlixi,backbenjin,backdate) values('@msgid','@title','@msgkind','@content','@fasongren','@fasongtime','@isappendent','@isfxsend','@mobyephone','@infoid','@tablename','@hetongid',@lixi,@benjin,'@backdate')";
             for (int i = 0; i < s_value.Length; i++)
             {

@@ -3,6 +3,7 @@ using System.Data.SqlTypes;
 using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 
 using DataAccess;
 using CommFunctions;
@@ -203,8 +204,8 @@ namespace DataUsing
             string[] pem_values = { customerid.ToString(), customername.ToString(), kind.ToString(), sex.ToString()
                                     ,cardname.ToString(), cardid.ToString(), linktel.ToString(), mobytel.ToString(),email.ToString(),address.ToString(),marrystate.ToString()
                                     ,pname.ToString(),pcardid.ToString(),marryid.ToString(),mfzhjg.ToString(),mfzhdate.ToString(),homeid.ToString(),huzhuxm.ToString()
-                                    ,hfzhjg.ToString(),hfzhdate.ToString(),remark.ToString(), caozuoyuan.ToString(),lfdjid.ToString(),djmoney.ToString()
-                                    ,jdtime.ToString(),state.ToString(),shouxinren.ToString(),isshouxin.ToString(), zhidingren.ToString(), pmobilephone.ToString(), custgrade.ToString(), bstype.ToString(), jbren.ToString(), jbcompany.ToString(), jbdepartment.ToString(), birthday.ToString(), peiousex.ToString(), protecttype.ToString(),endDjmoney.ToString() 
+                                    ,hfzhjg.ToString(),hfzhdate.ToString(),remark.ToString(), caozuoyuan.ToString(),lfdjid.ToString(),djmoney.ToString(CultureInfo.InvariantCulture)
+                                    ,jdtime.ToString(),state.ToString(),shouxinren.ToString(),isshouxin.ToString(), zhidingren.ToString(), pmobilephone.ToString(), custgrade.ToString(), bstype.ToString(), jbren.ToString(), jbcompany.ToString(), jbdepartment.ToString(), birthday.ToString(), peiousex.ToString(), protecttype.ToString(),endDjmoney.ToString(CultureInfo.InvariantCulture) 
                                     ,beglilv.ToString(),dkqixian.ToString(),danbaoKind.ToString(),caiwuzhk.ToString(),zixinzhk.ToString(),customerdiqu.ToString(),nation.ToString(),sourcecompany.ToString(),sourceperson.ToString(),isNongli.ToString(),cstype.ToString()
                                 };
             string sql = "insert into tb_customerinfo(customerid,customername,kind,sex,cardname,cardid,linktel," +
@@ -243,9 +244,9 @@ namespace DataUsing
             string[] pem_values = { customerid.ToString(), customername.ToString(), kind.ToString(), sex.ToString()
                                     ,cardname.ToString(), cardid.ToString(), linktel.ToString(), mobytel.ToString(),email.ToString(),address.ToString(),marrystate.ToString()
                                     ,pname.ToString(),pcardid.ToString(),marryid.ToString(),mfzhjg.ToString(),mfzhdate.ToString(),homeid.ToString(),huzhuxm.ToString()
-                                    ,hfzhjg.ToString(),hfzhdate.ToString(),remark.ToString(), caozuoyuan.ToString(),lfdjid.ToString(),djmoney.ToString()
-                                    ,state.ToString(),shouxinren.ToString(),isshouxin.ToString(), zhidingren.ToString(), pmobilephone.ToString(), custgrade.ToString(), bstype.ToString(), jbren.ToString(), jbcompany.ToString(), jbdepartment.ToString(), birthday.ToString(), peiousex.ToString(), protecttype.ToString(),endDjmoney.ToString() 
-                                    ,beglilv.ToString(),dkqixian.ToString(),danbaoKind.ToString(),caiwuzhk.ToString(),zixinzhk.ToString(),customerdiqu.ToString(),nation.ToString(),sourcecompany.ToString(),sourceperson.ToString(),shxmoney.ToString(),isNongli.ToString(),jddate.ToString(),cstype.ToString()
+                                    ,hfzhjg.ToString(),hfzhdate.ToString(),remark.ToString(), caozuoyuan.ToString(),lfdjid.ToString(),djmoney.ToString(CultureInfo.InvariantCulture)
+                                    ,state.ToString(),shouxinren.ToString(),isshouxin.ToString(), zhidingren.ToString(), pmobilephone.ToString(), custgrade.ToString(), bstype.ToString(), jbren.ToString(), jbcompany.ToString(), jbdepartment.ToString(), birthday.ToString(), peiousex.ToString(), protecttype.ToString(),endDjmoney.ToString(CultureInfo.InvariantCulture) 
+                                    ,beglilv.ToString(),dkqixian.ToString(),danbaoKind.ToString(),caiwuzhk.ToString(),zixinzhk.ToString(),customerdiqu.ToString(),nation.ToString(),sourcecompany.ToString(),sourceperson.ToString(),shxmoney.ToString(CultureInfo.InvariantCulture),isNongli.ToString(),jddate.ToString(),cstype.ToString()
                                 };
             string sql = "update tb_customerinfo set customername='@customername',kind='@kind',sex='@sex',"
                 + "cardname='@cardname',cardid='@cardid',linktel='@linktel',mobytel='@mobytel'"
@@ -404,7 +405,7 @@ namespace DataUsing
         public static int CustomerInfo_updatedjmoney(string customerid, double djmoney,string shxren,string shxdate)
         {
             string[] pem_names = { "@customerid", "@djmoney", "@shxren", "@shxdate" };
-            string[] pem_values = { customerid.ToString(), djmoney.ToString(), shxren.ToString(), shxdate.ToString() };
+            string[] pem_values = { customerid.ToString(), djmoney.ToString(CultureInfo.InvariantCulture), shxren.ToString(), shxdate.ToString() };
             string sql = "update tb_customerinfo set shxmoney=@djmoney,shxren = '@shxren',shxdate = '@shxdate' where customerid='@customerid'";
             for (int i = 0; i < pem_values.Length; i++)
             {
@@ -420,7 +421,7 @@ namespace DataUsing
         public static int CustomerInfo_updateshouxinmoney(string customerid, double shouxinmoney)
         {
             string[] pem_names = { "@customerid", "@shouxinmoney" };
-            string[] pem_values = { customerid.ToString(), shouxinmoney.ToString() };
+            string[] pem_values = { customerid.ToString(), shouxinmoney.ToString(CultureInfo.InvariantCulture) };
             string sql = "update tb_customerinfo set endDjmoney=@shouxinmoney where customerid='@customerid'";
             for (int i = 0; i < pem_values.Length; i++)
             {

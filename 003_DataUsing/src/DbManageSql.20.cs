@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.Windows.Forms;
 using DataAccess;
 using CommFunctions;
@@ -49,7 +50,7 @@ namespace DataUsing
         {
             string[] s1 ={ "@mainid", "@htid", "@lshid", "@hetongid", "@customername", "@initialprice", "@skytu", "@operator", "@type" };
 
-            string[] s2 ={ mainid.ToString(), htid.ToString(), lshid.ToString(), hetongid.ToString(), customername.ToString(), initialprice.ToString(), shoukuanyongtu.ToString(), operatorperson.ToString(), type.ToString() };
+            string[] s2 ={ mainid.ToString(), htid.ToString(), lshid.ToString(), hetongid.ToString(), customername.ToString(), initialprice.ToString(CultureInfo.InvariantCulture), shoukuanyongtu.ToString(), operatorperson.ToString(), type.ToString() };
 
             string sql = "insert into tb_shouyiprice values('@mainid','@htid','@lshid','@hetongid','@customername',@initialprice,0,'@skytu','" + DateTime.Now.ToString() + "','@operator',@type,0,'','','','')";
             for (int i = 0; i < s2.Length; i++)
@@ -64,7 +65,7 @@ namespace DataUsing
         {
             string[] s1 ={ "@mainid", "@htid", "@lshid", "@hetongid", "@customername", "@initialprice", "@shouhuiprice", "@skytu", "@jbtime", "@operator", "@type", "@remark", "@caozuoren", "@rate" };
 
-            string[] s2 ={ mainid.ToString(), htid.ToString(), lshid.ToString(), hetongid.ToString(), customername.ToString(), initialprice.ToString(), shouhuiprice.ToString(), shoukuanyongtu.ToString(), jbtime.ToString(), operatorperson.ToString(), type.ToString(), remark.ToString(), caozuoren.ToString(), rate.ToString() };
+            string[] s2 ={ mainid.ToString(), htid.ToString(), lshid.ToString(), hetongid.ToString(), customername.ToString(), initialprice.ToString(CultureInfo.InvariantCulture), shouhuiprice.ToString(CultureInfo.InvariantCulture), shoukuanyongtu.ToString(), jbtime.ToString(), operatorperson.ToString(), type.ToString(), remark.ToString(), caozuoren.ToString(), rate.ToString(CultureInfo.InvariantCulture) };
 
             string sql = "insert into tb_shouyiprice values('@mainid','@htid','@lshid','@hetongid','@customername',@initialprice,@shouhuiprice,'@skytu','@jbtime','@operator',@type,1,'@remark','@caozuoren','" + DateTime.Now.ToString() + "',@rate)";
             for (int i = 0; i < s2.Length; i++)
@@ -105,7 +106,7 @@ namespace DataUsing
         {
             string[] s1 ={ "@mainid", "@htid", "@hetongid", "@lshid", "@price", "@remark", "@operator","@rate" };
 
-            string[] s2 ={ mainid.ToString(), htid.ToString(), hetongid.ToString(), lshid.ToString(), price.ToString(), remark.ToString(), operatorperson.ToString(), rate.ToString() };
+            string[] s2 ={ mainid.ToString(), htid.ToString(), hetongid.ToString(), lshid.ToString(), price.ToString(CultureInfo.InvariantCulture), remark.ToString(), operatorperson.ToString(), rate.ToString(CultureInfo.InvariantCulture) };
 
             string sql = "update tb_shouyiprice set hetongid = '@hetongid',shouyiprice = @price,Isreceive = 1,remark= '@remark',operator='@operator',operatordatetime = '" + DateTime.Now.ToString() + "' ,rate = @rate  where mainid = '@mainid' and htid = '@htid' and lshid = '@lshid'";
             for (int i = 0; i < s2.Length; i++)
@@ -120,7 +121,7 @@ namespace DataUsing
         {
             string[] s1 ={ "@mainid", "@htid", "@lshid", "@price" };
 
-            string[] s2 ={ mainid.ToString(), htid.ToString(), lshid.ToString(), price.ToString() };
+            string[] s2 ={ mainid.ToString(), htid.ToString(), lshid.ToString(), price.ToString(CultureInfo.InvariantCulture) };
 
             string sql = "update tb_shouyiprice set initialprice= initialprice - @price where mainid = '@mainid' and htid = '@htid' and lshid = '@lshid'";
             for (int i = 0; i < s2.Length; i++)
@@ -157,7 +158,7 @@ namespace DataUsing
         public static int tb_shouyiprice_updatetotalprice(string mainid, string htid, string lshid, double price)
         {
             string[] s1 ={ "@mainid", "@htid", "@lshid", "@price" };
-            string[] s2 ={ mainid.ToString(), htid.ToString(), lshid.ToString(),price.ToString() };
+            string[] s2 ={ mainid.ToString(), htid.ToString(), lshid.ToString(),price.ToString(CultureInfo.InvariantCulture) };
             string sql = "update tb_shouyiprice set initialprice= @price where mainid = '@mainid' and htid = '@htid' and lshid = '@lshid'";
             for (int i = 0; i < s2.Length; i++)
             {
@@ -197,7 +198,7 @@ namespace DataUsing
         public static int tb_fucunkuanrenbenxi_update_bylshid(string mainid, string htid, string hetongid, string lshid, double benjin, string remark, string operatorperson)
         {
             string[] s1 = { "@mainid", "@htid", "@hetongid", "@lshid", "@benjin","@remark","@person" };
-            string[] s2 ={ mainid.ToString(), htid.ToString(), hetongid.ToString(), lshid.ToString(),benjin.ToString(),remark.ToString(),operatorperson.ToString()};
+            string[] s2 ={ mainid.ToString(), htid.ToString(), hetongid.ToString(), lshid.ToString(),benjin.ToString(CultureInfo.InvariantCulture),remark.ToString(),operatorperson.ToString()};
 
             string sql = "update tb_fucunkuanrenbenxi set hetongid='@hetongid',fkbenjin = @benjin,Isreceive = 1,remark='@remark',operator='@person',operatortime='" + DateTime.Now.ToString() + "' where mainid = '@mainid' and htid = '@htid' and lshid = '@lshid'";  
             for (int i = 0; i < s2.Length; i++)
@@ -210,7 +211,7 @@ namespace DataUsing
         public static int tb_fucunkuanrenbenxi_update_bylshid2(string mainid, string htid, string lshid,double benjin)
         {
             string[] s1 ={ "@mainid", "@htid", "@lshid", "@benjin"  };
-            string[] s2 ={ mainid.ToString(),  htid.ToString(), lshid.ToString(),benjin.ToString()  };
+            string[] s2 ={ mainid.ToString(),  htid.ToString(), lshid.ToString(),benjin.ToString(CultureInfo.InvariantCulture)  };
             string sql = "update tb_fucunkuanrenbenxi set initialbenjin = initialbenjin - @benjin where mainid = '@mainid' and htid = '@htid' and lshid = '@lshid'";
             for (int i = 0; i < s2.Length; i++)
             {
@@ -222,7 +223,7 @@ namespace DataUsing
         public static int tb_fucunkuanrenbenxi_add_bylshid(string mainid, string htid, string lshid, string hetongid, string customername, double initialprice, string shoukuanyongtu, string operatorperson)
         {
             string[] s1 ={ "@mainid", "@htid", "@lshid", "@hetongid", "@customername", "@benjin", "@skytu", "@operator" };
-            string[] s2 ={ mainid.ToString(), htid.ToString(), lshid.ToString(), hetongid.ToString(), customername.ToString(), initialprice.ToString(), shoukuanyongtu.ToString(), operatorperson.ToString() };
+            string[] s2 ={ mainid.ToString(), htid.ToString(), lshid.ToString(), hetongid.ToString(), customername.ToString(), initialprice.ToString(CultureInfo.InvariantCulture), shoukuanyongtu.ToString(), operatorperson.ToString() };
             string sql = "insert into tb_fucunkuanrenbenxi values('@mainid','@htid','@lshid','@hetongid','@customername','@benjin',0,'@skytu','" + DateTime.Now.ToString() + "','@operator',0,'','','') ";
             for (int i = 0; i < s2.Length; i++)
             {
@@ -234,7 +235,7 @@ namespace DataUsing
         public static int tb_fucunkuanrenbenxi_add_bylshid2(string mainid, string htid, string lshid, string hetongid, string customername, double initialprice, double partbenjin, string shoukuanyongtu,string fkdate, string operatorperson,string remark,string caozuoren)
         {
             string[] s1 ={ "@mainid", "@htid", "@lshid", "@hetongid", "@customername", "@benjin","@partbj", "@skytu","@fkdate", "@operator","@remark","@caozuoren" };
-            string[] s2 ={ mainid.ToString(), htid.ToString(), lshid.ToString(), hetongid.ToString(), customername.ToString(), initialprice.ToString(), partbenjin.ToString(), shoukuanyongtu.ToString(), fkdate.ToString(), operatorperson.ToString(), remark.ToString(), caozuoren.ToString() };
+            string[] s2 ={ mainid.ToString(), htid.ToString(), lshid.ToString(), hetongid.ToString(), customername.ToString(), initialprice.ToString(CultureInfo.InvariantCulture), partbenjin.ToString(CultureInfo.InvariantCulture), shoukuanyongtu.ToString(), fkdate.ToString(), operatorperson.ToString(), remark.ToString(), caozuoren.ToString() };
             string sql = "insert into tb_fucunkuanrenbenxi values('@mainid','@htid','@lshid','@hetongid','@customername','@benjin',@partbj,'@skytu','@fkdate','@operator',1,'@remark','@caozuoren','" + DateTime.Now.ToString() + "') ";
             for (int i = 0; i < s2.Length; i++)
             {
@@ -320,7 +321,7 @@ namespace DataUsing
         public static int tb_daishoubenxi_add_bylshid(string mainid, string htid, string lshid, string hetongid, string customername, double initialprice, string shoukuanyongtu, string operatorperson)
         {
             string[] s1 ={ "@mainid", "@htid", "@lshid", "@hetongid", "@customername", "@benjin", "@skytu", "@operator" };
-            string[] s2 ={ mainid.ToString(), htid.ToString(), lshid.ToString(), hetongid.ToString(), customername.ToString(), initialprice.ToString(), shoukuanyongtu.ToString(), operatorperson.ToString() };
+            string[] s2 ={ mainid.ToString(), htid.ToString(), lshid.ToString(), hetongid.ToString(), customername.ToString(), initialprice.ToString(CultureInfo.InvariantCulture), shoukuanyongtu.ToString(), operatorperson.ToString() };
             string sql = "insert into tb_daishoubenxi values('@mainid','@htid','@lshid','@hetongid','@customername','@benjin',0,'@skytu','" + DateTime.Now.ToString() + "','@operator',0,'','','')";
             for (int i = 0; i < s2.Length; i++)
             {
@@ -332,7 +333,7 @@ namespace DataUsing
         public static int tb_daishoubenxi_add_bylshid2(string mainid, string htid, string lshid, string hetongid, string customername, double initialprice, double partbenjin, string shoukuanyongtu, string skdate, string operatorperson, string remark, string caozuoren)
         {
             string[] s1 ={ "@mainid", "@htid", "@lshid", "@hetongid", "@customername", "@benjin", "@partbj","@skytu","@skdate", "@operator","@remark","@caozuoren"};
-            string[] s2 ={ mainid.ToString(), htid.ToString(), lshid.ToString(), hetongid.ToString(), customername.ToString(), initialprice.ToString(), partbenjin.ToString(), shoukuanyongtu.ToString(), skdate.ToString(), operatorperson.ToString(), remark.ToString(), caozuoren.ToString() };
+            string[] s2 ={ mainid.ToString(), htid.ToString(), lshid.ToString(), hetongid.ToString(), customername.ToString(), initialprice.ToString(CultureInfo.InvariantCulture), partbenjin.ToString(CultureInfo.InvariantCulture), shoukuanyongtu.ToString(), skdate.ToString(), operatorperson.ToString(), remark.ToString(), caozuoren.ToString() };
             string sql = "insert into tb_daishoubenxi values('@mainid','@htid','@lshid','@hetongid','@customername','@benjin',@partbj,'@skytu','@skdate','@operator',1,'@remark','@caozuoren','" + DateTime.Now.ToString() + "')";
             for (int i = 0; i < s2.Length; i++)
             {
@@ -344,7 +345,7 @@ namespace DataUsing
         public static int tb_daishoubenxi_update_bylshid(string mainid, string htid, string hetongid, string lshid, double benjin, string remark, string person)
         {
             string[] s1 = { "@mainid", "@htid", "@hetongid", "@lshid", "@benjin","@remark","@person"};
-            string[] s2 ={ mainid.ToString(), htid.ToString(), hetongid.ToString(), lshid.ToString(),benjin.ToString(),remark.ToString(),person.ToString() };
+            string[] s2 ={ mainid.ToString(), htid.ToString(), hetongid.ToString(), lshid.ToString(),benjin.ToString(CultureInfo.InvariantCulture),remark.ToString(),person.ToString() };
             string sql = "update tb_daishoubenxi set hetongid = '@hetongid', skbenjin = @benjin,Isreceive = 1,remark='@remark',operator = '@person',operatortime='" + DateTime.Now.ToString() + "' where mainid = '@mainid' and htid = '@htid' and lshid = '@lshid'";
             for (int i = 0; i < s2.Length; i++)
             {
@@ -356,7 +357,7 @@ namespace DataUsing
         public static int tb_daishoubenxi_update_bylshid2(string mainid, string htid, string lshid, double benjin)
         {
             string[] s1 ={ "@mainid", "@htid", "@lshid", "@benjin" };
-            string[] s2 ={ mainid.ToString(),  htid.ToString(), lshid.ToString(),benjin.ToString() };
+            string[] s2 ={ mainid.ToString(),  htid.ToString(), lshid.ToString(),benjin.ToString(CultureInfo.InvariantCulture) };
             string sql = "update tb_daishoubenxi set initialbenjin = initialbenjin - @benjin where mainid = '@mainid' and htid = '@htid' and lshid = '@lshid'";
             for (int i = 0; i < s2.Length; i++)
             {
@@ -395,7 +396,7 @@ namespace DataUsing
         public static int tb_shouhuibenxi_add_bylshid(string mainid, string htid, string lshid, string hetongid, string customername, double initialbenjin, double initiallixi, string shoukuanyongtu, string operatorperson)
         {
             string[] s1 ={ "@mainid", "@htid", "@lshid", "@hetongid", "@customername", "@benjin", "@lixi", "@skytu", "@person" };
-            string[] s2 ={ mainid.ToString(), htid.ToString(), lshid.ToString(), hetongid.ToString(), customername.ToString(), initialbenjin.ToString(), initiallixi.ToString(), shoukuanyongtu.ToString(), operatorperson.ToString() };
+            string[] s2 ={ mainid.ToString(), htid.ToString(), lshid.ToString(), hetongid.ToString(), customername.ToString(), initialbenjin.ToString(CultureInfo.InvariantCulture), initiallixi.ToString(CultureInfo.InvariantCulture), shoukuanyongtu.ToString(), operatorperson.ToString() };
             string sql = "insert into tb_shouhuibenxi values('@mainid','@htid','@lshid','@hetongid','@customername',@benjin,@lixi,0,0,'@skytu','@person','" + DateTime.Now.ToString() + "',0,'','','')";
             for (int i = 0; i < s2.Length; i++)
             {
@@ -407,7 +408,7 @@ namespace DataUsing
         public static int tb_shouhuibenxi_update_bylshid(string mainid, string hetongid, string lshid, double benjin, double lixi, string remark, string person)
         {
             string[] s1 ={ "@mainid", "@hetongid", "@lshid", "@benjin", "@lixi", "@remark", "@person" };
-            string[] s2 ={ mainid.ToString(), hetongid.ToString(), lshid.ToString(), benjin.ToString(), lixi.ToString(), remark.ToString(), person.ToString() };
+            string[] s2 ={ mainid.ToString(), hetongid.ToString(), lshid.ToString(), benjin.ToString(CultureInfo.InvariantCulture), lixi.ToString(CultureInfo.InvariantCulture), remark.ToString(), person.ToString() };
             string sql = "update tb_shouhuibenxi set skbenjin=@benjin,sklixi=@lixi,Isreceive = 1,remark='@remark',operator='@person',operatortime='" + DateTime.Now.ToString() + "' where mainid = '@mainid' and hetongid = '@hetongid' and lshid = '@lshid'";
             for (int i = 0; i < s2.Length; i++)
             {

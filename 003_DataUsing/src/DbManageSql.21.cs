@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 
 using DataAccess;
 namespace DataUsing
@@ -72,7 +73,7 @@ namespace DataUsing
         public static int tb_daifangkuanbenxi_update_bylshid(string mainid, string hetongid, string lshid, double benjin, double lixi, string remark, string person)
         {
             string[] patternList = new string[] { "@mainid", "@hetongid", "@lshid", "@benjin", "@lixi", "@remark", "@person" };
-            string[] replacementList = new string[] { mainid.ToString(), hetongid.ToString(), lshid.ToString(), benjin.ToString(), lixi.ToString(), remark.ToString(), person.ToString() };
+            string[] replacementList = new string[] { mainid.ToString(), hetongid.ToString(), lshid.ToString(), benjin.ToString(CultureInfo.InvariantCulture), lixi.ToString(CultureInfo.InvariantCulture), remark.ToString(), person.ToString() };
             string cmdText = "update tb_daifangkuanbenxi set fkbenjin=@benjin,fklixi=@lixi,Isreceive = 1,remark='@remark',operator='@person',operatortime='" + DateTime.Now.ToString() + "'"
                 + " where mainid = '@mainid' and hetongid = '@hetongid' and lshid = '@lshid'";
             for (int i = 0; i < replacementList.Length; i++)
@@ -89,7 +90,7 @@ namespace DataUsing
         public static int tb_daifangkuanbenxi_add_bylshid(string mainid, string htid, string lshid, string hetongid, string customername, double initialbenjin, double initiallixi, string shoukuanyongtu, string operatorperson)
         {
             string[] patternList = new string[] { "@mainid", "@htid", "@lshid", "@hetongid", "@customername", "@benjin", "@lixi", "@skytu", "@person" };
-            string[] replacementList = new string[] { mainid.ToString(), htid.ToString(), lshid.ToString(), hetongid.ToString(), customername.ToString(), initialbenjin.ToString(), initiallixi.ToString(), shoukuanyongtu.ToString(), operatorperson.ToString() };
+            string[] replacementList = new string[] { mainid.ToString(), htid.ToString(), lshid.ToString(), hetongid.ToString(), customername.ToString(), initialbenjin.ToString(CultureInfo.InvariantCulture), initiallixi.ToString(CultureInfo.InvariantCulture), shoukuanyongtu.ToString(), operatorperson.ToString() };
             string cmdText = "insert into tb_daifangkuanbenxi values('@mainid','@htid','@lshid','@hetongid','@customername',@benjin,@lixi,0,0,'@skytu','@person','" + DateTime.Now.ToString() + "',0,'','','')";
             for (int i = 0; i < replacementList.Length; i++)
             {
@@ -447,7 +448,7 @@ namespace DataUsing
         public static int borrowbackplan_update5_dqhbfx(string htid, int qihao, string dt, double benjin, double lixi)
         {
             string[] patternList = new string[] { "@htid", "@qihao", "@dt", "@benjin", "@lixi" };
-            string[] replacementList = new string[] { htid.ToString(), qihao.ToString(), dt.ToString(), benjin.ToString(), lixi.ToString() };
+            string[] replacementList = new string[] { htid.ToString(), qihao.ToString(), dt.ToString(), benjin.ToString(CultureInfo.InvariantCulture), lixi.ToString(CultureInfo.InvariantCulture) };
             string cmdText = "update tb_borrowbackplan set backlixi = backlixi+@lixi,backbenjin = backbenjin + @benjin,backdate = '@dt' where htid='@htid' and qihao=@qihao";
             string cmdText1 = "update tb_borrowbackplan set hejibenxi = backlixi+backbenjin where htid='@htid' and qihao=@qihao";
             for (int i = 0; i < replacementList.Length; i++)
@@ -481,7 +482,7 @@ namespace DataUsing
         public static int lenddengji_update_totalbenjin(string lendid, double partbenjin)
         {
             string[] patternList = new string[] { "@lendid", "@benjin" };
-            string[] replacementList = new string[] { lendid.ToString(), partbenjin.ToString() };
+            string[] replacementList = new string[] { lendid.ToString(), partbenjin.ToString(CultureInfo.InvariantCulture) };
             string cmdText = "update tb_lenddengji set lendsum = lendsum + '@benjin' where lendhtid='@lendid'";
             for (int i = 0; i < replacementList.Length; i++)
             {
@@ -511,7 +512,7 @@ namespace DataUsing
         public static int borrowkaihudanbao_update_totalbenjin(string borrowhtid, double partbenjin)
         {
             string[] patternList = new string[] { "@borrowhtid", "@benjin" };
-            string[] replacementList = new string[] { borrowhtid.ToString(), partbenjin.ToString() };
+            string[] replacementList = new string[] { borrowhtid.ToString(), partbenjin.ToString(CultureInfo.InvariantCulture) };
             string cmdText = "update tb_borrowkaihu set borrowsum = borrowsum + '@benjin' where borrowhtid='@borrowhtid'";
             for (int i = 0; i < replacementList.Length; i++)
             {
@@ -541,7 +542,7 @@ namespace DataUsing
         public static int borrowbackplan_update5(string htid, int qihao, double addbenjin)
         {
             string[] patternList = new string[] { "@htid", "@qihao", "@addbenjin" };
-            string[] replacementList = new string[] { htid.ToString(), qihao.ToString(), addbenjin.ToString() };
+            string[] replacementList = new string[] { htid.ToString(), qihao.ToString(), addbenjin.ToString(CultureInfo.InvariantCulture) };
             string cmdText = "update tb_borrowbackplan set backbenjin = backbenjin + @addbenjin,hejibenxi = hejibenxi + @addbenjin where htid='@htid' and qihao=@qihao";
             for (int i = 0; i < replacementList.Length; i++)
             {

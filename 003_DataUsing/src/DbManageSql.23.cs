@@ -3,6 +3,7 @@ using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.OleDb;
+using System.Globalization;
 using DataAccess;
 
 namespace DataUsing
@@ -68,17 +69,17 @@ namespace DataUsing
                                   danjuid.ToString()
 								  ,cashid.ToString()
 								  ,djid.ToString()
-								  ,rjmoney.ToString()
-								  ,shfmoney.ToString()
+								  ,rjmoney.ToString(CultureInfo.InvariantCulture)
+								  ,shfmoney.ToString(CultureInfo.InvariantCulture)
 								  ,shkprintts.ToString()
 								  ,shoukren.ToString()
 								  ,shoukrenbumen.ToString()
 								  ,fpcode.ToString()
 								  ,fpid.ToString()
 								  ,shoukremark.ToString()
-								  ,basicmoney.ToString()
-								  ,feilv.ToString()
-								  ,yhmoney.ToString()
+								  ,basicmoney.ToString(CultureInfo.InvariantCulture)
+								  ,feilv.ToString(CultureInfo.InvariantCulture)
+								  ,yhmoney.ToString(CultureInfo.InvariantCulture)
 								  ,paidway.ToString()
 								  ,huming.ToString()
 								  ,khbank.ToString()
@@ -131,7 +132,7 @@ namespace DataUsing
             string[] values = {
                                   cashid.ToString()
 								  ,backkind.ToString()
-								  ,backmoney.ToString()
+								  ,backmoney.ToString(CultureInfo.InvariantCulture)
 								  ,backjbren.ToString()
 								  ,backdepartment.ToString()
                                    ,backtime.ToString()
@@ -177,7 +178,7 @@ where cashid='@cashid'";
             string[] values = {
                                   cashid.ToString()
 								  ,backkind.ToString()
-								  ,backmoney.ToString()
+								  ,backmoney.ToString(CultureInfo.InvariantCulture)
 								  ,backjbren.ToString()
 								  ,backdepartment.ToString()
                                    ,backtime.ToString()
@@ -722,9 +723,9 @@ workflowname = '@workflowname',stepaction = '@stepaction',ischeck = @ischeck, wo
                                   dcid.ToString()
                                   ,htid.ToString()
                                   ,qihao.ToString()
-                                  ,dchlixi.ToString()
-                                  ,dchbenjin.ToString()
-                                  ,dchheji.ToString()
+                                  ,dchlixi.ToString(CultureInfo.InvariantCulture)
+                                  ,dchbenjin.ToString(CultureInfo.InvariantCulture)
+                                  ,dchheji.ToString(CultureInfo.InvariantCulture)
                                   ,backdate.ToString()
                                   ,isback.ToString()
                                   ,dcdate.ToString()
@@ -768,9 +769,9 @@ workflowname = '@workflowname',stepaction = '@stepaction',ischeck = @ischeck, wo
 			};
             string[] values = {
                                   dcid.ToString()
-                                  ,dchlixi.ToString()
-                                  ,dchbenjin.ToString()
-                                  ,dchheji.ToString()
+                                  ,dchlixi.ToString(CultureInfo.InvariantCulture)
+                                  ,dchbenjin.ToString(CultureInfo.InvariantCulture)
+                                  ,dchheji.ToString(CultureInfo.InvariantCulture)
                                   ,backdate.ToString()
                                   ,dcdate.ToString()
                                   ,dchcaozuoren.ToString()
@@ -827,9 +828,9 @@ workflowname = '@workflowname',stepaction = '@stepaction',ischeck = @ischeck, wo
 			};
             string[] values = {
                                  dcid.ToString()
-                                 ,backdchlixi.ToString()
-                                 ,backdchbenjin.ToString()
-                                 ,backdchheji.ToString()
+                                 ,backdchlixi.ToString(CultureInfo.InvariantCulture)
+                                 ,backdchbenjin.ToString(CultureInfo.InvariantCulture)
+                                 ,backdchheji.ToString(CultureInfo.InvariantCulture)
                                  ,shjbackdate.ToString()
                                  ,caozuoren.ToString()
                                  ,remark.ToString()
@@ -872,9 +873,9 @@ workflowname = '@workflowname',stepaction = '@stepaction',ischeck = @ischeck, wo
 			};
             string[] values = {
                                  dcid.ToString()
-                                 ,backdchlixi.ToString()
-                                 ,backdchbenjin.ToString()
-                                 ,backdchheji.ToString()
+                                 ,backdchlixi.ToString(CultureInfo.InvariantCulture)
+                                 ,backdchbenjin.ToString(CultureInfo.InvariantCulture)
+                                 ,backdchheji.ToString(CultureInfo.InvariantCulture)
                                  ,shjbackdate.ToString()
                                  ,caozuoren.ToString()
                                  ,remark.ToString()
@@ -914,9 +915,9 @@ workflowname = '@workflowname',stepaction = '@stepaction',ischeck = @ischeck, wo
 			};
             string[] values = {
                                  dcid.ToString()
-                                 ,backdchlixi.ToString()
-                                 ,backdchbenjin.ToString()
-                                 ,backdchheji.ToString()
+                                 ,backdchlixi.ToString(CultureInfo.InvariantCulture)
+                                 ,backdchbenjin.ToString(CultureInfo.InvariantCulture)
+                                 ,backdchheji.ToString(CultureInfo.InvariantCulture)
                                  ,shjbackdate.ToString()
                                  ,caozuoren.ToString()
                                  ,remark.ToString()

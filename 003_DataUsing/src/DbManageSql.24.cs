@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using DataAccess;
 
 namespace DataUsing
@@ -258,7 +259,7 @@ namespace DataUsing
         public static int tb_licaicp_add(string licainum, string licaicp, double licairate, string lcrateid, string licairatekind,int licaiqx)
         {
             string[] sourceStr ={"@licainum","@licaicp","@licairate","@lcid","@lckind","@licaiqx"};
-            string[] tranStr ={licainum.ToString(),licaicp.ToString(),licairate.ToString(),lcrateid.ToString(),licairatekind.ToString(),licaiqx.ToString()};
+            string[] tranStr ={licainum.ToString(),licaicp.ToString(),licairate.ToString(CultureInfo.InvariantCulture),lcrateid.ToString(),licairatekind.ToString(),licaiqx.ToString()};
             string sql ="insert into tb_licaicp(licainum,licaicp,licairate,licairateid,licairatekind,licaiqx) values('@licainum','@licaicp',@licairate,'@lcid','@lckind',@licaiqx)";
             for (int i =0; i < tranStr.Length; i++)
             {

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Data;
 using System.Windows.Forms;
 using System.Data.SqlClient;
+using System.Globalization;
 namespace DataUsing
 {
     public partial class DbManageSql
@@ -580,7 +581,7 @@ namespace DataUsing
             // Same "@rates" name as the insert, so the rate does not clobber "@ratetype" or
             // "@rateid".
             string[] ps_fd = { "@xdid", "@htid", "@zqhtid",  "@newendtime", "@xudaidaynum", "@rates", "@ratetype", "@rateid", "@fuxitype", "@state", "@remark" };
-            string[] ps_vl = { xdid.ToString(), htid.ToString(), zqhtid.ToString(), newendtime.ToString(), xudaidaynum.ToString(), rate.ToString(), ratetype.ToString(), rateid.ToString(), fuxitype.ToString(), state.ToString(), remark.ToString() };
+            string[] ps_vl = { xdid.ToString(), htid.ToString(), zqhtid.ToString(), newendtime.ToString(), xudaidaynum.ToString(), rate.ToString(CultureInfo.InvariantCulture), ratetype.ToString(), rateid.ToString(), fuxitype.ToString(), state.ToString(), remark.ToString() };
             // The row is found by both htid and xdid; a pair that matches nothing changes no row.
             string sql = "update tb_xudai set zqhtid = '@zqhtid', newendtime = '@newendtime',xudaidaynum = @xudaidaynum,rate = @rates,ratetype = '@ratetype',rateid = '@rateid',fuxitype = '@fuxitype',state = '@state',remark = '@remark' where htid = '@htid' and xdid = '@xdid'";
             for (int i = 0; i < ps_vl.Length; i++)

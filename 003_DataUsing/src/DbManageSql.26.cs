@@ -1,3 +1,4 @@
+using System.Globalization;
 using System;
 using DataAccess;
 
@@ -24,9 +25,9 @@ namespace DataUsing
         {
             string[] pl ={ "@xudaiid", "@htid", "@qihao","@backlixi", "@backbenjin", "@hejibenxi", "@backdate", "@remark", "@isback", "@backdkfwf", "@backdkzhglf" };
 
-            string[] vl ={ xudaiid.ToString(), htid.ToString(),qihao.ToString(), backlixi.ToString(), backbenjin.ToString(), 
-                               hejibenxi.ToString(), backdate.ToString(), remark.ToString(),isback.ToString(),backdkfwf.ToString(),
-                           backdkzhglf.ToString()};
+            string[] vl ={ xudaiid.ToString(), htid.ToString(),qihao.ToString(), backlixi.ToString(CultureInfo.InvariantCulture), backbenjin.ToString(CultureInfo.InvariantCulture), 
+                               hejibenxi.ToString(CultureInfo.InvariantCulture), backdate.ToString(), remark.ToString(),isback.ToString(),backdkfwf.ToString(CultureInfo.InvariantCulture),
+                           backdkzhglf.ToString(CultureInfo.InvariantCulture)};
 
             string sql = "insert into tb_xudaibackplan(xudaiid,htid,qihao,backlixi,backyslixi,backsylixi,backbenjin,hejibenxi,backdate,remark,isback,backdkfwf,backdkzhglf) values('@xudaiid','@htid',@qihao,@backlixi,@backlixi,0,@backbenjin,@hejibenxi,'@backdate','@remark','@isback',@backdkfwf,@backdkzhglf)";
             for (int i = 0; i < vl.Length; i++)
@@ -59,9 +60,9 @@ namespace DataUsing
             string[] pl ={"@htid", "@qihao", "@backlixi", "@backbenjin",
                           "@hejibenxi", "@backdate", "@remark", "@isback", "@jixibenjin", "@yearlilv", "@jixidays" };
 
-            string[] vl ={ htid.ToString(), qihao.ToString(), backlixi.ToString(), backbenjin.ToString(), 
-                               hejibenxi.ToString(), backdate.ToString(), remark.ToString(),isback.ToString(),
-                               jixibenjin.ToString(),yearlilv.ToString(),jixidays.ToString()};
+            string[] vl ={ htid.ToString(), qihao.ToString(), backlixi.ToString(CultureInfo.InvariantCulture), backbenjin.ToString(CultureInfo.InvariantCulture), 
+                               hejibenxi.ToString(CultureInfo.InvariantCulture), backdate.ToString(), remark.ToString(),isback.ToString(),
+                               jixibenjin.ToString(CultureInfo.InvariantCulture),yearlilv.ToString(CultureInfo.InvariantCulture),jixidays.ToString(CultureInfo.InvariantCulture)};
 
             string sql = "insert into tb_xudaibackplan(htid,qihao,backlixi,backyslixi,backsylixi,backbenjin,hejibenxi,backdate,remark,isback,jixibenjin,yearlilv,jixidays) values('@htid',@qihao,@backlixi,@backlixi,0,@backbenjin,@hejibenxi,'@backdate','@remark','@isback','@jixibenjin','@yearlilv','@jixidays')";
             for (int i = 0; i < vl.Length; i++)

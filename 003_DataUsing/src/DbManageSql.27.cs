@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using DataAccess;
 
 namespace DataUsing
@@ -267,7 +268,7 @@ namespace DataUsing
             string[] newValue ={
                                stopid.ToString(),
                                djid.ToString(),
-                               stopfilename.ToString(),
+                               stopfilename.ToString(CultureInfo.InvariantCulture),
                                stopefile.ToString(),
                                remark.ToString()
                             
@@ -581,7 +582,7 @@ namespace DataUsing
             string[] newValue ={
                                spid.ToString(), sptheme.ToString(), spcontent.ToString(), sptjren.ToString(), sptjtime.ToString(),
                                spremark.ToString(), state.ToString(), jbdepartment.ToString(), jbcompany.ToString(), 
-                               djmoney.ToString(), endDjmoney.ToString(), beglilv.ToString(), endlilv.ToString(), begData.ToString(), endData.ToString(), customerdiqu.ToString()
+                               djmoney.ToString(CultureInfo.InvariantCulture), endDjmoney.ToString(CultureInfo.InvariantCulture), beglilv.ToString(CultureInfo.InvariantCulture), endlilv.ToString(CultureInfo.InvariantCulture), begData.ToString(CultureInfo.InvariantCulture), endData.ToString(CultureInfo.InvariantCulture), customerdiqu.ToString()
                               };
             string sqlStr = @"insert into tb_richangshenpi values('@spid','@sptheme','@spcontent','@sptjren','@sptjtime','@spremark','@state', '@jbdepartment','@jbcompany', '@djmoney', '@endDjmoney', '@beglilv', '@endlilv', '@begData', '@endData', '@customerdiqu')";
             for (int i = 0; i < newValue.Length; i++)
@@ -606,7 +607,7 @@ namespace DataUsing
             string[] newValue ={
                                spid.ToString(), sptheme.ToString(), spcontent.ToString(), sptjren.ToString(), sptjtime.ToString(),
                                spremark.ToString(), state.ToString(), jbcompany.ToString(), jbdepartment.ToString(), 
-                               djmoney.ToString(), endDjmoney.ToString(), beglilv.ToString(), endlilv.ToString(), begData.ToString(), endData.ToString(), customerdiqu.ToString()
+                               djmoney.ToString(CultureInfo.InvariantCulture), endDjmoney.ToString(CultureInfo.InvariantCulture), beglilv.ToString(CultureInfo.InvariantCulture), endlilv.ToString(CultureInfo.InvariantCulture), begData.ToString(CultureInfo.InvariantCulture), endData.ToString(CultureInfo.InvariantCulture), customerdiqu.ToString()
                               };
             string sqlStr = @"update tb_richangshenpi set sptheme = '@sptheme',spcontent = '@spcontent',sptjren = '@sptjren',sptjtime = '@sptjtime',spremark = '@spremark',state = '@state',jbcompany='@jbcompany', jbdepartment='@jbdepartment',djmoney='@djmoney', endDjmoney='@endDjmoney', beglilv='@beglilv', endlilv='@endlilv', begData='@begData', endData='@endData', customerdiqu='@customerdiqu' where spid = '@spid'";
             for (int i = 0; i < newValue.Length; i++)
@@ -764,7 +765,7 @@ namespace DataUsing
             string[] oldValue = {"@lev1name",
                                   "@maxfzh1","@lev1kind"};
             string[] newValue ={
-                                  lev1name.ToString(),maxfzh1.ToString(),lev1kind.ToString()
+                                  lev1name.ToString(),maxfzh1.ToString(CultureInfo.InvariantCulture),lev1kind.ToString()
                               };
             string sqlStr = @"insert into tb_zixinlev1(lev1name,maxfzh1,lev1kind) values('@lev1name',@maxfzh1,'@lev1kind')";
             for (int i = 0; i < newValue.Length; i++)
@@ -782,7 +783,7 @@ namespace DataUsing
                                   "@maxfzh1","@lev1kind"};
             string[] newValue ={
                                  id.ToString(),
-                                  lev1name.ToString(),maxfzh1.ToString(),lev1kind.ToString()
+                                  lev1name.ToString(),maxfzh1.ToString(CultureInfo.InvariantCulture),lev1kind.ToString()
                               };
             string sqlStr = @"update tb_zixinlev1 set lev1name='@lev1name',maxfzh1=@maxfzh1,lev1kind='@lev1kind' where id=@id";
             for (int i = 0; i < newValue.Length; i++)

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System;
 namespace DataUsing
 {
@@ -92,7 +93,7 @@ namespace DataUsing
 			string cacdatasouce, string cacremark, string cashtbname, int showorder)
         {
             string[] pName = { "@lev1id", "@lev2name", "@kind", "@maxfzh2", "@cacway", "@cacdatasouce", "@cacremark", "@cashtbname", "@showorder" };
-			string[] pValue = { lev1id.ToString(), lev2name.ToString(), kind.ToString(), maxfzh2.ToString(), cacway.ToString(), cacdatasouce.ToString(), cacremark.ToString(), cashtbname.ToString(), showorder.ToString() };
+			string[] pValue = { lev1id.ToString(), lev2name.ToString(), kind.ToString(), maxfzh2.ToString(CultureInfo.InvariantCulture), cacway.ToString(), cacdatasouce.ToString(), cacremark.ToString(), cashtbname.ToString(), showorder.ToString() };
             string sqlText = "insert into tb_zixinlev2(lev1id,lev2name,kind,maxfzh2,cacway,cacdatasouce,cacremark,cashtbname,showorder) values(@lev1id,'@lev2name','@kind',@maxfzh2,'@cacway','@cacdatasouce','@cacremark','@cashtbname',@showorder)";
             for (int i = 0; i < pValue.Length; i++)
             {
@@ -118,7 +119,7 @@ namespace DataUsing
 			string cacdatasouce, string cacremark, string cashtbname, int showorder)
         {
             string[] pName = { "@id", "@lev2name", "@kind", "@maxfzh2", "@cacway", "@cacdatasouce", "@cacremark", "@cashtbname", "@showorder" };
-			string[] pValue = { id.ToString(), lev2name.ToString(), kind.ToString(), maxfzh2.ToString(), cacway.ToString(), cacdatasouce.ToString(), cacremark.ToString(), cashtbname.ToString(), showorder.ToString() };
+			string[] pValue = { id.ToString(), lev2name.ToString(), kind.ToString(), maxfzh2.ToString(CultureInfo.InvariantCulture), cacway.ToString(), cacdatasouce.ToString(), cacremark.ToString(), cashtbname.ToString(), showorder.ToString() };
             string sqlText = "update tb_zixinlev2 set lev2name='@lev2name',kind='@kind',maxfzh2=@maxfzh2,cacway='@cacway',cacdatasouce='@cacdatasouce',cacremark='@cacremark',cashtbname='@cashtbname',showorder=@showorder where id=@id";
             for (int i = 0; i < pValue.Length; i++)
             {
@@ -238,7 +239,7 @@ namespace DataUsing
 			string lowvalue, string ishavelow)
         {
             string[] pName = { "@lev2id", "@itemname", "@fzh", "@topvalue", "@ishavetop", "@lowvalue", "@ishavelow" };
-			string[] pValue = { lev2id.ToString(), itemname.ToString(), fzh.ToString(), topvalue.ToString(), ishavetop.ToString(), lowvalue.ToString(), ishavelow.ToString() };
+			string[] pValue = { lev2id.ToString(), itemname.ToString(), fzh.ToString(CultureInfo.InvariantCulture), topvalue.ToString(), ishavetop.ToString(), lowvalue.ToString(), ishavelow.ToString() };
             string sqlText = "insert into tb_zixinlevitem(lev2id,itemname,fzh,topvalue,ishavetop,lowvalue,ishavelow) values(@lev2id,'@itemname',@fzh,'@topvalue','@ishavetop','@lowvalue','@ishavelow')";
             for (int i = 0; i < pValue.Length; i++)
             {
@@ -262,7 +263,7 @@ namespace DataUsing
 			string lowvalue, string ishavelow)
         {
             string[] pName = { "@id", "@itemname", "@fzh", "@topvalue", "@ishavetop", "@lowvalue", "@ishavelow" };
-			string[] pValue = { id.ToString(), itemname.ToString(), fzh.ToString(), topvalue.ToString(), ishavetop.ToString(), lowvalue.ToString(), ishavelow.ToString() };
+			string[] pValue = { id.ToString(), itemname.ToString(), fzh.ToString(CultureInfo.InvariantCulture), topvalue.ToString(), ishavetop.ToString(), lowvalue.ToString(), ishavelow.ToString() };
             string sqlText = "update tb_zixinlevitem set itemname='@itemname',fzh=@fzh,topvalue='@topvalue',ishavetop='@ishavetop',lowvalue='@lowvalue',ishavelow='@ishavelow' where id=@id";
             for (int i = 0; i < pValue.Length; i++)
             {
@@ -370,7 +371,7 @@ namespace DataUsing
         public static int zixinmb_add(string zixinmbname, string remark, double dxperct, double dlperct)
         {
             string[] pName = { "@zixinmbname", "@remark", "@dxperct", "@dlperct" };
-			string[] pValue = { zixinmbname.ToString(), remark.ToString(), dxperct.ToString(), dlperct.ToString() };
+			string[] pValue = { zixinmbname.ToString(), remark.ToString(), dxperct.ToString(CultureInfo.InvariantCulture), dlperct.ToString(CultureInfo.InvariantCulture) };
             string sqlText = "insert into tb_zixinmb(zixinmbname,remark,dxperct,dlperct) values('@zixinmbname','@remark',@dxperct,@dlperct)";
             for (int i = 0; i < pValue.Length; i++)
             {
@@ -390,7 +391,7 @@ namespace DataUsing
 		public static int zixinmb_update(string zixinmbname, string remark, double dxperct, double dlperct)
         {
             string[] pName = { "@zixinmbname", "@remark", "@dxperct", "@dlperct" };
-			string[] pValue = { zixinmbname.ToString(), remark.ToString(), dxperct.ToString(), dlperct.ToString() };
+			string[] pValue = { zixinmbname.ToString(), remark.ToString(), dxperct.ToString(CultureInfo.InvariantCulture), dlperct.ToString(CultureInfo.InvariantCulture) };
             string sqlText = "update tb_zixinmb set remark='@remark',dxperct=@dxperct,dlperct=@dlperct where zixinmbname='@zixinmbname'";
             for (int i = 0; i < pValue.Length; i++)
             {
@@ -469,7 +470,7 @@ namespace DataUsing
 			string ishavetop, double lowvalue, string ishavelow, string fxjianyi)
         {
             string[] pName = { "@zixinmbname", "@lavelname", "@shouxinsum", "@remark", "@topvalue", "@ishavetop", "@lowvalue", "@ishavelow", "@fxjianyi" };
-			string[] pValue = { zixinmbname.ToString(), lavelname.ToString(), shouxinsum.ToString(), remark.ToString(), topvalue.ToString(), ishavetop.ToString(), lowvalue.ToString(), ishavelow.ToString(), fxjianyi.ToString() };
+			string[] pValue = { zixinmbname.ToString(), lavelname.ToString(), shouxinsum.ToString(CultureInfo.InvariantCulture), remark.ToString(), topvalue.ToString(CultureInfo.InvariantCulture), ishavetop.ToString(), lowvalue.ToString(CultureInfo.InvariantCulture), ishavelow.ToString(), fxjianyi.ToString() };
             string sqlText = "insert into tb_zixinmblevset(zixinmbname,lavelname,shouxinsum,remark,topvalue,ishavetop,lowvalue,ishavelow,fxjianyi) values('@zixinmbname','@lavelname',@shouxinsum,'@remark',@topvalue,'@ishavetop',@lowvalue,'@ishavelow','@fxjianyi')";
             for (int i = 0; i < pValue.Length; i++)
             {
@@ -669,7 +670,7 @@ namespace DataUsing
 			string pdtime, string remark, string jbbumen, string jbcom)
         {
             string[] pName = { "@zixinid", "@zixinname", "@zixinmbname", "@bsid", "@csid", "@zixinfzh", "@dxfzh", "@dlfzh", "@zixindfen", "@lavelname", "@shouxinsum", "@fxjianyi", "@fxremark", "@pdren", "@xmrole", "@pdtime", "@remark", "@jbbumen", "@jbcom" };
-			string[] pValue = { zixinid.ToString(), zixinname.ToString(), zixinmbname.ToString(), bsid.ToString(), csid.ToString(), zixinfzh.ToString(), dxfzh.ToString(), dlfzh.ToString(), zixindfen.ToString(), lavelname.ToString(), shouxinsum.ToString(), fxjianyi.ToString(), fxremark.ToString(), pdren.ToString(), xmrole.ToString(), pdtime.ToString(), remark.ToString(), jbbumen.ToString(), jbcom.ToString() };
+			string[] pValue = { zixinid.ToString(), zixinname.ToString(), zixinmbname.ToString(), bsid.ToString(), csid.ToString(), zixinfzh.ToString(CultureInfo.InvariantCulture), dxfzh.ToString(CultureInfo.InvariantCulture), dlfzh.ToString(CultureInfo.InvariantCulture), zixindfen.ToString(CultureInfo.InvariantCulture), lavelname.ToString(), shouxinsum.ToString(CultureInfo.InvariantCulture), fxjianyi.ToString(), fxremark.ToString(), pdren.ToString(), xmrole.ToString(), pdtime.ToString(), remark.ToString(), jbbumen.ToString(), jbcom.ToString() };
             string sqlText = "insert into tb_zixinresult(zixinid,zixinname,zixinmbname,bsid,csid,zixinfzh,dxfzh,dlfzh,zixindfen,lavelname,shouxinsum,fxjianyi,fxremark,pdren,xmrole,pdtime,remark,jbbumen,jbcom) values('@zixinid','@zixinname','@zixinmbname','@bsid','@csid',@zixinfzh,@dxfzh,@dlfzh,@zixindfen,'@lavelname',@shouxinsum,'@fxjianyi','@fxremark','@pdren','@xmrole','@pdtime','@remark','@jbbumen','@jbcom')";
             for (int i = 0; i < pValue.Length; i++)
             {
@@ -707,7 +708,7 @@ namespace DataUsing
 			string pdtime, string remark, string jbbumen, string jbcom)
         {
             string[] pName = { "@zixinid", "@zixinname", "@zixinmbname", "@bsid", "@csid", "@zixinfzh", "@dxfzh", "@dlfzh", "@zixindfen", "@lavelname", "@shouxinsum", "@fxjianyi", "@fxremark", "@pdren", "@xmrole", "@pdtime", "@remark", "@jbbumen", "@jbcom" };
-			string[] pValue = { zixinid.ToString(), zixinname.ToString(), zixinmbname.ToString(), bsid.ToString(), csid.ToString(), zixinfzh.ToString(), dxfzh.ToString(), dlfzh.ToString(), zixindfen.ToString(), lavelname.ToString(), shouxinsum.ToString(), fxjianyi.ToString(), fxremark.ToString(), pdren.ToString(), xmrole.ToString(), pdtime.ToString(), remark.ToString(), jbbumen.ToString(), jbcom.ToString() };
+			string[] pValue = { zixinid.ToString(), zixinname.ToString(), zixinmbname.ToString(), bsid.ToString(), csid.ToString(), zixinfzh.ToString(CultureInfo.InvariantCulture), dxfzh.ToString(CultureInfo.InvariantCulture), dlfzh.ToString(CultureInfo.InvariantCulture), zixindfen.ToString(CultureInfo.InvariantCulture), lavelname.ToString(), shouxinsum.ToString(CultureInfo.InvariantCulture), fxjianyi.ToString(), fxremark.ToString(), pdren.ToString(), xmrole.ToString(), pdtime.ToString(), remark.ToString(), jbbumen.ToString(), jbcom.ToString() };
             string sqlText = "update tb_zixinresult set zixinname='@zixinname',zixinmbname='@zixinmbname',bsid='@bsid',csid='@csid',zixinfzh=@zixinfzh,dxfzh=@dxfzh,dlfzh=@dlfzh,zixindfen=@zixindfen,lavelname='@lavelname',shouxinsum=@shouxinsum,fxjianyi='@fxjianyi',fxremark='@fxremark',pdren='@pdren',xmrole='@xmrole',pdtime='@pdtime',remark='@remark',jbbumen='@jbbumen',jbcom='@jbcom' where zixinid='@zixinid'";
             for (int i = 0; i < pValue.Length; i++)
             {

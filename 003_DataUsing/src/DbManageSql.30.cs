@@ -1,5 +1,6 @@
 using System;
 using System.Data.SqlClient;
+using System.Globalization;
 using DataAccess;
 using System.Windows.Forms;
 
@@ -12,7 +13,7 @@ namespace DataUsing
        public static int cashtbmbrowheader_add(int mytbmbid, int subitemid, int rowidxitemid, double otheritemdeftvalue)
        {
            string[] GJZD = {"@mytbmbid", "@subitemid", "@rowidxitemid", "@otheritemdeftvalue"};
-           string[] GJZ = { mytbmbid.ToString(), subitemid.ToString(), rowidxitemid.ToString(), otheritemdeftvalue.ToString() };
+           string[] GJZ = { mytbmbid.ToString(), subitemid.ToString(), rowidxitemid.ToString(), otheritemdeftvalue.ToString(CultureInfo.InvariantCulture) };
            string psql = "insert into tb_cashtbmbrowheader(mytbmbid,subitemid,rowidxitemid,otheritemdeftvalue) values(@mytbmbid,@subitemid,@rowidxitemid,@otheritemdeftvalue)";
            for (int i = 0; i < GJZ.Length; i++)
            {
@@ -27,7 +28,7 @@ namespace DataUsing
        {
           
            string[] GJZD = {"@id", "@subitemid", "@rowidxitemid", "@otheritemdeftvalue"};
-           string[] GJZ = { id.ToString(), subitemid.ToString(), rowidxitemid.ToString(), otheritemdeftvalue.ToString() };
+           string[] GJZ = { id.ToString(), subitemid.ToString(), rowidxitemid.ToString(), otheritemdeftvalue.ToString(CultureInfo.InvariantCulture) };
            string psql = "update tb_cashtbmbrowheader set subitemid=@subitemid,rowidxitemid=@rowidxitemid,otheritemdeftvalue=@otheritemdeftvalue where id=@id";
            for (int i = 0; i < GJZ.Length; i++)
            {
@@ -154,7 +155,7 @@ namespace DataUsing
        public static int cashtbrule_add(int mytbmbid, string valuesql, int useorder, string rules, double equvalue, string result)
        {
            string[] GJZD = {"@mytbmbid", "@valuesql", "@useorder", "@rules", "@equvalue", "@result"};
-           string[] GJZ = { mytbmbid.ToString(), valuesql.ToString(), useorder.ToString(), rules.ToString(), equvalue.ToString(), result.ToString() };
+           string[] GJZ = { mytbmbid.ToString(), valuesql.ToString(), useorder.ToString(), rules.ToString(), equvalue.ToString(CultureInfo.InvariantCulture), result.ToString() };
            string psql = "insert into tb_cashtbrule(mytbmbid,valuesql,useorder,rules,equvalue,result) values(@mytbmbid,'@valuesql',@useorder,'@rules',@equvalue,'@result')";
            for (int i = 0; i < GJZ.Length; i++)
            {
@@ -167,7 +168,7 @@ namespace DataUsing
        public static int cashtbrule_update(int ruleid, int mytbmbid, string valuesql, int useorder, string rules, double equvalue, string result)
        {
            string[] GJZD = {"@ruleid", "@mytbmbid", "@valuesql", "@useorder", "@rules", "@equvalue", "@result"};
-           string[] GJZ = { ruleid.ToString(), mytbmbid.ToString(), valuesql.ToString(), useorder.ToString(), rules.ToString(), equvalue.ToString(), result.ToString() };
+           string[] GJZ = { ruleid.ToString(), mytbmbid.ToString(), valuesql.ToString(), useorder.ToString(), rules.ToString(), equvalue.ToString(CultureInfo.InvariantCulture), result.ToString() };
            string psql = "update tb_cashtbrule set mytbmbid=@mytbmbid,valuesql='@valuesql',useorder=@useorder,rules='@rules',equvalue=@equvalue,result='@result' where ruleid=@ruleid";
            for (int i = 0; i < GJZ.Length; i++)
            {
@@ -310,7 +311,7 @@ namespace DataUsing
        {
 
            string[] GJZD = {"@cashtbid", "@cashzhbname", "@zhbvalue", "@zhbremark", "@goodvalue", "@normalvalue", "@badvalue"};
-           string[] GJZ = { cashtbid.ToString(), cashzhbname.ToString(), zhbvalue.ToString(), zhbremark.ToString(), goodvalue.ToString(), normalvalue.ToString(), badvalue.ToString() };
+           string[] GJZ = { cashtbid.ToString(), cashzhbname.ToString(), zhbvalue.ToString(CultureInfo.InvariantCulture), zhbremark.ToString(), goodvalue.ToString(), normalvalue.ToString(), badvalue.ToString() };
            string psql = "insert into tb_cashtbzhblist(cashtbid,cashzhbname,zhbvalue,zhbremark,goodvalue,normalvalue,badvalue) values('@cashtbid','@cashzhbname',@zhbvalue,'@zhbremark','@goodvalue','@normalvalue','@badvalue')";
            for (int i = 0; i < GJZ.Length; i++)
            {
@@ -325,7 +326,7 @@ namespace DataUsing
           
 
            string[] GJZD = {"@zhbvalue", "@cashtbid", "@cashzhbname"};
-           string[] GJZ = { zhbvalue.ToString(), cashtbid.ToString(), cashzhbname.ToString() };
+           string[] GJZ = { zhbvalue.ToString(CultureInfo.InvariantCulture), cashtbid.ToString(), cashzhbname.ToString() };
            string psql = "update tb_cashtbzhblist set zhbvalue=@zhbvalue where cashtbid='@cashtbid' and cashzhbname='@cashzhbname' ";
            for (int i = 0; i < GJZ.Length; i++)
            {
@@ -410,7 +411,7 @@ namespace DataUsing
        public static int cashtbbasicinfo_add(string cashtbid, string cashtbkind, int mytbmbid, string tbmbname, string tbname, string mytbname, string danwei, string cacunit, string cashyear, string cashstartdate, string cashenddate, string makedate, double totalvalue, string result, string fxremark, string domen, string addxmrole, string dotime, string jbcom, string jbbumen, string bsid, string csid, string csname, string infoid,string usekind)
        {
            string[] GJZD = {"@cashtbid", "@cashtbkind", "@mytbmbid", "@tbmbname", "@tbname", "@mytbname", "@danwei", "@cacunit", "@cashyear", "@cashstartdate", "@cashenddate", "@makedate", "@totalvalue", "@result", "@fxremark", "@domen", "@addxmrole", "@dotime", "@jbcom", "@jbbumen", "@bsid", "@csid", "@csname", "@infoid","@usekind"};
-           string[] GJZ = { cashtbid.ToString(), cashtbkind.ToString(), mytbmbid.ToString(), tbmbname.ToString(), tbname.ToString(), mytbname.ToString(), danwei.ToString(), cacunit.ToString(), cashyear.ToString(), cashstartdate.ToString(), cashenddate.ToString(), makedate.ToString(), totalvalue.ToString(), result.ToString(), fxremark.ToString(), domen.ToString(), addxmrole.ToString(), dotime.ToString(), jbcom.ToString(), jbbumen.ToString(), bsid.ToString(), csid.ToString(), csname.ToString(), infoid.ToString(), usekind.ToString() };
+           string[] GJZ = { cashtbid.ToString(), cashtbkind.ToString(), mytbmbid.ToString(), tbmbname.ToString(), tbname.ToString(), mytbname.ToString(), danwei.ToString(), cacunit.ToString(), cashyear.ToString(), cashstartdate.ToString(), cashenddate.ToString(), makedate.ToString(), totalvalue.ToString(CultureInfo.InvariantCulture), result.ToString(), fxremark.ToString(), domen.ToString(), addxmrole.ToString(), dotime.ToString(), jbcom.ToString(), jbbumen.ToString(), bsid.ToString(), csid.ToString(), csname.ToString(), infoid.ToString(), usekind.ToString() };
            string psql = "insert into tb_cashtbbasicinfo(cashtbid,cashtbkind,mytbmbid,tbmbname,tbname,mytbname,danwei,cacunit,cashyear,cashstartdate,cashenddate,makedate,totalvalue,result,fxremark,domen,addxmrole,dotime,jbcom,jbbumen,业务流水号,客户编号,csname,infoid,usekind) values('@cashtbid','@cashtbkind',@mytbmbid,'@tbmbname','@tbname','@mytbname','@danwei','@cacunit','@cashyear','@cashstartdate','@cashenddate','@makedate',@totalvalue,'@result','@fxremark','@domen','@addxmrole','@dotime','@jbcom','@jbbumen','@bsid','@csid','@csname','@infoid','@usekind')";
            for (int i = 0; i < GJZ.Length; i++)
            {
@@ -424,7 +425,7 @@ namespace DataUsing
        {
           
            string[] GJZD = {"@cashtbid", "@cashtbkind", "@mytbname", "@danwei", "@cacunit", "@cashyear", "@cashstartdate", "@cashenddate", "@makedate", "@totalvalue", "@result", "@fxremark", "@domen", "@addxmrole", "@dotime", "@jbcom", "@jbbumen"};
-           string[] GJZ = { cashtbid.ToString(), cashtbkind.ToString(), mytbname.ToString(), danwei.ToString(), cacunit.ToString(), cashyear.ToString(), cashstartdate.ToString(), cashenddate.ToString(), makedate.ToString(), totalvalue.ToString(), result.ToString(), fxremark.ToString(), domen.ToString(), addxmrole.ToString(), dotime.ToString(), jbcom.ToString(), jbbumen.ToString() };
+           string[] GJZ = { cashtbid.ToString(), cashtbkind.ToString(), mytbname.ToString(), danwei.ToString(), cacunit.ToString(), cashyear.ToString(), cashstartdate.ToString(), cashenddate.ToString(), makedate.ToString(), totalvalue.ToString(CultureInfo.InvariantCulture), result.ToString(), fxremark.ToString(), domen.ToString(), addxmrole.ToString(), dotime.ToString(), jbcom.ToString(), jbbumen.ToString() };
            string psql = "update tb_cashtbbasicinfo set danwei='@danwei',cacunit='@cacunit',cashyear='@cashyear',cashstartdate='@cashstartdate',cashenddate='@cashenddate',makedate='@makedate',totalvalue=@totalvalue,result='@result',fxremark='@fxremark',domen='@domen',addxmrole='@addxmrole',dotime='@dotime',jbcom='@jbcom',jbbumen='@jbbumen' where cashtbid='@cashtbid'";
            for (int i = 0; i < GJZ.Length; i++)
            {

@@ -3,6 +3,7 @@ namespace DataUsing
     using DataAccess;
     using System;
     using System.Data.SqlClient;
+    using System.Globalization;
 
     public partial class DbManageSql
     {
@@ -12,7 +13,7 @@ namespace DataUsing
                 "@jbcom", "@writetime", "@basicdate", "@linkstate", "@lastvsdate", "@bsprocess"
              };
             string[] strArray2 = new string[] { customerid.ToString(), customername.ToString(), cardkind.ToString(), cardid.ToString(), mobytel.ToString(), linktel.ToString(), protecttype.ToString(), sharemen.ToString(), xingzhi.ToString(), fax.ToString(), website.ToString(), email.ToString(), qq.ToString(), msn.ToString(), area.ToString(), address.ToString(), postid.ToString(), laiyuan.ToString(), zhongyaodu.ToString(), xiaoshoufsh.ToString(),
-                hangye.ToString(), bskind.ToString(), needmoney.ToString(), description.ToString(), remark.ToString(), fj.ToString(), fjname.ToString(), csmanager.ToString(), caozuoren.ToString(), jbbumen.ToString(), jbcom.ToString(), writetime.ToString(), basicdate.ToString(), linkstate.ToString(), lastvsdate.ToString(), bsprocess.ToString()
+                hangye.ToString(), bskind.ToString(), needmoney.ToString(CultureInfo.InvariantCulture), description.ToString(), remark.ToString(), fj.ToString(), fjname.ToString(), csmanager.ToString(), caozuoren.ToString(), jbbumen.ToString(), jbcom.ToString(), writetime.ToString(), basicdate.ToString(), linkstate.ToString(), lastvsdate.ToString(), bsprocess.ToString()
              };
             string str = "insert into tb_customer(customerid,customername,cardkind,cardid,mobytel,linktel,protecttype,sharemen,xingzhi,fax,website,email,qq,msn,area,address,postid,laiyuan,zhongyaodu,xiaoshoufsh,hangye,bskind,needmoney,description,remark,fj,fjname,csmanager,caozuoren,jbbumen,jbcom,writetime,basicdate,linkstate,lastvsdate,bsprocess) values('@customerid','@customername','@cardkind','@cardid','@mobytel','@linktel','@protecttype','@sharemen','@xingzhi','@fax','@website','@email','@qq','@msn','@area','@address','@postid','@laiyuan','@zhongyaodu','@xiaoshoufsh','@hangye','@bskind',@needmoney,'@description','@remark','@fj','@2fjname','@csmanager','@caozuoren','@jbbumen','@jbcom','@writetime','@basicdate','@linkstate','@lastvsdate','@bsprocess')";
             for (int i = 0; i < strArray2.Length; i++)
@@ -48,7 +49,7 @@ namespace DataUsing
         {
             string[] strArray = new string[] { "@customerid", "@customername", "@cardkind", "@cardid", "@mobytel", "@linktel", "@protecttype", "@sharemen", "@xingzhi", "@fax", "@website", "@email", "@qq", "@msn", "@area", "@address", "@postid", "@laiyuan", "@zhongyaodu", "@xiaoshoufsh", "@hangye", "@bskind", "@needmoney", "@description", "@remark", "@fjname", "@csmanager", "@caozuoren", "@jbbumen", "@jbcom", "@writetime"
              };
-            string[] strArray2 = new string[] { customerid.ToString(), customername.ToString(), cardkind.ToString(), cardid.ToString(), mobytel.ToString(), linktel.ToString(), protecttype.ToString(), sharemen.ToString(), xingzhi.ToString(), fax.ToString(), website.ToString(), email.ToString(), qq.ToString(), msn.ToString(), area.ToString(), address.ToString(), postid.ToString(), laiyuan.ToString(), zhongyaodu.ToString(), xiaoshoufsh.ToString(), hangye.ToString(), bskind.ToString(), needmoney.ToString(), description.ToString(), remark.ToString(), fjname.ToString(), csmanager.ToString(), caozuoren.ToString(), jbbumen.ToString(), jbcom.ToString(), writetime.ToString() };
+            string[] strArray2 = new string[] { customerid.ToString(), customername.ToString(), cardkind.ToString(), cardid.ToString(), mobytel.ToString(), linktel.ToString(), protecttype.ToString(), sharemen.ToString(), xingzhi.ToString(), fax.ToString(), website.ToString(), email.ToString(), qq.ToString(), msn.ToString(), area.ToString(), address.ToString(), postid.ToString(), laiyuan.ToString(), zhongyaodu.ToString(), xiaoshoufsh.ToString(), hangye.ToString(), bskind.ToString(), needmoney.ToString(CultureInfo.InvariantCulture), description.ToString(), remark.ToString(), fjname.ToString(), csmanager.ToString(), caozuoren.ToString(), jbbumen.ToString(), jbcom.ToString(), writetime.ToString() };
             string str = "update tb_customer set customername='@customername',cardkind='@cardkind',cardid='@cardid',mobytel='@mobytel',linktel='@linktel',protecttype='@protecttype',sharemen='@sharemen',xingzhi='@xingzhi',fax='@fax',website='@website',email='@email',qq='@qq',msn='@msn',area='@area',address='@address',postid='@postid',laiyuan='@laiyuan',zhongyaodu='@zhongyaodu',xiaoshoufsh='@xiaoshoufsh',hangye='@hangye',bskind='@bskind',needmoney=@needmoney,description='@description',remark='@remark',fjname='@fjname',csmanager='@csmanager',caozuoren='@caozuoren',jbbumen='@jbbumen',jbcom='@jbcom',writetime='@writetime' where customerid='@customerid'";
             for (int i = 0; i < strArray2.Length; i++)
             {
@@ -126,7 +127,7 @@ namespace DataUsing
         public static int customershxlist_add(string customerid, string customerxzh, double shxmoney, string shxren, string shxdate, double bankshxm, string shxbank, string bankshxdate, string reshxtime)
         {
             string[] strArray = new string[] { "@customerid", "@customerxzh", "@shxmoney", "@shxren", "@shxdate", "@bankshxm", "@shxbank", "@bankshxdate", "@reshxtime" };
-            string[] strArray2 = new string[] { customerid.ToString(), customerxzh.ToString(), shxmoney.ToString(), shxren.ToString(), shxdate.ToString(), bankshxm.ToString(), shxbank.ToString(), bankshxdate.ToString(), reshxtime.ToString() };
+            string[] strArray2 = new string[] { customerid.ToString(), customerxzh.ToString(), shxmoney.ToString(CultureInfo.InvariantCulture), shxren.ToString(), shxdate.ToString(), bankshxm.ToString(CultureInfo.InvariantCulture), shxbank.ToString(), bankshxdate.ToString(), reshxtime.ToString() };
             string str = "insert into tb_customershxlist(customerid,customerxzh,shxmoney,shxren,shxdate,bankshxm,shxbank,bankshxdate,reshxtime) values('@customerid','@customerxzh',@shxmoney,'@shxren','@shxdate',@bankshxm,'@shxbank','@bankshxdate','@reshxtime')";
             for (int i = 0; i < strArray2.Length; i++)
             {

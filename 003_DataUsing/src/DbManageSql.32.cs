@@ -3,6 +3,7 @@ using System.Windows.Forms;
 
 using DataAccess;
 using System.Data.SqlClient;
+using System.Globalization;
 using CommFunctions;
 
 namespace DataUsing
@@ -424,8 +425,8 @@ namespace DataUsing
         public static int tb_borrowkaihucjrlist_add(string borrowmainhtid, string customerid, string customername, double djmoney, string xingzhi, string bankname, string bankhuzhuxm, string bankaccount, string csmanager, string dktype)
         {
             string[] strParamName = new string[] { "@borrowmainhtid", "@customerid", "@customername", "@djmoney", "@xingzhi", "@bankname", "@bankhuzhuxm", "@bankaccount", "@csmanager", "@dktype" };
-            string[] strParamContent = new string[] { borrowmainhtid.ToString(), customerid.ToString(), customername.ToString(), djmoney.ToString(), xingzhi.ToString(), bankname.ToString(), bankhuzhuxm.ToString(), bankaccount.ToString(), csmanager.ToString(), dktype.ToString() };
-            // djmoney is written unquoted as a number, using double.ToString in the current
+            string[] strParamContent = new string[] { borrowmainhtid.ToString(), customerid.ToString(), customername.ToString(), djmoney.ToString(CultureInfo.InvariantCulture), xingzhi.ToString(), bankname.ToString(), bankhuzhuxm.ToString(), bankaccount.ToString(), csmanager.ToString(), dktype.ToString() };
+            // djmoney is written unquoted as a number, using double.ToString in the invariant
             // culture.
             string Sql = "insert into tb_borrowkaihucjrlist(borrowmainhtid,customerid,customername,djmoney,xingzhi,bankname,bankhuzhuxm,bankaccount,csmanager,dktype) values('@borrowmainhtid','@customerid','@customername',@djmoney,'@xingzhi','@bankname','@bankhuzhuxm','@bankaccount','@csmanager','@dktype')";
             for (int i = 0; i < strParamContent.Length; ++i)
@@ -473,7 +474,7 @@ namespace DataUsing
             // "@ID" and "@address" are placeholder names only. The columns they fill are
             // accountbankID and accountbankAddress.
             string[] strParamName = new string[] { "@number", "@name", "@bank", "@ID", "@address", "@price", "@remark" };
-            string[] strParamContent = new string[] { number.ToString(), name.ToString(), bank.ToString(), bankID.ToString(), bankaddress.ToString(), price.ToString(), remark.ToString() };
+            string[] strParamContent = new string[] { number.ToString(), name.ToString(), bank.ToString(), bankID.ToString(), bankaddress.ToString(), price.ToString(CultureInfo.InvariantCulture), remark.ToString() };
             // No column list is given, so the seven values must follow the column order of
             // tb_accountbank exactly.
             string Sql = "insert into tb_accountbank values('@number','@name','@bank','@ID','@address',@price,'@remark')";
@@ -601,7 +602,7 @@ namespace DataUsing
         public static int updateAccount_number(string number, string name, string bank, string bankID, string bankaddress, double price, string remark)
         {
             string[] strParamName = new string[] { "@number", "@name", "@bank", "@ID", "@address", "@price", "@remark" };
-            string[] strParamContent = new string[] { number.ToString(), name.ToString(), bank.ToString(), bankID.ToString(), bankaddress.ToString(), price.ToString(), remark.ToString() };
+            string[] strParamContent = new string[] { number.ToString(), name.ToString(), bank.ToString(), bankID.ToString(), bankaddress.ToString(), price.ToString(CultureInfo.InvariantCulture), remark.ToString() };
             // The account number is the key and is never changed by this update.
             string Sql = "update tb_accountbank set accountname = '@name',accountbank = '@bank',accountbankID = '@ID',accountbankAddress = '@address',accountinitialprice = @price,remark = '@remark' " +
                 " where number = '@number'";
@@ -633,7 +634,7 @@ namespace DataUsing
         public static int accounttongji_add(string number, string banknumber, string type, double price, DateTime time)
         {
             string[] strParamName = new string[] { "@number", "@banknumber", "@type", "@price", "@time" };
-            string[] strParamContent = new string[] { number.ToString(), banknumber.ToString(), type.ToString(), price.ToString(), time.ToString() };
+            string[] strParamContent = new string[] { number.ToString(), banknumber.ToString(), type.ToString(), price.ToString(CultureInfo.InvariantCulture), time.ToString() };
             // managetime receives DateTime.ToString in the current culture, quoted, so the
             // database must be able to read that format.
             string Sql = "insert into tb_accounttongji(number,banknumber,accounttype,accountprice,managetime) values('@number','@banknumber','@type',@price,'@time')";
@@ -655,7 +656,7 @@ namespace DataUsing
             // The three rates are written unquoted as numbers, and the basis fields are quoted
             // text.
             string[] strParamName = new string[] { "@bstype", "@bumen", "@comname", "@menrole", "@bspencent", "@bsbasic", "@kkbasic", "@kkpencent", "@tqbasic", "@tqpencent", "@tcqixian" };
-            string[] strParamContent = new string[] { bstype.ToString(), bumen.ToString(), comname.ToString(), menrole.ToString(), bspencent.ToString(), bsbasic.ToString(), kkbasic.ToString(), kkpencent.ToString(), tqbasic.ToString(), tqpencent.ToString(), tcqixian.ToString() };
+            string[] strParamContent = new string[] { bstype.ToString(), bumen.ToString(), comname.ToString(), menrole.ToString(), bspencent.ToString(CultureInfo.InvariantCulture), bsbasic.ToString(), kkbasic.ToString(), kkpencent.ToString(CultureInfo.InvariantCulture), tqbasic.ToString(), tqpencent.ToString(CultureInfo.InvariantCulture), tcqixian.ToString() };
             // The order of the column list must match the order of the placeholders in the values
             // part.
             string Sql = "insert into tb_bsticheng(bstype,bumen,comname,menrole,bspencent,bsbasic,kkbasic,kkpencent,tqbasic,tqpencent,tcqixian) values('@bstype','@bumen','@comname','@menrole',@bspencent,'@bsbasic','@kkbasic',@kkpencent,'@tqbasic',@tqpencent,'@tcqixian')";

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using DataAccess;
 
 namespace DataUsing
@@ -18,8 +19,8 @@ namespace DataUsing
             string[] key ={"@id","@bstype","@bumen","@comname","@menrole","@bspencent","@bsbasic","@kkbasic","@kkpencent","@tqbasic","@tqpencent","@tcqixian"};
             // Each string argument is read through ToString(), so passing null throws a
             // NullReferenceException here, before any SQL is built. The double values are
-            // formatted with the current culture.
-            string[] value = {id.ToString(),bstype.ToString(),bumen.ToString(),comname.ToString(), menrole.ToString(),bspencent.ToString(),bsbasic.ToString(),kkbasic.ToString(),kkpencent.ToString(),tqbasic.ToString(),tqpencent.ToString(),tcqixian };
+            // formatted with the invariant culture.
+            string[] value = {id.ToString(),bstype.ToString(),bumen.ToString(),comname.ToString(), menrole.ToString(),bspencent.ToString(CultureInfo.InvariantCulture),bsbasic.ToString(),kkbasic.ToString(),kkpencent.ToString(CultureInfo.InvariantCulture),tqbasic.ToString(),tqpencent.ToString(CultureInfo.InvariantCulture),tcqixian };
             // Quoted placeholders receive text. The unquoted ones (@id and the three percentages)
             // receive raw numbers, so nothing they receive may contain quotes.
             string strQuery = "update tb_bsticheng set bstype='@bstype',bumen='@bumen',comname='@comname',menrole='@menrole',bspencent=@bspencent,bsbasic='@bsbasic',kkbasic='@kkbasic',kkpencent=@kkpencent,tqbasic='@tqbasic',tqpencent=@tqpencent,tcqixian = '@tcqixian' where id=@id";
@@ -356,7 +357,7 @@ namespace DataUsing
             // @2tbnameshow avoids the prefix clash with @tbname, which is replaced first and would
             // otherwise rewrite the start of @tbnameshow.
             string[] key ={"@tbname","@2tbnameshow","@itemname","@itemtype","@itemlenth","@inputdatatype","@rightvalue","@powervalue","@getvaluetype","@getvaluerule","@mustwrite","@deftvalue","@mader","@madetime"};
-            string[] value = { tbname.ToString(),tbnameshow.ToString(),itemname.ToString(),itemtype.ToString(), itemlenth.ToString(),inputdatatype.ToString(),rightvalue.ToString(), powervalue.ToString(),getvaluetype.ToString(),getvaluerule.ToString(),mustwrite.ToString(),deftvalue.ToString(),mader.ToString(),madetime.ToString() };
+            string[] value = { tbname.ToString(),tbnameshow.ToString(),itemname.ToString(),itemtype.ToString(), itemlenth.ToString(),inputdatatype.ToString(),rightvalue.ToString(), powervalue.ToString(CultureInfo.InvariantCulture),getvaluetype.ToString(),getvaluerule.ToString(),mustwrite.ToString(),deftvalue.ToString(),mader.ToString(),madetime.ToString() };
             // itemlenth and powervalue are unquoted numbers. Everything else is quoted text.
             string strQuery = "insert into tb_mytableitem(tbname,tbnameshow,itemname,itemtype,itemlenth,inputdatatype,rightvalue,powervalue,getvaluetype,getvaluerule,mustwrite,deftvalue,mader,madetime) values('@tbname','@2tbnameshow','@itemname','@itemtype',@itemlenth,'@inputdatatype','@rightvalue',@powervalue,'@getvaluetype','@getvaluerule','@mustwrite','@deftvalue','@mader','@madetime')";
             for (int i = 0; i < value.Length; i++)
@@ -374,7 +375,7 @@ namespace DataUsing
             // The tbname, tbnameshow and itemname fields are left untouched, so a field cannot be
             // renamed or moved through this method.
             string[] key ={"@itemid","@itemtype","@itemlenth","@inputdatatype","@rightvalue","@powervalue","@getvaluetype","@getvaluerule","@mustwrite","@deftvalue","@mader","@madetime"};
-            string[] value = { itemid.ToString(),itemtype.ToString(), itemlenth.ToString(),inputdatatype.ToString(),rightvalue.ToString(), powervalue.ToString(),getvaluetype.ToString(),getvaluerule.ToString(),mustwrite.ToString(),deftvalue.ToString(),mader.ToString(),madetime.ToString() };
+            string[] value = { itemid.ToString(),itemtype.ToString(), itemlenth.ToString(),inputdatatype.ToString(),rightvalue.ToString(), powervalue.ToString(CultureInfo.InvariantCulture),getvaluetype.ToString(),getvaluerule.ToString(),mustwrite.ToString(),deftvalue.ToString(),mader.ToString(),madetime.ToString() };
             string strQuery = "update tb_mytableitem set itemtype='@itemtype',itemlenth=@itemlenth,inputdatatype='@inputdatatype',rightvalue='@rightvalue',powervalue=@powervalue,getvaluetype='@getvaluetype',getvaluerule='@getvaluerule',mustwrite='@mustwrite',deftvalue='@deftvalue',mader='@mader',madetime='@madetime' where itemid=@itemid";
             for (int i = 0; i < value.Length; i++)
             { 

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using DataAccess;
 using System.Windows.Forms;
 
@@ -153,7 +154,7 @@ namespace DataUsing
         public static int mytablerule_add(int mytbmbid, int useorder, string rules, double equvalue, string result)
         {
             string[] paranames ={ "@mytbmbid", "@useorder", "@rules", "@equvalue", "@result" };
-            string[] paravalues = { mytbmbid.ToString(), useorder.ToString(), SqlText(rules.ToString()), equvalue.ToString(), SqlText(result.ToString()) };
+            string[] paravalues = { mytbmbid.ToString(), useorder.ToString(), SqlText(rules.ToString()), equvalue.ToString(CultureInfo.InvariantCulture), SqlText(result.ToString()) };
             string sqlStr = "insert into tb_mytablerule(mytbmbid,useorder,rules,equvalue,result) values(@mytbmbid,@useorder,'@rules',@equvalue,'@result')";
             for (int i = 0; i < paravalues.Length; i++)
             {
@@ -165,7 +166,7 @@ namespace DataUsing
         public static int mytablerule_update(int ruleid, int mytbmbid, int useorder, string rules, double equvalue, string result)
         {
             string[] paranames ={ "@ruleid", "@mytbmbid", "@useorder", "@rules", "@equvalue", "@result" };
-            string[] paravalues = { ruleid.ToString(), mytbmbid.ToString(), useorder.ToString(), SqlText(rules.ToString()), equvalue.ToString(), SqlText(result.ToString()) };
+            string[] paravalues = { ruleid.ToString(), mytbmbid.ToString(), useorder.ToString(), SqlText(rules.ToString()), equvalue.ToString(CultureInfo.InvariantCulture), SqlText(result.ToString()) };
             string sqlStr = "update tb_mytablerule set mytbmbid=@mytbmbid,useorder=@useorder,rules='@rules',equvalue=@equvalue,result='@result' where ruleid=@ruleid";
             for (int i = 0; i < paravalues.Length; i++)
             {

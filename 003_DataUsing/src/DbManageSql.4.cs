@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using DataAccess;
 using System.Data.SqlClient;
+using System.Globalization;
 
 namespace DataUsing
 {
@@ -33,7 +34,7 @@ namespace DataUsing
                                  ,"@zixinzhk"
                 , "@customerdiqu"
                };
-            string[] pars = { unionid.ToString(), unionname.ToString(), uniontype.ToString(), unionmoney.ToString(), unioncaozuoren.ToString(), uniondate.ToString(), state.ToString(), remark.ToString(), isshouxin.ToString(), zhidingren.ToString(), bstype.ToString(), jbren.ToString(), jbdepartment.ToString(), jbcompany.ToString(), protecttype.ToString(), endDjmoney.ToString(), beglilv.ToString(), endlilv.ToString(), begData.ToString(), endData.ToString(), danbaoKind.ToString(), caiwuzhk.ToString(), zixinzhk.ToString(), customerdiqu.ToString() };
+            string[] pars = { unionid.ToString(), unionname.ToString(), uniontype.ToString(), unionmoney.ToString(CultureInfo.InvariantCulture), unioncaozuoren.ToString(), uniondate.ToString(), state.ToString(), remark.ToString(), isshouxin.ToString(), zhidingren.ToString(), bstype.ToString(), jbren.ToString(), jbdepartment.ToString(), jbcompany.ToString(), protecttype.ToString(), endDjmoney.ToString(CultureInfo.InvariantCulture), beglilv.ToString(CultureInfo.InvariantCulture), endlilv.ToString(CultureInfo.InvariantCulture), begData.ToString(CultureInfo.InvariantCulture), endData.ToString(CultureInfo.InvariantCulture), danbaoKind.ToString(), caiwuzhk.ToString(), zixinzhk.ToString(), customerdiqu.ToString() };
 
 
             string strSql = "insert into tb_customerunion(unionid,unionname,kind,djmoney,caozuoyuan,jddate,state,remark,isjudgeshouxin,zhidingren,bstype,jbren,jbdepartment,jbcompany,protecttype,endDjmoney,beglilv,endlilv,begData,endData,danbaoKind,caiwuzhk,zixinzhk,customerdiqu) values('@unionid','@unionname','@uniontype',@unionmoney,'@unioncaozuoren','@uniondate','@state','@remark','@isshouxin','@zhidingren','@bstype','@jbren','@jbdepartment',"
@@ -80,7 +81,7 @@ namespace DataUsing
                                  ,"@zixinzhk"
                 , "@customerdiqu"
                };
-            string[] pars = { unionid.ToString(), unionname.ToString(), uniontype.ToString(), unionmoney.ToString(), unioncaozuoren.ToString(), uniondate.ToString(), state.ToString(), remark.ToString(), isshouxin.ToString(), zhidingren.ToString(), bstype.ToString(), jbren.ToString(), jbdepartment.ToString(), jbcompany.ToString(), protecttype.ToString(), endDjmoney.ToString(), beglilv.ToString(), endlilv.ToString(), begData.ToString(), endData.ToString(), danbaoKind.ToString(), caiwuzhk.ToString(), zixinzhk.ToString(), customerdiqu.ToString() };
+            string[] pars = { unionid.ToString(), unionname.ToString(), uniontype.ToString(), unionmoney.ToString(CultureInfo.InvariantCulture), unioncaozuoren.ToString(), uniondate.ToString(), state.ToString(), remark.ToString(), isshouxin.ToString(), zhidingren.ToString(), bstype.ToString(), jbren.ToString(), jbdepartment.ToString(), jbcompany.ToString(), protecttype.ToString(), endDjmoney.ToString(CultureInfo.InvariantCulture), beglilv.ToString(CultureInfo.InvariantCulture), endlilv.ToString(CultureInfo.InvariantCulture), begData.ToString(CultureInfo.InvariantCulture), endData.ToString(CultureInfo.InvariantCulture), danbaoKind.ToString(), caiwuzhk.ToString(), zixinzhk.ToString(), customerdiqu.ToString() };
 
             string strSql = "update tb_customerunion set unionname='@unionname',kind='@uniontype',djmoney=@unionmoney,caozuoyuan='@unioncaozuoren',jddate = '@uniondate',state='@state',remark='@remark',isjudgeshouxin = '@isshouxin',zhidingren = '@zhidingren',"
                 + "bstype = '@bstype',jbren = '@jbren',jbdepartment = '@jbdepartment',jbcompany = '@jbcompany',"
@@ -135,7 +136,7 @@ namespace DataUsing
         public static int customerunionlist_add(string unionid, string customerid, string customername, string xingzhi, double moneynum, string remark, string djid)
         {
             string[] sqlpars = { "@unionid", "@customerid", "@customername", "@csxingzhi", "@moneynum", "@remark", "@djid" };
-            string[] pars = { unionid.ToString(), customerid.ToString(), customername.ToString(), xingzhi.ToString(), moneynum.ToString(), remark.ToString(), djid.ToString() };
+            string[] pars = { unionid.ToString(), customerid.ToString(), customername.ToString(), xingzhi.ToString(), moneynum.ToString(CultureInfo.InvariantCulture), remark.ToString(), djid.ToString() };
 
             string strSql = @"insert into tb_customerunionlist(unionid,customerid,customername,csxingzhi,moneynum,remark,djid) values('@unionid','@customerid','@customername','@csxingzhi',@moneynum,'@remark','@djid')";
 
@@ -203,7 +204,7 @@ namespace DataUsing
         public static int CustomerUnionInfo_updatedjmoney(string unionid, double djmoney)
         {
             string[] sqlpar ={ "@unionid", "@djmoney" };
-            string[] par = { unionid.ToString(), djmoney.ToString() };
+            string[] par = { unionid.ToString(), djmoney.ToString(CultureInfo.InvariantCulture) };
             string strsql = "update tb_customerunion set djmoney=@djmoney where unionid='@unionid'";
             for (int i = 0; i < par.Length; i++)
             {

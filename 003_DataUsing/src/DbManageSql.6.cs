@@ -4,6 +4,7 @@ namespace DataUsing
     using System;
     using System.Data;
     using System.Data.SqlClient;
+    using System.Globalization;
 
     public partial class DbManageSql
     {
@@ -62,7 +63,7 @@ namespace DataUsing
         public static int borrowkai_updatehavesum(string borrowhtid, double endsum)
         {
             string[] words = new string[] { "@borrowhtid", "@endsum" };
-            string[] target = new string[] { borrowhtid.ToString(), endsum.ToString() };
+            string[] target = new string[] { borrowhtid.ToString(), endsum.ToString(CultureInfo.InvariantCulture) };
             string strSql = "update tb_borrowkaihu set borrowhavesum= @endsum where borrowhtid='@borrowhtid'";
             for (int i = 0; i < target.Length; i++)
             {
@@ -75,7 +76,7 @@ namespace DataUsing
         public static int borrowkai_updatehavesumAdd(string borrowhtid, double endsum)
         {
             string[] words = new string[] { "@borrowhtid", "@endsum" };
-            string[] target = new string[] { borrowhtid.ToString(), endsum.ToString() };
+            string[] target = new string[] { borrowhtid.ToString(), endsum.ToString(CultureInfo.InvariantCulture) };
             string strSql = "update tb_borrowkaihu set borrowhavesum= borrowhavesum + @endsum where borrowhtid='@borrowhtid'";
             for (int i = 0; i < target.Length; i++)
             {
@@ -296,7 +297,7 @@ namespace DataUsing
         public static int danbaoinfo_add(string htid, string customerid, string customername, string danbaocustomerid, string danbaocustomername, string danbaorenxingzhi, string danbaozeren, double danbaoprice, string dbstartdate, string dbenddate, string remark, string jbren, string jbdepartment, string jbtime, string jbcom)
         {
             string[] words = new string[] { "@htid", "@customerid", "@customername", "@danbaocustomerid", "@danbaocustomername", "@danbaocustomerxingzhi", "@danbaozeren", "@danbaoprice", "@dbstartdate", "@dbenddate", "@remark", "@jbren", "@jbdepartment", "@jbtime", "@jbcom" };
-            string[] target = new string[] { htid.ToString(), customerid.ToString(), customername.ToString(), danbaocustomerid.ToString(), danbaocustomername.ToString(), danbaorenxingzhi.ToString(), danbaozeren.ToString(), danbaoprice.ToString(), dbstartdate.ToString(), dbenddate.ToString(), remark.ToString(), jbren.ToString(), jbdepartment.ToString(), jbtime.ToString(), jbcom.ToString() };
+            string[] target = new string[] { htid.ToString(), customerid.ToString(), customername.ToString(), danbaocustomerid.ToString(), danbaocustomername.ToString(), danbaorenxingzhi.ToString(), danbaozeren.ToString(), danbaoprice.ToString(CultureInfo.InvariantCulture), dbstartdate.ToString(), dbenddate.ToString(), remark.ToString(), jbren.ToString(), jbdepartment.ToString(), jbtime.ToString(), jbcom.ToString() };
             string strSql = "insert into tb_danbaoinfo(htid,customerid,customername,danbaocustomerid,danbaocustomername,danbaocustomerxingzhi,danbaozeren,danbaomoney,dbstartdate,dbenddate,remark,jbren,jbdepartment,jbtime,jbcom) values('@htid','@customerid','@customername','@danbaocustomerid','@danbaocustomername','@danbaocustomerxingzhi','@danbaozeren',@danbaoprice,'@dbstartdate','@dbenddate','@remark','@jbren','@jbdepartment','@jbtime','@jbcom')";
             for (int i = 0; i < target.Length; i++)
             {
@@ -309,7 +310,7 @@ namespace DataUsing
         public static int danbaoinfo_update(string htid, string danbaocustomerid, string danbaocustomername, string danbaorenxingzhi, string danbaozeren, double danbaoprice, string dbstartdate, string dbenddate, string remark)
         {
             string[] words = new string[] { "@htid", "@danbaocustomerid", "@danbaocustomername", "@danbaocustomerxingzhi", "@danbaozeren", "@danbaoprice", "@dbstartdate", "@dbenddate", "@remark" };
-            string[] target = new string[] { htid.ToString(), danbaocustomerid.ToString(), danbaocustomername.ToString(), danbaorenxingzhi.ToString(), danbaozeren.ToString(), danbaoprice.ToString(), dbstartdate.ToString(), dbenddate.ToString(), remark.ToString() };
+            string[] target = new string[] { htid.ToString(), danbaocustomerid.ToString(), danbaocustomername.ToString(), danbaorenxingzhi.ToString(), danbaozeren.ToString(), danbaoprice.ToString(CultureInfo.InvariantCulture), dbstartdate.ToString(), dbenddate.ToString(), remark.ToString() };
             string strSql = "update tb_danbaoinfo set danbaocustomername = '@danbaocustomername',danbaocustomerxingzhi = '@danbaocustomerxingzhi',danbaozeren = '@danbaozeren',danbaomoney = @danbaoprice,dbstartdate = '@dbstartdate',dbenddate = '@dbenddate',remark = '@remark' where htid = '@htid' and danbaocustomerid = '@danbaocustomerid'";
             for (int i = 0; i < target.Length; i++)
             {
@@ -439,7 +440,7 @@ namespace DataUsing
         public static int diyawuinfo_add(string htid, string customerid, string customername, string diyawuid, string diyawuname, string guige, string zhengshuid, int num, string address, double jiazhi, double isdiyajine, string diyawustate, string remark, string jbren, string jbdepartment, string jbtime, string tudizheng, string tudixinzhi, string jbcom)
         {
             string[] words = new string[] { "@htid", "@customerid", "@customername", "@diyawuid", "@diyawuname", "@guige", "@zhengshuid", "@num", "@address", "@jiazhi", "@isdiyajine", "@diyawustate", "@remark", "@jbren", "@jbdepartment", "@jbtime", "@tudizheng", "@tudixinzhi", "@jbcom" };
-            string[] target = new string[] { htid.ToString(), customerid.ToString(), customername.ToString(), diyawuid.ToString(), diyawuname.ToString(), guige.ToString(), zhengshuid.ToString(), num.ToString(), address.ToString(), jiazhi.ToString(), isdiyajine.ToString(), diyawustate.ToString(), remark.ToString(), jbren.ToString(), jbdepartment.ToString(), jbtime.ToString(), tudizheng.ToString(), tudixinzhi.ToString(), jbcom.ToString() };
+            string[] target = new string[] { htid.ToString(), customerid.ToString(), customername.ToString(), diyawuid.ToString(), diyawuname.ToString(), guige.ToString(), zhengshuid.ToString(), num.ToString(), address.ToString(), jiazhi.ToString(CultureInfo.InvariantCulture), isdiyajine.ToString(CultureInfo.InvariantCulture), diyawustate.ToString(), remark.ToString(), jbren.ToString(), jbdepartment.ToString(), jbtime.ToString(), tudizheng.ToString(), tudixinzhi.ToString(), jbcom.ToString() };
             string strSql = "insert into tb_diyawuinfo(htid,customerid,customername,diyawuid,diyawuname,guige,zhengshuid,num,address,jiazhi,isdiyajine,diyawustate,remark,jbren,jbdepartment,jbtime,tudizheng,tudixinzhi,jbcom) values('@htid','@customerid','@customername','@diyawuid','@diyawuname','@guige','@zhengshuid',@num,'@address',@jiazhi,@isdiyajine,'@diyawustate','@remark','@jbren','@jbdepartment','@jbtime','@tudizheng','@tudixinzhi','@jbcom')";
             for (int i = 0; i < target.Length; i++)
             {
@@ -452,7 +453,7 @@ namespace DataUsing
         public static int diyawuinfo_update(string htid, string diyawuid, string diyawuname, string guige, string zhengshuid, int num, string address, double jiazhi, double isdiyajine, string diyawustate, string remark, string tudizheng, string tudixinzhi)
         {
             string[] words = new string[] { "@htid", "@diyawuid", "@diyawuname", "@guige", "@zhengshuid", "@num", "@address", "@jiazhi", "@isdiyajine", "@diyawustate", "@remark", "@tudizheng", "@tudixinzhi" };
-            string[] target = new string[] { htid.ToString(), diyawuid.ToString(), diyawuname.ToString(), guige.ToString(), zhengshuid.ToString(), num.ToString(), address.ToString(), jiazhi.ToString(), isdiyajine.ToString(), diyawustate.ToString(), remark.ToString(), tudizheng.ToString(), tudixinzhi.ToString() };
+            string[] target = new string[] { htid.ToString(), diyawuid.ToString(), diyawuname.ToString(), guige.ToString(), zhengshuid.ToString(), num.ToString(), address.ToString(), jiazhi.ToString(CultureInfo.InvariantCulture), isdiyajine.ToString(CultureInfo.InvariantCulture), diyawustate.ToString(), remark.ToString(), tudizheng.ToString(), tudixinzhi.ToString() };
             string strSql = "update tb_diyawuinfo set diyawuname = '@diyawuname',guige = '@guige',zhengshuid = '@zhengshuid',num = '@num',address = '@address',jiazhi = '@jiazhi',isdiyajine = '@isdiyajine',diyawustate = '@diyawustate',remark = '@remark',tudizheng = '@tudizheng',tudixinzhi = '@tudixinzhi' where htid = '@htid' and diyawuid = '@diyawuid' ";
             for (int i = 0; i < target.Length; i++)
             {

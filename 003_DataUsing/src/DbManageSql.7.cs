@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Data;
+using System.Globalization;
 using Microsoft.Office.Interop.Word;
 using DataAccess;
 using CommFunctions;
@@ -140,7 +141,7 @@ namespace DataUsing
             string[] param = { "@htid", "@customerid", "@customername", "@zhiyawuid", "@zhiyawuname", "@zhiyawukind", "@zhiyawupg", "@zhiyawuchj", "@zhiyawustate", "@remark", "@jbren", "@jbdepartment", "@jbtime", "@jbcom" };
             // Every argument is turned into text, including the two doubles. A null string
             // argument throws before any SQL is built.
-            string[] paramvalue = { htid.ToString(),customerid.ToString(),customername.ToString(), zhiyawuid.ToString(), zhiyawuname.ToString(), zhiyawukind.ToString(), zhiyawupg.ToString(), zhiyawuchj.ToString(), zhiyawustate.ToString(), remark.ToString(),
+            string[] paramvalue = { htid.ToString(),customerid.ToString(),customername.ToString(), zhiyawuid.ToString(), zhiyawuname.ToString(), zhiyawukind.ToString(), zhiyawupg.ToString(CultureInfo.InvariantCulture), zhiyawuchj.ToString(CultureInfo.InvariantCulture), zhiyawustate.ToString(), remark.ToString(),
                                       jbren.ToString(),jbdepartment.ToString(),jbtime.ToString(),jbcom.ToString()};
 
             // zhiyawupg and zhiyawuchj go in unquoted as numbers; all other values go in as quoted
@@ -161,7 +162,7 @@ namespace DataUsing
             // @zhiyawuid is not a prefix of @oldzhiyawuid, because the longer name has "old" after
             // the @. Both can therefore be replaced in either order.
             string[] param = { "@htid", "@zhiyawuid", "@oldzhiyawuid", "@zhiyawuname", "@zhiyawukind", "@zhiyawupg", "@zhiyawuchj", "@zhiyawustate", "@remark" };
-            string[] paramvalue = { htid.ToString(),  zhiyawuid.ToString(),oldzhiyawuid.ToString(),zhiyawuname.ToString(), zhiyawukind.ToString(), zhiyawupg.ToString(), zhiyawuchj.ToString(), zhiyawustate.ToString(), remark.ToString()};
+            string[] paramvalue = { htid.ToString(),  zhiyawuid.ToString(),oldzhiyawuid.ToString(),zhiyawuname.ToString(), zhiyawukind.ToString(), zhiyawupg.ToString(CultureInfo.InvariantCulture), zhiyawuchj.ToString(CultureInfo.InvariantCulture), zhiyawustate.ToString(), remark.ToString()};
 
             // The row is located by its old pledge id and then given the new one, so the id can be
             // changed in place. Here the numeric fields are written inside quotes and left to the
@@ -294,7 +295,7 @@ namespace DataUsing
             string[] param = { "@rateid", "@ratename", "@rate", "@yuqirate", "@ratekind", "@dbrate", "@fwfrate", "@dkfwfrate", "@dkzhglfrate" };
             // Numeric values become text via double.ToString() and are written into the SQL
             // unquoted. The text produced is what the server parses as the number.
-            string[] paramvalue = { rateid.ToString(), ratename.ToString(),rate.ToString(),yuqirate.ToString(), ratekind.ToString(), dbrate.ToString(), fwfrate.ToString(), dkfwfrate.ToString(), dkzhglfrate.ToString() };
+            string[] paramvalue = { rateid.ToString(), ratename.ToString(),rate.ToString(CultureInfo.InvariantCulture),yuqirate.ToString(CultureInfo.InvariantCulture), ratekind.ToString(), dbrate.ToString(CultureInfo.InvariantCulture), fwfrate.ToString(CultureInfo.InvariantCulture), dkfwfrate.ToString(CultureInfo.InvariantCulture), dkzhglfrate.ToString(CultureInfo.InvariantCulture) };
 
             // @rate is a prefix of @ratekind, so replacing it inside the loop would turn the
             // @ratekind placeholder into the rate value followed by "kind". The loop therefore
@@ -309,7 +310,7 @@ namespace DataUsing
             }
             // This must stay after the loop. Any new placeholder that begins with "@rate" has to
             // be replaced before this line as well.
-            strsql = strsql.Replace("@rate", rate.ToString());
+            strsql = strsql.Replace("@rate", rate.ToString(CultureInfo.InvariantCulture));
             DbObjectSql dbobj = new DbObjectSql();
             return dbobj.ExcuteSuccess(strsql);
         }
@@ -319,7 +320,7 @@ namespace DataUsing
         public static int rateset_update(string rateid, string ratename, double rate, double yuqirate, string ratekind, double dbrate, double fwfrate, double dkfwfrate, double dkzhglfrate)
         {
             string[] param = { "@rateid", "@ratename", "@rate", "@yuqirate", "@ratekind", "@dbrate", "@fwfrate", "@dkfwfrate", "@dkzhglfrate" };
-            string[] paramvalue = { rateid.ToString(), ratename.ToString(), rate.ToString(), yuqirate.ToString(), ratekind.ToString(), dbrate.ToString(), fwfrate.ToString(), dkfwfrate.ToString(), dkzhglfrate.ToString() };
+            string[] paramvalue = { rateid.ToString(), ratename.ToString(), rate.ToString(CultureInfo.InvariantCulture), yuqirate.ToString(CultureInfo.InvariantCulture), ratekind.ToString(), dbrate.ToString(CultureInfo.InvariantCulture), fwfrate.ToString(CultureInfo.InvariantCulture), dkfwfrate.ToString(CultureInfo.InvariantCulture), dkzhglfrate.ToString(CultureInfo.InvariantCulture) };
 
             // The same prefix rule applies here: @rate is replaced last so that @ratekind and
             // @rateid are substituted whole first.
@@ -333,7 +334,7 @@ namespace DataUsing
             }
             // This runs after the loop for the same reason. Moving it earlier would corrupt the
             // ratekind value and the where clause on rateid.
-            strsql = strsql.Replace("@rate", rate.ToString());
+            strsql = strsql.Replace("@rate", rate.ToString(CultureInfo.InvariantCulture));
             DbObjectSql dbobj = new DbObjectSql();
             return dbobj.ExcuteSuccess(strsql);
         }
@@ -636,7 +637,7 @@ namespace DataUsing
             // The order of these placeholders matters only where one name is a prefix of another.
             // None of these eleven are, so each can be replaced independently.
             string[] param = {"@htid","@qihao","@backlixi","@backbenjin","@hejibenxi","@backdate","@remark","@isback","@dkfwf","@dkzhglf","@shangqizrlixi"};
-            string[] paramvalue = { htid.ToString(), qihao.ToString(), backlixi.ToString(), backbenjin.ToString(), hejibenxi.ToString(), backdate.ToString(), remark.ToString(), isback.ToString(), dkfwf.ToString(), dkzhglf.ToString(), shangqizrlixi.ToString() };
+            string[] paramvalue = { htid.ToString(), qihao.ToString(), backlixi.ToString(CultureInfo.InvariantCulture), backbenjin.ToString(CultureInfo.InvariantCulture), hejibenxi.ToString(CultureInfo.InvariantCulture), backdate.ToString(), remark.ToString(), isback.ToString(), dkfwf.ToString(CultureInfo.InvariantCulture), dkzhglf.ToString(CultureInfo.InvariantCulture), shangqizrlixi.ToString(CultureInfo.InvariantCulture) };
 
             // Each amount is written twice and a third column starts at 0. For backlixi = 120.5
             // the row gets backlixi 120.5, backyslixi 120.5 and backsylixi 0. The principal and
@@ -659,8 +660,8 @@ namespace DataUsing
             // This variant stores the inputs of the interest calculation instead of the two fee
             // amounts.
             string[] param = { "@htid", "@qihao", "@backlixi", "@backbenjin", "@hejibenxi", "@backdate", "@remark", "@isback", "@jixibenjin", "@yearlilv", "@jixidays" };
-            string[] paramvalue = { htid.ToString(), qihao.ToString(), backlixi.ToString(), backbenjin.ToString(), hejibenxi.ToString(), backdate.ToString(), remark.ToString(), isback.ToString(),
-             jixibenjin.ToString(), yearlilv.ToString(), jixidays.ToString() };
+            string[] paramvalue = { htid.ToString(), qihao.ToString(), backlixi.ToString(CultureInfo.InvariantCulture), backbenjin.ToString(CultureInfo.InvariantCulture), hejibenxi.ToString(CultureInfo.InvariantCulture), backdate.ToString(), remark.ToString(), isback.ToString(),
+             jixibenjin.ToString(CultureInfo.InvariantCulture), yearlilv.ToString(CultureInfo.InvariantCulture), jixidays.ToString(CultureInfo.InvariantCulture) };
 
             // Interest and principal are duplicated just as in borrowbackplan_add. jixibenjin,
             // yearlilv and jixidays go in quoted, so the server converts their text.

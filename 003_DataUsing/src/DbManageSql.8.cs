@@ -28,7 +28,7 @@ namespace DataUsing
         public static int borrowbackplan_calrate(string htid, double guihaibenjin, double guihailixi, double hejibenxi, double borrowlixi, double yuqilixi, double fulilixi, string jiexikind, string calratedate, string caozuorenrate)
         {
             string[] promaster = { "@htid", "@guihaibenjin", "@guihailixi", "@hejibenxi", "@borrowlixi", "@yuqilixi", "@fulilixi", "@jiexikind", "@calratedate", "@caozuorenrate" };
-            string[] procontent = { htid.ToString(), guihaibenjin.ToString(), guihailixi.ToString(), hejibenxi.ToString(), borrowlixi.ToString(), yuqilixi.ToString(), fulilixi.ToString(), jiexikind.ToString(), calratedate.ToString(), caozuorenrate.ToString() };
+            string[] procontent = { htid.ToString(), guihaibenjin.ToString(CultureInfo.InvariantCulture), guihailixi.ToString(CultureInfo.InvariantCulture), hejibenxi.ToString(CultureInfo.InvariantCulture), borrowlixi.ToString(CultureInfo.InvariantCulture), yuqilixi.ToString(CultureInfo.InvariantCulture), fulilixi.ToString(CultureInfo.InvariantCulture), jiexikind.ToString(), calratedate.ToString(), caozuorenrate.ToString() };
             string cmdstr = "update tb_borrowbackplan set guihaibenjin=@guihaibenjin,guihailixi=@guihailixi,hejibenxi=@hejibenxi,borrowlixi=@borrowlixi,yuqilixi=@yuqilixi,fulilixi=@fulilixi,jiexikind='@jiexikind',calratedate='@calratedate',caozuorenrate='@caozuorenrate' where htid='@htid'";
 
             for (int i = 0; i < procontent.Length; i++)
@@ -72,7 +72,7 @@ namespace DataUsing
         public static int borrowbackplan_update(string htid, int qihao, double backlixi, double backbenjin, double hejibenxi, double fwfei, double zhglfei)
         {
             string[] promaster = { "@htid", "@qihao", "@backlixi", "@backbenjin", "@hejibenxi", "@fwfei", "@zhglfei" };
-            string[] procontent = { htid.ToString(), qihao.ToString(), backlixi.ToString(), backbenjin.ToString(), hejibenxi.ToString(), fwfei.ToString(), zhglfei.ToString() };
+            string[] procontent = { htid.ToString(), qihao.ToString(), backlixi.ToString(CultureInfo.InvariantCulture), backbenjin.ToString(CultureInfo.InvariantCulture), hejibenxi.ToString(CultureInfo.InvariantCulture), fwfei.ToString(CultureInfo.InvariantCulture), zhglfei.ToString(CultureInfo.InvariantCulture) };
             string cmdstr = "update tb_borrowbackplan set backlixi=@backlixi,backbenjin=@backbenjin,backdkfwf = @fwfei,backdkzhglf = @zhglfei where htid='@htid' and qihao=@qihao";
             string cmdstr2 = "update tb_borrowbackplan set hejibenxi=backlixi + backbenjin+backdkfwf+backdkzhglf where htid='@htid' and qihao=@qihao";
             for (int i = 0; i < procontent.Length; i++)
@@ -98,7 +98,7 @@ namespace DataUsing
         public static int borrowbackplan_update2(string htid, int qihao, double backlixi, double backbenjin, double hejibenxi)
         {
             string[] promaster = { "@htid", "@qihao", "@backlixi", "@backbenjin", "@hejibenxi" };
-            string[] procontent = { htid.ToString(), qihao.ToString(), backlixi.ToString(), backbenjin.ToString(), hejibenxi.ToString() };
+            string[] procontent = { htid.ToString(), qihao.ToString(), backlixi.ToString(CultureInfo.InvariantCulture), backbenjin.ToString(CultureInfo.InvariantCulture), hejibenxi.ToString(CultureInfo.InvariantCulture) };
             string cmdstr = "update tb_borrowbackplan set backlixi=backlixi + @backlixi,backbenjin=backbenjin + @backbenjin where htid='@htid' and qihao=@qihao";
             string cmdstr2 = "update tb_borrowbackplan set hejibenxi=backlixi + backbenjin where htid='@htid' and qihao=@qihao";
             for (int i = 0; i < procontent.Length; i++)
@@ -187,7 +187,7 @@ namespace DataUsing
         public static int borrowbackplan_reback(string htid, int qihao, string backdate, double backlixi, double backbenjin, double hejibenxi)
         {
             string[] promaster = { "@htid", "@qihao", "@backdate", "@backlixi", "@backbenjin", "@hejibenxi" };
-            string[] procontent = { htid.ToString(), qihao.ToString(), backdate.ToString(), backlixi.ToString(), backbenjin.ToString(), hejibenxi.ToString() };
+            string[] procontent = { htid.ToString(), qihao.ToString(), backdate.ToString(), backlixi.ToString(CultureInfo.InvariantCulture), backbenjin.ToString(CultureInfo.InvariantCulture), hejibenxi.ToString(CultureInfo.InvariantCulture) };
             string cmdstr = "update tb_borrowbackplan set backlixi=@backlixi,backbenjin=@backbenjin,hejibenxi=@hejibenxi,backdate='@backdate' where htid='@htid' and qihao=@qihao";
 
             for (int i = 0; i < procontent.Length; i++)
@@ -418,7 +418,7 @@ namespace DataUsing
         public static int borrowbackplan_update_backbenjin(string htid, int qihao, double backbenjin)
         {
             string[] promaster = { "@htid", "@qihao", "@backbenjin" };
-            string[] procontent = { htid.ToString(), qihao.ToString(), backbenjin.ToString() };
+            string[] procontent = { htid.ToString(), qihao.ToString(), backbenjin.ToString(CultureInfo.InvariantCulture) };
             string cmdstr = "update tb_borrowbackplan set backbenjin=@backbenjin where htid='@htid' and qihao=@qihao";
             string cmdstr2 = "update tb_borrowbackplan set hejibenxi = backlixi + backbenjin where htid='@htid' and qihao=@qihao";
             for (int i = 0; i < procontent.Length; i++)

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 
 using CommFunctions;
 using DataAccess;
@@ -224,7 +225,7 @@ namespace DataUsing
        public static int update_firstbackplan(string htid, double backlixi, double hejibenxi)
        {
            string[] arlLabl = { "@htid", "@backlixi", "@hejibenxi" };
-           string[] arlData = { htid.ToString(), backlixi.ToString(), hejibenxi.ToString() };
+           string[] arlData = { htid.ToString(), backlixi.ToString(CultureInfo.InvariantCulture), hejibenxi.ToString(CultureInfo.InvariantCulture) };
            // Period 1 is always the first period. Only its interest and total are changed here;
            // its principal is not.
            string strSql = "update tb_borrowbackplan set backlixi=@backlixi,hejibenxi=@hejibenxi where htid='@htid' and qihao=1";
@@ -437,7 +438,7 @@ namespace DataUsing
            string[] arlLabl ={ "@lshid","@htid", "@qihao","@guihaibenjin","@hejibenxi","@borrowlixi","@yuqilixi","@guihaidate","@caozuoren","@remark","@backkind","@suodeshui","@backxzh","@paidway","@jiandu","@khjli","@fuhe","@bankremark" };
            // bankremark goes into the substitution without ToString and without a null check,
            // unlike the other values.
-           string[] arlData ={lshid.ToString(),htid.ToString(), qihao.ToString(),guihaibenjin.ToString(),hejibenxi.ToString(),borrowlixi.ToString(),yuqilixi.ToString(),guihaidate.ToString(),caozuoren.ToString(),remark.ToString(),backkind.ToString(),suodeshui.ToString(),backxzh.ToString(),paidway.ToString(),jiandu.ToString(),khjli.ToString(),fuhe.ToString(),bankremark};
+           string[] arlData ={lshid.ToString(),htid.ToString(), qihao.ToString(),guihaibenjin.ToString(CultureInfo.InvariantCulture),hejibenxi.ToString(CultureInfo.InvariantCulture),borrowlixi.ToString(CultureInfo.InvariantCulture),yuqilixi.ToString(CultureInfo.InvariantCulture),guihaidate.ToString(),caozuoren.ToString(),remark.ToString(),backkind.ToString(),suodeshui.ToString(CultureInfo.InvariantCulture),backxzh.ToString(),paidway.ToString(),jiandu.ToString(),khjli.ToString(),fuhe.ToString(),bankremark};
            string strSql = "insert into tb_borrowhuishou(lshid,htid,qihao,guihaibenjin,hejibenxi,borrowlixi,yuqilixi,guihaidate,caozuoren,remark,backkind,suodeshui,backxzh,paidway,jiandu,khjli,fuhe,bankremark) values('@lshid','@htid',@qihao,@guihaibenjin,@hejibenxi,@borrowlixi,@yuqilixi,'@guihaidate','@caozuoren','@remark','@backkind',@suodeshui,'@backxzh','@paidway','@jiandu','@khjli','@fuhe','@bankremark')";
            string updatestrSql = "update tb_borrowbackplan set isback='是' where htid='@htid' and qihao=@qihao";
            //若期次全还
@@ -481,7 +482,7 @@ namespace DataUsing
            string[] arlLabl = { "@lshid", "@htid", "@qihao", "@guihaibenjin", "@hejibenxi", "@borrowlixi","@borrowyslixi", "@yuqilixi", "@guihaidate", "@caozuoren", "@remark", "@backkind", "@suodeshui", "@backxzh", "@paidway", "@jiandu", "@khjli", "@fuhe","@strqihao","@fwfei","@zhglfei","@faxi","@bankremark" };
            // The order of arlData must match arlLabl position by position, because values are
            // substituted by index.
-           string[] arlData = { lshid.ToString(), htid.ToString(), qihao.ToString(), guihaibenjin.ToString(), hejibenxi.ToString(), borrowlixi.ToString(),borrowyslixi.ToString(), yuqilixi.ToString(), guihaidate.ToString(), caozuoren.ToString(), remark.ToString(), backkind.ToString(), suodeshui.ToString(), backxzh.ToString(), paidway.ToString(), jiandu.ToString(), khjli.ToString(), fuhe.ToString(),strqihao.ToString(),fwfei.ToString(),zhglfei.ToString(),faxi.ToString(),bankremark.ToString() };
+           string[] arlData = { lshid.ToString(), htid.ToString(), qihao.ToString(), guihaibenjin.ToString(CultureInfo.InvariantCulture), hejibenxi.ToString(CultureInfo.InvariantCulture), borrowlixi.ToString(CultureInfo.InvariantCulture),borrowyslixi.ToString(CultureInfo.InvariantCulture), yuqilixi.ToString(CultureInfo.InvariantCulture), guihaidate.ToString(), caozuoren.ToString(), remark.ToString(), backkind.ToString(), suodeshui.ToString(CultureInfo.InvariantCulture), backxzh.ToString(), paidway.ToString(), jiandu.ToString(), khjli.ToString(), fuhe.ToString(),strqihao.ToString(),fwfei.ToString(CultureInfo.InvariantCulture),zhglfei.ToString(CultureInfo.InvariantCulture),faxi.ToString(CultureInfo.InvariantCulture),bankremark.ToString() };
            string strSql = "insert into tb_borrowhuishou(lshid,htid,qihao,guihaibenjin,hejibenxi,borrowlixi,borrowyslixi,yuqilixi,guihaidate,caozuoren,remark,backkind,suodeshui,backxzh,paidway,jiandu,khjli,fuhe,strqihao,guihuandkfwf,guihuanzhglf,faxi,bankremark) values('@lshid','@htid',@qihao,@guihaibenjin,@hejibenxi,@borrowlixi,@borrowyslixi,@yuqilixi,'@guihaidate','@caozuoren','@remark','@backkind',@suodeshui,'@backxzh','@paidway','@jiandu','@khjli','@fuhe','@strqihao',@fwfei,@zhglfei,@faxi,'@bankremark')";
            string updatestrSql = "update tb_borrowbackplan set isback='是' where htid='@htid' and qihao=@qihao";
            //若期次全还
@@ -520,7 +521,7 @@ namespace DataUsing
        {//是添加归还部分的
            //这里lshid是登记流水号，qihao是一次登记逐笔还款流水号
            string[] arlLabl ={ "@lshid","@htid", "@qihao","@guihaibenjin","@hejibenxi","@borrowlixi","@yuqilixi","@guihaidate","@caozuoren","@remark","@backkind","@suodeshui","@backxzh","@paidway","@jiandu","@khjli","@fuhe","@strqihao" };
-           string[] arlData ={lshid.ToString(),htid.ToString(), qihao.ToString(),guihaibenjin.ToString(),hejibenxi.ToString(),borrowlixi.ToString(),yuqilixi.ToString(),guihaidate.ToString(),caozuoren.ToString(),remark.ToString(),backkind.ToString(),suodeshui.ToString(),backxzh.ToString(),paidway.ToString(),jiandu.ToString(),khjli.ToString(),fuhe.ToString(),strqihao.ToString()};
+           string[] arlData ={lshid.ToString(),htid.ToString(), qihao.ToString(),guihaibenjin.ToString(CultureInfo.InvariantCulture),hejibenxi.ToString(CultureInfo.InvariantCulture),borrowlixi.ToString(CultureInfo.InvariantCulture),yuqilixi.ToString(CultureInfo.InvariantCulture),guihaidate.ToString(),caozuoren.ToString(),remark.ToString(),backkind.ToString(),suodeshui.ToString(CultureInfo.InvariantCulture),backxzh.ToString(),paidway.ToString(),jiandu.ToString(),khjli.ToString(),fuhe.ToString(),strqihao.ToString()};
            string strSql = "insert into tb_borrowhuishou(lshid,htid,qihao,guihaibenjin,hejibenxi,borrowlixi,yuqilixi,guihaidate,caozuoren,remark,backkind,suodeshui,backxzh,paidway,jiandu,khjli,fuhe,strqihao) values('@lshid','@htid',@qihao,@guihaibenjin,@hejibenxi,@borrowlixi,@yuqilixi,'@guihaidate','@caozuoren','@remark','@backkind',@suodeshui,'@backxzh','@paidway','@jiandu','@khjli','@fuhe','@strqihao')";
            for (int i = 0; i < arlData.Length; i++)
            {
@@ -540,7 +541,7 @@ namespace DataUsing
        {//是添加归还部分的
            //这里lshid是登记流水号，qihao是一次登记逐笔还款流水号
            string[] arlLabl = { "@lshid", "@htid", "@qihao", "@guihaibenjin", "@hejibenxi", "@borrowlixi", "@borrowyslixi", "@yuqilixi", "@guihaidate", "@caozuoren", "@remark", "@backkind", "@suodeshui", "@backxzh", "@paidway", "@jiandu", "@khjli", "@fuhe", "@strqihao", "@fwfei", "@zhglfei", "@faxi", "@bankremark","@sqzrlixi" };
-           string[] arlData = { lshid.ToString(), htid.ToString(), qihao.ToString(), guihaibenjin.ToString(), hejibenxi.ToString(), borrowlixi.ToString(), borrowyslixi.ToString(), yuqilixi.ToString(), guihaidate.ToString(), caozuoren.ToString(), remark.ToString(), backkind.ToString(), suodeshui.ToString(), backxzh.ToString(), paidway.ToString(), jiandu.ToString(), khjli.ToString(), fuhe.ToString(), strqihao.ToString(), fwfei.ToString(), zhglfei.ToString(), faxi.ToString(), bankremark.ToString(),sqzrlixi.ToString() };
+           string[] arlData = { lshid.ToString(), htid.ToString(), qihao.ToString(), guihaibenjin.ToString(CultureInfo.InvariantCulture), hejibenxi.ToString(CultureInfo.InvariantCulture), borrowlixi.ToString(CultureInfo.InvariantCulture), borrowyslixi.ToString(CultureInfo.InvariantCulture), yuqilixi.ToString(CultureInfo.InvariantCulture), guihaidate.ToString(), caozuoren.ToString(), remark.ToString(), backkind.ToString(), suodeshui.ToString(CultureInfo.InvariantCulture), backxzh.ToString(), paidway.ToString(), jiandu.ToString(), khjli.ToString(), fuhe.ToString(), strqihao.ToString(), fwfei.ToString(CultureInfo.InvariantCulture), zhglfei.ToString(CultureInfo.InvariantCulture), faxi.ToString(CultureInfo.InvariantCulture), bankremark.ToString(),sqzrlixi.ToString(CultureInfo.InvariantCulture) };
            string strSql = "insert into tb_borrowhuishou(lshid,htid,qihao,guihaibenjin,hejibenxi,borrowlixi,borrowyslixi,yuqilixi,guihaidate,caozuoren,remark,backkind,suodeshui,backxzh,paidway,jiandu,khjli,fuhe,strqihao,guihuandkfwf,guihuanzhglf,faxi,bankremark,sqzrlixi) values('@lshid','@htid',@qihao,@guihaibenjin,@hejibenxi,@borrowlixi,@borrowyslixi,@yuqilixi,'@guihaidate','@caozuoren','@remark','@backkind',@suodeshui,'@backxzh','@paidway','@jiandu','@khjli','@fuhe','@strqihao',@fwfei,@zhglfei,@faxi,'@bankremark',@sqzrlixi)";
            for (int i = 0; i < arlData.Length; i++)
            {

@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using DataAccess;
 using Xunit;
 using S = DataUsing.DbManageSql;
@@ -250,23 +252,34 @@ public class DataUsingU94Tests
     [Fact]
     public void U108_LoanExtensionAndPlans()
     {
-        db.ExcuteSuccess("insert into tb_rateset(rateid) values('rt" + t + "')");
-        Assert.Equal(1, S.tb_xudai_add("x" + t, "h" + t, "zq", 1000, 800, "j1", "借款人", "c1", "出借人", "2026-01-01", "2026-01-02", "2026-06-30", 180, 0.06, "年", "rt" + t, "按月", "张三", "部门", "公司", "办理中", "", 20));
-        Assert.Equal(1, S.tb_xudai_add("x" + t + "b", "h" + t, "zq", 1000, 800, "j1", "借款人", "c1", "出借人", "2026-01-01", "2026-01-02", "2026-06-30", 180, 0.06, "年", "none", "按月", "张三", "部门", "公司", "办理中", "", 20));
-        Assert.Equal(1, S.tb_xudai_update("x" + t, "h" + t, "zq2", "2026-07-31", 210, 0.07, "年", "rt" + t, "按季", "完成", ""));
-        Assert.Equal(new[] { "zq2" }, Col(S.tb_xudai_byid("x" + t), "zqhtid"));
-        Assert.Empty(Col(S.tb_xudai_byid("x" + t + "b"), "zqhtid"));
-        Assert.Equal(new[] { "zq" }, Col(S.tb_xudai_byid2("x" + t + "b"), "zqhtid"));
-        Assert.Equal(1, S.xudaibackplan_add("x" + t, "h" + t, 1, 30, 500, 530, "2026-02-01", "", "否", 1, 2));
-        Assert.Equal(1, S.xudaibackplan_add("x" + t, "h" + t, 2, 30, 500, 530, "2026-03-01", "", "否", 1, 2));
-        Assert.Equal(1, S.xudaibackplan_add2("h" + t, 3, 10, 0, 10, "2026-04-01", "", "否", 1000, 0.06, 30));
-        Assert.Equal(new[] { "1", "2" }, Col(S.tb_xudaibackplan_select_dr("x" + t, "h" + t), "qihao"));
-        Assert.Equal(2, S.xudai_delete_byidandhtid("x" + t));
-        Assert.Equal(1, S.xudaibackplan_delete("h" + t));
-        Assert.Equal(1, S.xudai_delete_byid("x" + t));
-        db.ExcuteSuccess("insert into tb_borrowbackplan(htid,qihao,backbenjin,hejibenxi) values('h" + t + "',1,500,530)");
-        Assert.Equal(1, S.borrowbackplan_updatebenjin("h" + t, 1));
-        Assert.Equal(new[] { "30" }, Col(db.ExcuteReader("select hejibenxi from tb_borrowbackplan where htid='h" + t + "'"), "hejibenxi"));
+        CultureInfo own = Thread.CurrentThread.CurrentCulture;
+        // Amounts and rates reach the SQL text the same under a culture with a decimal comma.
+        Thread.CurrentThread.CurrentCulture = CultureInfo.GetCultureInfo("de-DE");
+        try
+        {
+            db.ExcuteSuccess("insert into tb_rateset(rateid) values('rt" + t + "')");
+            Assert.Equal(1, S.tb_xudai_add("x" + t, "h" + t, "zq", 1000, 800, "j1", "借款人", "c1", "出借人", "2026-01-01", "2026-01-02", "2026-06-30", 180, 0.06, "年", "rt" + t, "按月", "张三", "部门", "公司", "办理中", "", 20));
+            Assert.Equal(1, S.tb_xudai_add("x" + t + "b", "h" + t, "zq", 1000, 800, "j1", "借款人", "c1", "出借人", "2026-01-01", "2026-01-02", "2026-06-30", 180, 0.06, "年", "none", "按月", "张三", "部门", "公司", "办理中", "", 20));
+            Assert.Equal(1, S.tb_xudai_update("x" + t, "h" + t, "zq2", "2026-07-31", 210, 0.07, "年", "rt" + t, "按季", "完成", ""));
+            Assert.Equal(new[] { "zq2" }, Col(S.tb_xudai_byid("x" + t), "zqhtid"));
+            Assert.Equal(new[] { 0.07 }, Col(S.tb_xudai_byid("x" + t), "rate").Select(double.Parse));
+            Assert.Empty(Col(S.tb_xudai_byid("x" + t + "b"), "zqhtid"));
+            Assert.Equal(new[] { "zq" }, Col(S.tb_xudai_byid2("x" + t + "b"), "zqhtid"));
+            Assert.Equal(1, S.xudaibackplan_add("x" + t, "h" + t, 1, 30, 500, 530, "2026-02-01", "", "否", 1, 2));
+            Assert.Equal(1, S.xudaibackplan_add("x" + t, "h" + t, 2, 30, 500, 530, "2026-03-01", "", "否", 1, 2));
+            Assert.Equal(1, S.xudaibackplan_add2("h" + t, 3, 10, 0, 10, "2026-04-01", "", "否", 1000, 0.06, 30));
+            Assert.Equal(new[] { "1", "2" }, Col(S.tb_xudaibackplan_select_dr("x" + t, "h" + t), "qihao"));
+            Assert.Equal(2, S.xudai_delete_byidandhtid("x" + t));
+            Assert.Equal(1, S.xudaibackplan_delete("h" + t));
+            Assert.Equal(1, S.xudai_delete_byid("x" + t));
+            db.ExcuteSuccess("insert into tb_borrowbackplan(htid,qihao,backbenjin,hejibenxi) values('h" + t + "',1,500,530)");
+            Assert.Equal(1, S.borrowbackplan_updatebenjin("h" + t, 1));
+            Assert.Equal(new[] { "30" }, Col(db.ExcuteReader("select hejibenxi from tb_borrowbackplan where htid='h" + t + "'"), "hejibenxi"));
+        }
+        finally
+        {
+            Thread.CurrentThread.CurrentCulture = own;
+        }
     }
 
     [Fact]
