@@ -271,8 +271,9 @@ namespace Print
         //手动修改表单字体
         private void btnFont_Click(object sender, EventArgs e)
         {
+            if (cl == null) { MessageBox.Show("请先选中要修改的组件", "提示"); return; }
             fd.ShowColor = true;
-            fd.ShowDialog();
+            if (fd.ShowDialog() != DialogResult.OK) return;
             cl.Font = fd.Font;
             cl.ForeColor = fd.Color;
         }       
