@@ -88,7 +88,7 @@ namespace DataAccess
         /// <returns>受影响的记录数</returns>
         public int ExcuteSuccess(string strSQL)
         {
-            int fghjh = 0;
+            int affectedRows = 0;
             try
             {
                 sqlcon = CreateConnection();
@@ -331,7 +331,7 @@ namespace DataAccess
                 }
                 sqlcmd.Parameters.Clear();
                 sqlcmd.CommandText = strSQL;
-                fghjh = sqlcmd.ExecuteNonQuery();
+                affectedRows = sqlcmd.ExecuteNonQuery();
 
                 //记录修改的内容（比较修改前后的值，判断哪些字段修改了）
                 if (UpdateFlag)
@@ -412,7 +412,7 @@ namespace DataAccess
                 sqlcon.Close();
                 sqlcon.Dispose();
             }
-            return fghjh;
+            return affectedRows;
         }
 
 
