@@ -212,9 +212,9 @@ namespace Print
                 this.Text = url.Substring(weizhi + 1);
                 //设置背景图片
                 setBgImage(save.img);
-                BillW = (double)save.BillWidth;
-                BillH = (double)save.BillHeight;
-                BillP = (double)save.BillPianyi;
+                BillW = save.BillWidth;
+                BillH = save.BillHeight;
+                BillP = save.BillPianyi;
                 //读取添加控件
                 Model.Location = save.ModelPoint;
                 Model.Size = save.ModelSize;

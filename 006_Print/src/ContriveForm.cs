@@ -343,8 +343,8 @@ namespace Print
         {
             cl = (Control)sender;
             txtName.Text = cl.Name;
-            numWidth.Value = (decimal)cl.Width;
-            numHeight.Value = (decimal)cl.Height;
+            numWidth.Value = cl.Width;
+            numHeight.Value = cl.Height;
             // Tag holds the save flag: 1 means the field's value is saved, anything else means it
             // is not. A null Tag converts to 0.
             if (Convert.ToInt32(cl.Tag) == 1)
