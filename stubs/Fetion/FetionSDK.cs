@@ -1,5 +1,5 @@
 // Stand-in for the Fetion SDK client (NullStudio.Fetion_SDK.FetionSDK), the sign-in and messaging
-// service that 008_SMS drives. No network: a login with a user id and a password goes through
+// service that SMS drives. No network: a login with a user id and a password goes through
 // Loginning to Logon; each SMS sent while logged on is kept in Sent; Disconnect plays the service
 // dropping every signed-in client (Online).
 using System.Collections.Generic;

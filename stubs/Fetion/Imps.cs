@@ -1,4 +1,4 @@
-// Stand-in for the Imps types of the Fetion SDK that 008_SMS names: the user status passed with
+// Stand-in for the Imps types of the Fetion SDK that SMS names: the user status passed with
 // SDK_UserSatusChange (Imps.Client.Core) and the main presence (Imps.Common).
 namespace Imps.Client.Core
 {
