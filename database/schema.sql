@@ -8,7 +8,7 @@ CREATE TABLE tb_dataoptionlog (id int IDENTITY(1,1) NOT NULL, tbname nvarchar(10
 CREATE TABLE tb_datadictionary (id int IDENTITY(1,1) NOT NULL, tbname nvarchar(100) NULL, dataziduan nvarchar(100) NULL, dataname nvarchar(100) NULL)
 CREATE TABLE tb_test (id int IDENTITY(1,1) NOT NULL, strtest nvarchar(50) NULL)
 
--- == DataUsing U1-U45 (DbManageSql.cs - DbManageSql.12.cs) ==
+-- == DataUsing U1-U45 ==
 CREATE TABLE tb_update (id int IDENTITY(1,1) NOT NULL, curversion nvarchar(50) NULL, filename nvarchar(500) NULL, filesize nvarchar(50) NULL, updatefile image NULL, updatets nvarchar(50) NULL, isnew int NULL DEFAULT 0)
 CREATE TABLE tb_htmobanmark (id int IDENTITY(1,1) NOT NULL, tb nvarchar(50) NULL, htmark nvarchar(500) NULL)
 CREATE TABLE tb_customerkind (id int IDENTITY(1,1) NOT NULL, customerkind nvarchar(50) NULL, customeridpre nvarchar(50) NULL)
@@ -72,7 +72,7 @@ INSERT INTO tb_ltiqianweiyue (five) VALUES (0)
 CREATE TABLE tb_jiaofeiset (id int IDENTITY(1,1) NOT NULL, xmname nvarchar(50) NULL, jfpercent decimal(18,4) NULL DEFAULT 0)
 CREATE TABLE tb_ziliaoset (id int IDENTITY(1,1) NOT NULL, cskind nvarchar(50) NULL, csxingzhi nvarchar(50) NULL, ziliaoname nvarchar(50) NULL, num int NULL DEFAULT 0, remark nvarchar(500) NULL, issign nvarchar(50) NULL, bsname nvarchar(50) NULL)
 
--- == DataUsing U46-U93 (DbManageSql.13.cs - DbManageSql.23.cs) ==
+-- == DataUsing U46-U93 ==
 CREATE TABLE tb_dchmudi (id int IDENTITY(1,1) NOT NULL, mudi nvarchar(100) NULL)
 CREATE TABLE tb_htmoban (id int IDENTITY(1,1) NOT NULL, kind nvarchar(50) NULL, htname nvarchar(100) NULL, htfilepath nvarchar(500) NULL, remark nvarchar(500) NULL)
 CREATE TABLE tb_htmobanupdate (id int IDENTITY(1,1) NOT NULL, updateuserid nvarchar(50) NULL)
@@ -128,7 +128,7 @@ CREATE TABLE tb_xudai (id int IDENTITY(1,1) NOT NULL, xdid nvarchar(50) NULL, ht
 CREATE TABLE tb_xudaibackplan (id int IDENTITY(1,1) NOT NULL, xudaiid nvarchar(50) NULL, htid nvarchar(50) NULL, qihao int NULL, backlixi money NULL, backyslixi money NULL, backsylixi money NULL, backbenjin money NULL, hejibenxi money NULL, backdate nvarchar(50) NULL, remark nvarchar(max) NULL, isback nvarchar(10) NULL, backdkfwf money NULL, backdkzhglf money NULL, jixibenjin money NULL, yearlilv decimal(18,4) NULL, jixidays decimal(18,4) NULL)
 CREATE TABLE tb_recordpay (id int IDENTITY(1,1) NOT NULL, zhrOrzhchkind nvarchar(50) NULL, paynumber nvarchar(50) NULL, paydatetime nvarchar(50) NULL, payunit nvarchar(100) NULL, totalprice money NULL, remark nvarchar(max) NULL, operator nvarchar(50) NULL, subnumber nvarchar(50) NULL, jbren nvarchar(50) NULL, jbbumen nvarchar(50) NULL, jbcom nvarchar(100) NULL, jbtime nvarchar(50) NULL, banknumber nvarchar(50) NULL, state nvarchar(50) NULL, customername nvarchar(100) NULL)
 
--- == DataUsing U94-U138 (DbManageSql.24.cs - DbManageSql.34.cs) ==
+-- == DataUsing U94-U138 ==
 CREATE TABLE tb_bsjieqing (id int IDENTITY(1,1) NOT NULL, bsid nvarchar(50) NULL, bsstopid nvarchar(50) NULL, kehuid nvarchar(50) NULL, kehuname nvarchar(100) NULL, xmzongjie nvarchar(max) NULL, stopfilename nvarchar(200) NULL, remark nvarchar(max) NULL, stoptime nvarchar(50) NULL, stopman nvarchar(50) NULL, jbbumen nvarchar(50) NULL, jbcom nvarchar(100) NULL, bstable nvarchar(50) NULL, isgetscan nvarchar(10) NULL, isjy nvarchar(10) NULL, isgh nvarchar(10) NULL, isjxdk nvarchar(10) NULL, state nvarchar(50) NULL, ywpinzhong nvarchar(50) NULL, cjren nvarchar(50) NULL)
 CREATE TABLE tb_bsstopscane (id int IDENTITY(1,1) NOT NULL, stopid nvarchar(50) NULL, djid nvarchar(50) NULL, stopfilename nvarchar(200) NULL, stopfile image NULL, remark nvarchar(max) NULL)
 CREATE TABLE tb_bstype (id int IDENTITY(1,1) NOT NULL, bsname nvarchar(100) NULL)
