@@ -21,8 +21,8 @@ namespace DataUsing
             }
 
 
-            DbObjectSql condb =new DbObjectSql();
-            return condb.ExcuteSuccess(sql);
+            DbObjectSql dbsql =new DbObjectSql();
+            return dbsql.ExcuteSuccess(sql);
 
         }
         #endregion
@@ -50,8 +50,8 @@ namespace DataUsing
                 sql = sql.Replace(sourceStr[i], tranStr[i].Replace("'", "''"));
             }
 
-            DbObjectSql conn = new DbObjectSql();
-            return conn.ExcuteSuccess(sql);
+            DbObjectSql dbsql = new DbObjectSql();
+            return dbsql.ExcuteSuccess(sql);
         }
 
         /// <summary>
@@ -73,8 +73,8 @@ namespace DataUsing
                 sql = sql.Replace(sourceStr[i], tranStr[i].Replace("'", "''"));
             }
 
-            DbObjectSql cde = new DbObjectSql();
-            return cde.ExcuteSuccess(sql);
+            DbObjectSql dbsql = new DbObjectSql();
+            return dbsql.ExcuteSuccess(sql);
         }
 
         /// <summary>
@@ -107,8 +107,8 @@ namespace DataUsing
                 sql = sql.Replace(sourceStr[i], tranStr[i].Replace("'", "''"));
             }
 
-            DbObjectSql cdf = new DbObjectSql();
-            return cdf.ExcuteDataSet(sql);
+            DbObjectSql dbsql = new DbObjectSql();
+            return dbsql.ExcuteDataSet(sql);
         }
 
         /// <summary>
@@ -125,8 +125,8 @@ namespace DataUsing
             }
 
 
-            DbObjectSql cdg =new DbObjectSql();
-            return cdg.ExcuteSuccess(sql);
+            DbObjectSql dbsql =new DbObjectSql();
+            return dbsql.ExcuteSuccess(sql);
 
         }
 
@@ -144,8 +144,8 @@ namespace DataUsing
             }
 
 
-            DbObjectSql cdh =new DbObjectSql();
-            return cdh.ExcuteSuccess(sql);
+            DbObjectSql dbsql =new DbObjectSql();
+            return dbsql.ExcuteSuccess(sql);
 
         }
         #endregion
@@ -204,8 +204,8 @@ namespace DataUsing
             {
                 sql =sql.Replace(sourceStr[i], tranStr[i].Replace("'", "''"));
             }
-            DbObjectSql cda =new DbObjectSql();
-            return cda.ExcuteSuccess(sql);
+            DbObjectSql dbsql =new DbObjectSql();
+            return dbsql.ExcuteSuccess(sql);
         }
 
         /// <summary>
@@ -220,8 +220,8 @@ namespace DataUsing
             {
                 sql =sql.Replace(sourceStr[i], tranStr[i]);
             }
-            DbObjectSql cdb =new DbObjectSql();
-            return cdb.ExcuteSuccess(sql);
+            DbObjectSql dbsql =new DbObjectSql();
+            return dbsql.ExcuteSuccess(sql);
         }
 
         public static DataSet bstype_select()
@@ -265,8 +265,8 @@ namespace DataUsing
             {
                 sql =sql.Replace(sourceStr[i], tranStr[i].Replace("'", "''"));
             }
-            DbObjectSql cdc =new DbObjectSql();
-            return cdc.ExcuteSuccess(sql);
+            DbObjectSql dbsql =new DbObjectSql();
+            return dbsql.ExcuteSuccess(sql);
         }
 
         /// <summary>
@@ -297,8 +297,8 @@ namespace DataUsing
             {
                 sql =sql.Replace(sourceStr[i], tranStr[i]);
             }
-            DbObjectSql cdd =new DbObjectSql();
-            return cdd.ExcuteSuccess(sql);
+            DbObjectSql dbsql =new DbObjectSql();
+            return dbsql.ExcuteSuccess(sql);
         }
 
         public static SqlDataReader tb_licaicp_select_dr()
@@ -323,8 +323,8 @@ namespace DataUsing
             {
                 sql =sql.Replace(sourceStr[i], tranStr[i].Replace("'", "''"));
             }
-            DbObjectSql cde =new DbObjectSql();
-            return cde.ExcuteReader(sql);
+            DbObjectSql dbsql =new DbObjectSql();
+            return dbsql.ExcuteReader(sql);
         }
         public static SqlDataReader tb_licaicp_select_cp(string licaicp)
         {
@@ -335,8 +335,8 @@ namespace DataUsing
             {
                 sql =sql.Replace(sourceStr[i], tranStr[i].Replace("'", "''"));
             }
-            DbObjectSql conn =new DbObjectSql();
-            return conn.ExcuteReader(sql);
+            DbObjectSql dbsql =new DbObjectSql();
+            return dbsql.ExcuteReader(sql);
         }
 
         #endregion
@@ -356,8 +356,8 @@ namespace DataUsing
             {
                 sql =sql.Replace(sourceStr[i], tranStr[i].Replace("'", "''"));
             }
-            DbObjectSql cdf =new DbObjectSql();
-            return cdf.ExcuteSuccess(sql);
+            DbObjectSql dbsql =new DbObjectSql();
+            return dbsql.ExcuteSuccess(sql);
         }
 
         /// <summary>
@@ -373,8 +373,8 @@ namespace DataUsing
             {
                 sql = sql.Replace(sourceStr[i], tranStr[i]);
             }
-            DbObjectSql cdg = new DbObjectSql();
-            return cdg.ExcuteReader(sql);
+            DbObjectSql dbsql = new DbObjectSql();
+            return dbsql.ExcuteReader(sql);
         }
 
 
@@ -393,8 +393,8 @@ namespace DataUsing
             {
                 sql =sql.Replace(sourceStr[i], tranStr[i].Replace("'", "''"));
             }
-            DbObjectSql ced =new DbObjectSql();
-            return ced.ExcuteSuccess(sql);
+            DbObjectSql dbsql =new DbObjectSql();
+            return dbsql.ExcuteSuccess(sql);
 
         }
 
@@ -410,8 +410,8 @@ namespace DataUsing
             {
                 sql =sql.Replace(sourceStr[i], tranStr[i].Replace("'", "''"));
             }
-            DbObjectSql cee =new DbObjectSql();
-            return cee.IndertData(sql);
+            DbObjectSql dbsql =new DbObjectSql();
+            return dbsql.IndertData(sql);
         }
 
         /// <summary>
@@ -426,8 +426,8 @@ namespace DataUsing
             {
                 sql =sql.Replace(sourceStr[i], tranStr[i].Replace("'", "''"));
             }
-            DbObjectSql cef =new DbObjectSql();
-            return cef.ExcuteReader(sql);
+            DbObjectSql dbsql =new DbObjectSql();
+            return dbsql.ExcuteReader(sql);
         }
 
         /// <summary>
@@ -442,8 +442,8 @@ namespace DataUsing
             {
                 sql =sql.Replace(sourceStr[i], tranStr[i].Replace("'", "''"));
             }
-            DbObjectSql ceg =new DbObjectSql();
-            return ceg.ExcuteReader(sql);
+            DbObjectSql dbsql =new DbObjectSql();
+            return dbsql.ExcuteReader(sql);
         }
 
         /// <summary>
@@ -458,8 +458,8 @@ namespace DataUsing
             {
                 sql =sql.Replace(sourceStr[i], tranStr[i].Replace("'", "''"));
             }
-            DbObjectSql ceh =new DbObjectSql();
-            return ceh.ExcuteSuccess(sql);
+            DbObjectSql dbsql =new DbObjectSql();
+            return dbsql.ExcuteSuccess(sql);
         }
 
 
@@ -475,8 +475,8 @@ namespace DataUsing
             {
                 sql =sql.Replace(sourceStr[i], tranStr[i]);
             }
-            DbObjectSql cei =new DbObjectSql();
-            return cei.ExcuteSuccess(sql);
+            DbObjectSql dbsql =new DbObjectSql();
+            return dbsql.ExcuteSuccess(sql);
         }
 
         /// <summary>
@@ -494,8 +494,8 @@ namespace DataUsing
                 sql0 =sql0.Replace(sourceStr[i], tranStr[i].Replace("'", "''"));
             }
 
-            DbObjectSql cej =new DbObjectSql();
-            return cej.ExcuteSuccess(sql) +cej.ExcuteSuccess(sql0);
+            DbObjectSql dbsql =new DbObjectSql();
+            return dbsql.ExcuteSuccess(sql) +dbsql.ExcuteSuccess(sql0);
             
         }
         #endregion
@@ -515,8 +515,8 @@ namespace DataUsing
             {
                 sql = sql.Replace(sourceStr[i], tranStr[i]);
             }
-            DbObjectSql cel = new DbObjectSql();
-            return cel.ExcuteReader(sql);
+            DbObjectSql dbsql = new DbObjectSql();
+            return dbsql.ExcuteReader(sql);
         }
 
         /// <summary>
@@ -532,8 +532,8 @@ namespace DataUsing
             {
                 sql =sql.Replace(sourceStr[i], tranStr[i].Replace("'", "''"));
             }
-            DbObjectSql cem =new DbObjectSql();
-            return cem.ExcuteSuccess(sql);
+            DbObjectSql dbsql =new DbObjectSql();
+            return dbsql.ExcuteSuccess(sql);
         }
 
         /// <summary>
@@ -549,8 +549,8 @@ namespace DataUsing
             {
                 sql =sql.Replace(sourceStr[i], tranStr[i].Replace("'", "''"));
             }
-            DbObjectSql cen =new DbObjectSql();
-            return cen.ExcuteSuccess(sql);
+            DbObjectSql dbsql =new DbObjectSql();
+            return dbsql.ExcuteSuccess(sql);
         }
 
         /// <summary>
@@ -565,8 +565,8 @@ namespace DataUsing
             {
                 sql =sql.Replace(sourceStr[i], tranStr[i].Replace("'", "''"));
             }
-            DbObjectSql ceo =new DbObjectSql();
-            return ceo.IndertData(sql);
+            DbObjectSql dbsql =new DbObjectSql();
+            return dbsql.IndertData(sql);
         }
 
         /// <summary>
@@ -581,8 +581,8 @@ namespace DataUsing
             {
                 sql =sql.Replace(sourceStr[i], tranStr[i].Replace("'", "''"));
             }
-            DbObjectSql cep =new DbObjectSql();
-            return cep.ExcuteReader(sql);
+            DbObjectSql dbsql =new DbObjectSql();
+            return dbsql.ExcuteReader(sql);
         }
 
         /// <summary>
@@ -597,8 +597,8 @@ namespace DataUsing
             {
                 sql =sql.Replace(sourceStr[i], tranStr[i].Replace("'", "''"));
             }
-            DbObjectSql ceq =new DbObjectSql();
-            return ceq.ExcuteReader(sql);
+            DbObjectSql dbsql =new DbObjectSql();
+            return dbsql.ExcuteReader(sql);
         }
 
 
@@ -614,8 +614,8 @@ namespace DataUsing
             {
                 sql =sql.Replace(sourceStr[i], tranStr[i]);
             }
-            DbObjectSql cer =new DbObjectSql();
-            return cer.ExcuteSuccess(sql);
+            DbObjectSql dbsql =new DbObjectSql();
+            return dbsql.ExcuteSuccess(sql);
         }
 
         /// <summary>
@@ -634,8 +634,8 @@ namespace DataUsing
             }
 
 
-            DbObjectSql ces =new DbObjectSql();
-            return ces.ExcuteSuccess(sql) +ces.ExcuteSuccess(sql0);
+            DbObjectSql dbsql =new DbObjectSql();
+            return dbsql.ExcuteSuccess(sql) +dbsql.ExcuteSuccess(sql0);
 
         }
         #endregion
@@ -655,8 +655,8 @@ namespace DataUsing
             {
                 sql = sql.Replace(sourceStr[i], tranStr[i]);
             }
-            DbObjectSql cet = new DbObjectSql();
-            return cet.ExcuteReader(sql);
+            DbObjectSql dbsql = new DbObjectSql();
+            return dbsql.ExcuteReader(sql);
         }
 
         /// <summary>
@@ -671,8 +671,8 @@ namespace DataUsing
             {
                 sql =sql.Replace(sourceStr[i], tranStr[i].Replace("'", "''"));
             }
-            DbObjectSql that =new DbObjectSql();
-            return that.ExcuteReader(sql);
+            DbObjectSql dbsql =new DbObjectSql();
+            return dbsql.ExcuteReader(sql);
         }
 
         /// <summary>
@@ -688,8 +688,8 @@ namespace DataUsing
             {
                 sql =sql.Replace(sourceStr[i], tranStr[i].Replace("'", "''"));
             }
-            DbObjectSql det =new DbObjectSql();
-            return det.ExcuteSuccess(sql);
+            DbObjectSql dbsql =new DbObjectSql();
+            return dbsql.ExcuteSuccess(sql);
         }
 
         /// <summary>
@@ -704,8 +704,8 @@ namespace DataUsing
             {
                 sql =sql.Replace(sourceStr[i], tranStr[i].Replace("'", "''"));
             }
-            DbObjectSql dee =new DbObjectSql();
-            return dee.ExcuteSuccess(sql);
+            DbObjectSql dbsql =new DbObjectSql();
+            return dbsql.ExcuteSuccess(sql);
         }
 
         /// <summary>
@@ -720,8 +720,8 @@ namespace DataUsing
             {
                 sql =sql.Replace(sourceStr[i], tranStr[i].Replace("'", "''"));
             }
-            DbObjectSql def =new DbObjectSql();
-            return def.ExcuteSuccess(sql);
+            DbObjectSql dbsql =new DbObjectSql();
+            return dbsql.ExcuteSuccess(sql);
         }
 
         #endregion
