@@ -39,7 +39,7 @@ namespace DataUsing
                                guihaidate.ToString(),
                                caozuoren.ToString(),
                                remark.ToString()};
-             string strsqlInsert = "update tb_borrowhuishou set paidway='@paidway',guihaibenjin=@guihaibenjin,guihailixi=@guihailixi,hejibenxi=@hejibenxi,borrowlixi=@borrowlixi,yuqilixi=@yuqilixi,fulilixi=@fulilixi,guihaidate='@guihaidate',caozuoren='@caozuoren',remark='@remark' where htid='@htid'";
+             string strsqlInsert = "insert into tb_borrowhuishou(htid,paidway,guihaibenjin,guihailixi,hejibenxi,borrowlixi,yuqilixi,fulilixi,guihaidate,caozuoren,remark) values('@htid','@paidway',@guihaibenjin,@guihailixi,@hejibenxi,@borrowlixi,@yuqilixi,@fulilixi,'@guihaidate','@caozuoren','@remark')";
              string strsqlUpdate = "";     
                if (strtype == "borrow")//放款借款管理
                {
@@ -653,7 +653,7 @@ namespace DataUsing
          {
              string[] variables = { "@id", "@htid" };
              string[] values = { id.ToString(), htid.ToString() };
-             string strsqlDelete = "delete from tb_borrowhuishou where htid='@htid'";
+             string strsqlDelete = "delete from tb_tiqianhaikuan where htid='@htid'";
              string strsqlUpdate3 = "update tb_borrowbackplan set isback='否' where htid='@htid'";
              string strsqlUpdate = "";
              if (strtype == "borrow")//放款借款管理
