@@ -4,6 +4,7 @@ namespace DataUsing
     using System;
     using System.Data.SqlClient;
     using System.Globalization;
+    using System.Text.RegularExpressions;
 
     public partial class DbManageSql
     {
@@ -16,10 +17,7 @@ namespace DataUsing
                 hangye.ToString(), bskind.ToString(), needmoney.ToString(CultureInfo.InvariantCulture), description.ToString(), remark.ToString(), fj.ToString(), fjname.ToString(), csmanager.ToString(), caozuoren.ToString(), jbbumen.ToString(), jbcom.ToString(), writetime.ToString(), basicdate.ToString(), linkstate.ToString(), lastvsdate.ToString(), bsprocess.ToString()
              };
             string str = "insert into tb_customer(customerid,customername,cardkind,cardid,mobytel,linktel,protecttype,sharemen,xingzhi,fax,website,email,qq,msn,area,address,postid,laiyuan,zhongyaodu,xiaoshoufsh,hangye,bskind,needmoney,description,remark,fj,fjname,csmanager,caozuoren,jbbumen,jbcom,writetime,basicdate,linkstate,lastvsdate,bsprocess) values('@customerid','@customername','@cardkind','@cardid','@mobytel','@linktel','@protecttype','@sharemen','@xingzhi','@fax','@website','@email','@qq','@msn','@area','@address','@postid','@laiyuan','@zhongyaodu','@xiaoshoufsh','@hangye','@bskind',@needmoney,'@description','@remark','@fj','@2fjname','@csmanager','@caozuoren','@jbbumen','@jbcom','@writetime','@basicdate','@linkstate','@lastvsdate','@bsprocess')";
-            for (int i = 0; i < strArray2.Length; i++)
-            {
-                str = str.Replace(strArray[i], strArray2[i].Replace("'", "''"));
-            }
+            str = Regex.Replace(str, @"@\w+", m => strArray2[Array.IndexOf(strArray, m.Value)].Replace("'", "''"));
             DbObjectSql sql = new DbObjectSql();
             return sql.IndertData(str);
         }
@@ -51,10 +49,7 @@ namespace DataUsing
              };
             string[] strArray2 = new string[] { customerid.ToString(), customername.ToString(), cardkind.ToString(), cardid.ToString(), mobytel.ToString(), linktel.ToString(), protecttype.ToString(), sharemen.ToString(), xingzhi.ToString(), fax.ToString(), website.ToString(), email.ToString(), qq.ToString(), msn.ToString(), area.ToString(), address.ToString(), postid.ToString(), laiyuan.ToString(), zhongyaodu.ToString(), xiaoshoufsh.ToString(), hangye.ToString(), bskind.ToString(), needmoney.ToString(CultureInfo.InvariantCulture), description.ToString(), remark.ToString(), fjname.ToString(), csmanager.ToString(), caozuoren.ToString(), jbbumen.ToString(), jbcom.ToString(), writetime.ToString() };
             string str = "update tb_customer set customername='@customername',cardkind='@cardkind',cardid='@cardid',mobytel='@mobytel',linktel='@linktel',protecttype='@protecttype',sharemen='@sharemen',xingzhi='@xingzhi',fax='@fax',website='@website',email='@email',qq='@qq',msn='@msn',area='@area',address='@address',postid='@postid',laiyuan='@laiyuan',zhongyaodu='@zhongyaodu',xiaoshoufsh='@xiaoshoufsh',hangye='@hangye',bskind='@bskind',needmoney=@needmoney,description='@description',remark='@remark',fjname='@fjname',csmanager='@csmanager',caozuoren='@caozuoren',jbbumen='@jbbumen',jbcom='@jbcom',writetime='@writetime' where customerid='@customerid'";
-            for (int i = 0; i < strArray2.Length; i++)
-            {
-                str = str.Replace(strArray[i], strArray2[i].Replace("'", "''"));
-            }
+            str = Regex.Replace(str, @"@\w+", m => strArray2[Array.IndexOf(strArray, m.Value)].Replace("'", "''"));
             DbObjectSql sql = new DbObjectSql();
             return sql.ExcuteSuccess(str);
         }

@@ -23,7 +23,7 @@ public class DataUsingU94Tests
 
     private static DataRowCollection Rows(DataSet ds) => ds.Tables[0].Rows;
 
-    private int Customer(string id) => S.customer_add(id, "客户" + t, "身份证", "card" + id, "m" + t, "010", "保护", "张三", "个人", "", "", "", "", "", "北京", "地址", "100000",
+    private int Customer(string id) => S.customer_add(id, "客户" + t, "身份证", "card" + id, "m" + t, "010", "保护", "张三", "个人", "", "", "k@qq.com", "10001", "", "北京", "地址", "100000",
         "来源", "高", "直销", "金融", "贷款", 10000, "描述", "", "", "f.doc", "张三", "张三", "部门", "公司", "2026-01-01", "2026-01-01", "未联系", "2026-01-01", "初访");
 
     [Fact]
@@ -322,7 +322,7 @@ public class DataUsingU94Tests
     {
         int a = Customer("c" + t);
         Assert.True(Customer("c" + t + "b") > a);
-        Assert.Equal(1, S.customer_update("c" + t, "新客户" + t, "身份证", "card" + t, "m" + t, "010", "保护", "张三", "个人", "", "", "", "", "", "北京", "地址", "100000",
+        Assert.Equal(1, S.customer_update("c" + t, "新客户" + t, "身份证", "card" + t, "m" + t, "010", "保护", "张三", "个人", "", "", "z@msn.cn", "", "msn号", "北京", "地址", "100000",
             "来源", "高", "直销", "金融", "贷款", 20000, "描述", "", "f.doc", "张三", "张三", "部门", "公司", "2026-01-02"));
         Assert.Equal(1, S.customer_update_basicdate("c" + t, "2026-02-01"));
         Assert.Equal(1, S.customer_update_bsprocess("c" + t, "签约"));
@@ -334,6 +334,7 @@ public class DataUsingU94Tests
         Assert.Equal(2, Col(S.customer_select_bymobytel("m" + t), "customerid").Count);
         Assert.Equal(new[] { "c" + t }, Col(S.customer_select_bymobytelandnumber("card" + t), "customerid"));
         Assert.Equal(new[] { "2026-02-01" }, Col(S.customer_select_bycustomerid("c" + t), "basicdate"));
+        Assert.Equal("z@msn.cn k@qq.com", Col(S.customer_select_bycustomerid("c" + t), "email")[0] + " " + Col(S.customer_select_bycustomerid("c" + t + "b"), "email")[0]);
         db.ExcuteSuccess("insert into tb_customerinfo(customerid,xingzhi) values('c" + t + "','自然人')");
         Assert.Equal(new[] { "自然人" }, Col(S.customerxingzhi_select_view_customer("c" + t), "客户性质"));
         Assert.Equal(1, S.customer_delete("c" + t));
