@@ -254,7 +254,7 @@ namespace DataUsing
         /// <summary>
         /// 修改报送、止付进度日志信息
         /// </summary>
-        public static int bsstopscane_update(string stopid, string djid, double stopfilename, string stopefile, string remark)
+        public static int bsstopscane_update(string stopid, string djid, string stopfilename, string stopefile, string remark)
         {
 
             string[] oldValue ={
@@ -268,7 +268,7 @@ namespace DataUsing
             string[] newValue ={
                                stopid.ToString(),
                                djid.ToString(),
-                               stopfilename.ToString(CultureInfo.InvariantCulture),
+                               stopfilename.ToString(),
                                stopefile.ToString(),
                                remark.ToString()
                             

@@ -66,8 +66,8 @@ public class DataUsingU94Tests
         Assert.Equal(new[] { "c2" }, Col(S.bsstop_select_bybsid(t + "a"), "kehuid"));
         Assert.Equal(1, S.bsjieqing_update("s" + t + "a", "c2", "客户2", "总结2", "g.doc", "", "2026-02-01", "王五", "部门", "公司", "tb_lenddengji", "是", "是", "是", "否", "解除", "贷款", "李四"));
         Assert.Equal(new[] { "解除" }, Col(S.bsjieqing_select_bybsid(t + "a"), "state"));
-        Assert.Equal(1, S.bsstopscane_update("p" + t + "a", t + "a", 2, "", "备注"));
-        Assert.Equal(new[] { "2" }, Col(S.bsstopscane_select_bydjid(t + "a"), "stopfilename"));
+        Assert.Equal(1, S.bsstopscane_update("p" + t + "a", t + "a", "scan2.jpg", "", "备注"));
+        Assert.Equal(new[] { "scan2.jpg" }, Col(S.bsstopscane_select_bydjid(t + "a"), "stopfilename"));
         db.ExcuteSuccess("insert into tb_borrowkaihu(borrowhtid,csjieruid) values('" + t + "a','j" + t + "')");
         Assert.Equal(new[] { "j" + t }, Col(S.select_byviewbsid(t + "a"), "借款客户编号"));
         Assert.Equal(1, S.bsstopscane_delete_bydjid(t + "a"));
