@@ -646,8 +646,8 @@ namespace DataUsing
 
             string[] find = new string[] { "@oldbs", "@newbs" };
             string[] replace = new string[] { oldbiaoshi.ToString().Replace("'", "''"), newbiaoshi.ToString().Replace("'", "''") };
-            string strSQL = "update tb_userpower set stepmenid = replace(stepmenid,'@oldbs','@newbs') ";
-            string strSQL2 = "update tb_userpowermodule set stepmenid = replace(stepmenid,'@oldbs','@newbs'),modulename = replace(modulename,'@oldbs','@newbs')";
+            string strSQL = "update tb_userpower set stepmenid = replace(stepmenid,'@oldbs','@newbs') where stepmenid like '%@oldbs'";
+            string strSQL2 = "update tb_userpowermodule set stepmenid = replace(stepmenid,'@oldbs','@newbs'),modulename = replace(modulename,'@oldbs','@newbs') where stepmenid like '%@oldbs'";
             for (int i = 0; i < replace.Length; i++)
             {
                 strSQL = strSQL.Replace(find[i], replace[i]);
