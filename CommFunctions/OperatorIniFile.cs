@@ -7,7 +7,8 @@ namespace CommFunctions
 {
     /// <summary>
     /// Wrappers over the kernel32 INI-file functions. A bare file name without a path resolves to
-    /// the Windows directory. The StringBuilder capacity must be at least nSize.
+    /// the Windows directory. The StringBuilder capacity, or the length of the byte array that
+    /// GetPrivateProfileSection fills with its NUL-separated entries, must be at least nSize.
     /// </summary>
     public class OperatorIniFile
     {
@@ -18,7 +19,7 @@ namespace CommFunctions
         [DllImport("kernel32")]
         public static extern bool WritePrivateProfileString(string lpApplicationName, string lpKeyName, string lpString, string lpFileName);
         [DllImport("kernel32")]
-        public static extern bool GetPrivateProfileSection(string lpAppName, StringBuilder lpReturnedString, int nSize, string lpFileName);
+        public static extern bool GetPrivateProfileSection(string lpAppName, byte[] lpReturnedString, int nSize, string lpFileName);
         [DllImport("kernel32")]
         public static extern bool WritePrivateProfileSection(string lpAppName, string lpString, string lpFileName);
         public OperatorIniFile()

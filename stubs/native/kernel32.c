@@ -186,7 +186,8 @@ int WritePrivateProfileString(const char *section, const char *key, const char *
     return ok;
 }
 
-/* Replaces the section's lines by the key=value pairs of text (separated by 0 bytes or newlines). */
+/* Replaces the section's lines by the key=value pairs of text, separated by newlines: Mono ends a
+   string it passes here at its first 0 byte, so nothing after that is read. */
 int WritePrivateProfileSection(const char *section, const char *text, const char *file)
 {
     char buf[4096];
@@ -200,10 +201,8 @@ int WritePrivateProfileSection(const char *section, const char *text, const char
     find_key(sec, "", &end);
     remove_lines(sec + 1, end);
     int at = sec + 1;
-    for (const char *p = text; p && *p; p += strlen(p) + 1) {
-        snprintf(buf, sizeof buf, "%s", p);
-        for (char *line = strtok(buf, "\r\n"); line; line = strtok(NULL, "\r\n")) insert_line(at++, line);
-    }
+    snprintf(buf, sizeof buf, "%s", text ? text : "");
+    for (char *line = strtok(buf, "\r\n"); line; line = strtok(NULL, "\r\n")) insert_line(at++, line);
     int ok = save(file);
     unload();
     return ok;

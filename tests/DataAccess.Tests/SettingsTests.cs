@@ -65,9 +65,12 @@ public class SettingsTests
         Assert.Equal("none", sb.ToString());
         Assert.Equal(42, OperatorIniFile.GetPrivateProfileInt("A", "y", 0, ini));
         Assert.Equal(7, OperatorIniFile.GetPrivateProfileInt("A", "none", 7, ini));
+        byte[] section = new byte[50];
+        OperatorIniFile.GetPrivateProfileSection("A", section, section.Length, ini);
+        Assert.Equal("x=1\0Y=42\0\0", Encoding.UTF8.GetString(section, 0, 10));
         Assert.True(OperatorIniFile.WritePrivateProfileSection("A", "z=3", ini));
-        OperatorIniFile.GetPrivateProfileSection("A", sb, sb.Capacity, ini);
-        Assert.Equal("z=3", sb.ToString());
+        OperatorIniFile.GetPrivateProfileSection("A", section, section.Length, ini);
+        Assert.Equal("z=3\0\0", Encoding.UTF8.GetString(section, 0, 5));
         File.Delete(ini);
     }
 
