@@ -39,9 +39,9 @@ namespace Print
             {
                 save();
                 datas = null;
+                DataDispose.URL = title;
                 Load(title);
             }
-            DataDispose.URL = title;
             Dictionary<string, string> xinxi = new Dictionary<string, string>();
             foreach (string key in cons.Keys)
             {
@@ -198,14 +198,17 @@ namespace Print
             {
                 if (File.Exists(url))
                 {
-                    FileStream file = new FileStream(url, FileMode.Open);
-                    BinaryFormatter bf = new BinaryFormatter();
-                    datas = (Dictionary<int, Dictionary<string, string>>)bf.Deserialize(file);
-                    file.Close();
+                    using (FileStream file = new FileStream(url, FileMode.Open))
+                    {
+                        BinaryFormatter bf = new BinaryFormatter();
+                        datas = (Dictionary<int, Dictionary<string, string>>)bf.Deserialize(file);
+                    }
                 }
             }
             catch (Exception e)
             {
+                // No theme is open now, so save() cannot write over the file that failed to load.
+                URL = "";
                 MessageBox.Show("打开文件失败,原因:" + e.Message, "提示");
             }
         }

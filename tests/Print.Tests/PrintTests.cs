@@ -397,6 +397,17 @@ public class PrintTests
         Assert.Empty(DataDispose.getContent());
         Answer(() => DataDispose.Del(0));
         Assert.DoesNotContain(theme, DataDispose.getNames());
+
+        // A theme file that cannot be read is not saved over.
+        string file = Path.Combine(Dir, "Data", theme);
+        DataDispose.Exchange("其他");
+        File.WriteAllText(file, "旧记录");
+        ModelForm bad = Open<ModelForm>("收款人", "王五");
+        Assert.StartsWith("打开文件失败", Answer(() => Click(bad, "btnSaveData"))[0]);
+        bad.Close();
+        DataDispose.getNames();
+        Assert.Equal("旧记录", File.ReadAllText(file));
+        File.Delete(file);
     }
 
     static string Run(string exe, string args)
