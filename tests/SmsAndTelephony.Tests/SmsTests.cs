@@ -75,6 +75,7 @@ public class SmsTests
                     }
             }
             catch (SocketException) { }
+            catch (InvalidOperationException) { }
         }) { IsBackground = true }.Start();
         IWebProxy oldProxy = WebRequest.DefaultWebProxy;
         WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", ((IPEndPoint)proxy.LocalEndpoint).Port);
